@@ -1,5 +1,4 @@
 using System;
-using Priretia.Entities.Web;
 
 namespace Priretia.Entities.Core
 {

@@ -328,7 +328,7 @@ namespace Priretia.Entities.Notifications
 		/// Both section lists start empty, so a new report has no sections until they are added.
 		/// </summary>
 		private List<Reporting.ActivityReportSection> _activityReportSections = new List<Reporting.ActivityReportSection>();
-		private List<Reporting.RecordedDataSection> _summaryReportSections = new List<Reporting.RecordedDataSection>();
+		private List<Monitors.DataViewEntity> _summaryReportSections = new List<Monitors.DataViewEntity>();
 		private DateTime _fromDate = DateTime.MinValue;
 		private DateTime _toDate = DateTime.MinValue;
 
@@ -336,7 +336,7 @@ namespace Priretia.Entities.Notifications
 		public List<Reporting.ActivityReportSection> ActivityReportSections { get { return _activityReportSections; } set { _activityReportSections = value; } }
 
 		[DataMember(IsRequired = true)]
-		public List<Reporting.RecordedDataSection> SummaryReportSections { get { return _summaryReportSections; } set { _summaryReportSections = value; } }
+		public List<Monitors.DataViewEntity> SummaryReportSections { get { return _summaryReportSections; } set { _summaryReportSections = value; } }
 
 		[DataMember(IsRequired = true)]
 		public DateTime FromDate { get { return _fromDate; } set { _fromDate = value; } }

@@ -1,0 +1,11 @@
+using System;
+
+namespace Priretia.Entities.Core
+{
+    /// <summary>
+    /// Arguments of an ApplyPrivilegeEventHandler callback.
+    /// </summary>
+    public class ApplyPrivilegeEventArgs : EventArgs
+    {
+    }
+}
