@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
-using BelveVo.WebWatcher;
+using Priretia.Entities.MetaData;
 using Priretia.Entities;
 using Priretia.Entities.Account;
 using Priretia.Entities.Core;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor
 {

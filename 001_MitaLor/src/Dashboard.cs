@@ -8,6 +8,7 @@ using System.Linq;
 using System.Web;
 using Priretia.Entities;
 using Priretia.Entities.Monitors;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor {
 	/// <summary>

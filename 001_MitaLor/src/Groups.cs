@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor {
 	public static class Groups {

@@ -9,13 +9,12 @@ using System.Text;
 using Priretia.Entities;
 using Priretia.Entities.Account;
 using Priretia.Entities.Core;
-using Priretia.Entities.DataView;
+using Priretia.Entities.MetaData;
 using Priretia.Entities.GeoLocation;
 using Priretia.Entities.Monitors;
 using Priretia.Entities.Notifications;
 using Priretia.Entities.Reporting;
 using Priretia.Entities.Settings;
-using Priretia.Entities.Utility;
 using Newtonsoft.Json;
 
 namespace MitaLor
@@ -717,7 +716,7 @@ namespace MitaLor
 
                     switch (type)
                     {
-                        case NotificationSettingType.PatternSet:
+                        case NotificationSettingType.AlertWordCategory:
                             // Indexer assignment, not Add: a duplicate NotificationGuid row
                             // replaces the earlier object instead of throwing.
                             notifications[guid] = new PatternSetNotificationSetting();
@@ -725,40 +724,40 @@ namespace MitaLor
                         case NotificationSettingType.Website:
                             notifications[guid] = new WebsiteNotificationSetting();
                             break;
-                        case NotificationSettingType.DataLossPrevention:
-                        case NotificationSettingType.EmailNotification:
-                            // DataLossPrevention and EmailNotification share one class; the type
+                        case NotificationSettingType.DlpPolicyViolations:
+                        case NotificationSettingType.DlpPendingOverrides:
+                            // DlpPolicyViolations and DlpPendingOverrides share one class; the type
                             // is passed in so callers can still tell them apart.
                             notifications[guid] = new DlpNotificationSetting(type);
                             break;
-                        case NotificationSettingType.NotificationDashboard:
+                        case NotificationSettingType.Dashboard:
                             notifications[guid] = new DashboardNotificationSetting();
                             break;
-                        case NotificationSettingType.ExportData:
+                        case NotificationSettingType.Export:
                             notifications[guid] = new ExportNotificationSetting();
                             break;
-                        case NotificationSettingType.ExportActivityReport:
+                        case NotificationSettingType.UserActivity:
                             notifications[guid] = new ReportNotificationSetting(type);
                             ((ReportNotificationSetting)notifications[guid]).ActivityReportSections = Reporting.UserActivity.SelectNotificationReportSections(guid.ToString());
                             break;
-                        case NotificationSettingType.ExportDailyReport:
-                        case NotificationSettingType.ExportSummaryReport:
+                        case NotificationSettingType.SummaryUser:
+                        case NotificationSettingType.SummaryComputer:
                             notifications[guid] = new ReportNotificationSetting(type);
                             ((ReportNotificationSetting)notifications[guid]).SummaryReportSections = Reporting.Summary.SelectNotificationReportSections(guid.ToString());
                             break;
-                        case NotificationSettingType.ExportAdvancedReport:
+                        case NotificationSettingType.Advanced:
                             notifications[guid] = new AdvancedReportNotificationSetting(type);
                             break;
-                        case NotificationSettingType.ExportUserOverview:
+                        case NotificationSettingType.UserOverview:
                             notifications[guid] = new UserOverviewReportNotificationSetting(type);
                             break;
-                        case NotificationSettingType.ExportUserBehaviorFrequency:
+                        case NotificationSettingType.UserBehaviorFrequency:
                             notifications[guid] = new UserBehaviorFrequencyNotificationSetting(type);
                             break;
-                        case NotificationSettingType.ExportUserBehavior:
+                        case NotificationSettingType.UserBehaviorReport:
                             notifications[guid] = new UserBehaviorReportNotificationSetting(type);
                             break;
-                        case NotificationSettingType.ExportIdleTime:
+                        case NotificationSettingType.IdleTimeReport:
                             notifications[guid] = new IdleTimeReportNotificationSetting(type);
                             break;
                     }
@@ -807,7 +806,7 @@ namespace MitaLor
 
                     // Only the advanced report reads JsonSettings; for other types the column is
                     // ignored even when filled.
-                    if (reader["JsonSettings"] != null && type == NotificationSettingType.ExportAdvancedReport)
+                    if (reader["JsonSettings"] != null && type == NotificationSettingType.Advanced)
                     {
                         ((AdvancedReportNotificationSetting)notifications[guid]).Condition = JsonConvert.DeserializeObject<Priretia.Entities.Reporting.Condition>((String)reader["JsonSettings"]);
                     }
@@ -820,7 +819,7 @@ namespace MitaLor
                         switch (type)
                         {
 
-                            case NotificationSettingType.NotificationDashboard:
+                            case NotificationSettingType.Dashboard:
                                 {
                                     XmlDocument xmlDocument = new XmlDocument();
                                     xmlDocument.LoadXml((string)reader["XmlSettings"]);
@@ -850,7 +849,7 @@ namespace MitaLor
                                 }
                                 break;
 
-                            case NotificationSettingType.ExportData:
+                            case NotificationSettingType.Export:
                                 {
                                     XmlDocument xmlDocument = new XmlDocument();
                                     xmlDocument.LoadXml((string)reader["XmlSettings"]);
@@ -904,17 +903,17 @@ namespace MitaLor
                                 break;
                             // These two report types take their details from their own queries
                             // keyed by the guid, not from XmlSettings.
-                            case NotificationSettingType.ExportUserBehavior:
+                            case NotificationSettingType.UserBehaviorReport:
                                 {
                                     ((UserBehaviorReportNotificationSetting)notifications[guid]).UserBehaviorReports = Reporting.UserBehavior.SelectNotificationUserBehaviorReports(guid.ToString("D"));
                                 }
                                 break;
-                            case NotificationSettingType.ExportUserBehaviorFrequency:
+                            case NotificationSettingType.UserBehaviorFrequency:
                                 {
                                     ((UserBehaviorFrequencyNotificationSetting)notifications[guid]).UserBehaviorFrequencies = Reporting.UserBehavior.SelectNotificationUserBehaviorFrequencies(guid.ToString("D"));
                                 }
                                 break;
-                            case NotificationSettingType.ExportUserOverview:
+                            case NotificationSettingType.UserOverview:
                                 {
                                     XmlDocument xmlDocument = new XmlDocument();
                                     xmlDocument.LoadXml((string)reader["XmlSettings"]);
@@ -955,9 +954,9 @@ namespace MitaLor
                                 }
                                 break;
 
-                            case NotificationSettingType.ExportSummaryReport:
-                            case NotificationSettingType.ExportDailyReport:
-                            case NotificationSettingType.ExportActivityReport:
+                            case NotificationSettingType.SummaryComputer:
+                            case NotificationSettingType.SummaryUser:
+                            case NotificationSettingType.UserActivity:
                                 {
                                     XmlDocument xmlDocument = new XmlDocument();
                                     xmlDocument.LoadXml((string)reader["XmlSettings"]);
@@ -977,7 +976,7 @@ namespace MitaLor
                                 }
                                 break;
 
-                            case NotificationSettingType.ExportAdvancedReport:
+                            case NotificationSettingType.Advanced:
                                 {
                                     XmlDocument xmlDocument = new XmlDocument();
                                     xmlDocument.LoadXml((string)reader["XmlSettings"]);
@@ -999,7 +998,7 @@ namespace MitaLor
 
                             // Idle time comes from sel_NotificationExportSettings, not from the
                             // XML column.
-                            case NotificationSettingType.ExportIdleTime:
+                            case NotificationSettingType.IdleTimeReport:
                                 {
                                     ((IdleTimeReportNotificationSetting)notifications[guid]).IdleTime = Notifications.SelectNotificationIdleTime(guid);
                                 }
@@ -1064,7 +1063,7 @@ namespace MitaLor
                             clonedPatternSet.Occurrences = Convert.ToInt32(reader["MinimumKeyphraseMatches"]);
 
                             // Another query per pattern set while this reader is open.
-                            clonedPatternSet.Patterns = Patterns.SelectPatternSetPatterns(clonedPatternSet.Id);
+                            clonedPatternSet.Patterns = Helper.SelectPatternSetPatterns(clonedPatternSet.Id);
 
                             patternSetNotificationSetting.PatternSets.Add(clonedPatternSet);
                         }
@@ -1740,44 +1739,44 @@ namespace MitaLor
                 }
 
                 // Only the XML argument matching the setting type is sent; the others are ignored.
-                if (settingType == NotificationSettingType.NotificationDashboard)
+                if (settingType == NotificationSettingType.Dashboard)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     // Empty strings are turned into NULL, since an empty string is not a valid xml
                     // value.
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(dashboardSettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportData)
+                else if (settingType == NotificationSettingType.Export)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(exportSettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportUserOverview)
+                else if (settingType == NotificationSettingType.UserOverview)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(userOverviewSettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportIdleTime)
+                else if (settingType == NotificationSettingType.IdleTimeReport)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(idleTimeReportSettingXml, string.Empty, null); 
                 }
-                else if (settingType == NotificationSettingType.ExportUserBehavior)
+                else if (settingType == NotificationSettingType.UserBehaviorReport)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(userBehaviorReportSettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportUserBehaviorFrequency)
+                else if (settingType == NotificationSettingType.UserBehaviorFrequency)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(userBehaviorFrequencySettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportActivityReport || settingType == NotificationSettingType.ExportDailyReport || settingType == NotificationSettingType.ExportSummaryReport)
+                else if (settingType == NotificationSettingType.UserActivity || settingType == NotificationSettingType.SummaryUser || settingType == NotificationSettingType.SummaryComputer)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(reportSettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportAdvancedReport)
+                else if (settingType == NotificationSettingType.Advanced)
                 {
                     // The advanced report may carry JSON conditions and report XML; each is sent
                     // only when non-empty.
@@ -1906,42 +1905,42 @@ namespace MitaLor
                 command.Parameters.Add("@TimeZoneId", SqlDbType.NVarChar, 512);
                 command.Parameters["@TimeZoneId"].Value = Utilities.IsNull(timeZoneId, string.Empty, null);
 
-                if (settingType == NotificationSettingType.NotificationDashboard)
+                if (settingType == NotificationSettingType.Dashboard)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(dashboardSettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportData)
+                else if (settingType == NotificationSettingType.Export)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(exportSettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportUserOverview)
+                else if (settingType == NotificationSettingType.UserOverview)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(userOverviewSettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportIdleTime)
+                else if (settingType == NotificationSettingType.IdleTimeReport)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(idleTimeReportSettingXml, string.Empty, null); 
                 }
-                else if (settingType == NotificationSettingType.ExportUserBehavior)
+                else if (settingType == NotificationSettingType.UserBehaviorReport)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(userBehaviorReportSettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportUserBehaviorFrequency)
+                else if (settingType == NotificationSettingType.UserBehaviorFrequency)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(userBehaviorFrequencySettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportActivityReport || settingType == NotificationSettingType.ExportDailyReport || settingType == NotificationSettingType.ExportSummaryReport)
+                else if (settingType == NotificationSettingType.UserActivity || settingType == NotificationSettingType.SummaryUser || settingType == NotificationSettingType.SummaryComputer)
                 {
                     command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
                     command.Parameters["@XmlSettings"].Value = Utilities.IsNull(reportSettingXml, string.Empty, null);
                 }
-                else if (settingType == NotificationSettingType.ExportAdvancedReport)
+                else if (settingType == NotificationSettingType.Advanced)
                 {
                     if (!String.IsNullOrEmpty(dataViewConditionsJSON))
                     {
@@ -2272,9 +2271,9 @@ namespace MitaLor
             return dashboardWidgets;
         }
 
-        public static List<AlertWordCategory> GetAlertWordCategories(Guid settingGuid)
+        public static List<PatternSet> GetAlertWordCategories(Guid settingGuid)
         {
-            List<AlertWordCategory> alertWordCategories = new List<AlertWordCategory>();
+            List<PatternSet> alertWordCategories = new List<PatternSet>();
             using (SqlConnection connection = new SqlConnection(SqlConfiguration.DefaultConnectionString))
             {
                 SqlParameter[] parms = new SqlParameter[] { SqlClientHelper.AddInParam("@NotificationGuid", SqlDbType.UniqueIdentifier, settingGuid), };
@@ -2283,7 +2282,7 @@ namespace MitaLor
                 {
                     while (reader.Read())
                     {
-                        AlertWordCategory alertWordCategory = new AlertWordCategory();
+                        PatternSet alertWordCategory = new PatternSet();
                         alertWordCategory.Id = int.Parse(reader["KeyphraseGroupId"].ToString());
                         alertWordCategory.Name = reader["KeyphraseGroupName"].ToString();
                         alertWordCategory.Occurrences = int.Parse(reader["MinimumKeyphraseMatches"].ToString());
@@ -2336,7 +2335,7 @@ namespace MitaLor
         /// wrapped in &lt;keyphrasegroups&gt; with minkeyphrasematches fixed at "1" whatever the
         /// category's Occurrences.
         /// </summary>
-        private static string GetNotificationSettingsXml(List<AlertWordCategory> AlertWordCategories, List<WebsiteBlockCategory> WebsiteBlockCategories, List<Entity> Groups, List<Policy> Policies)
+        private static string GetNotificationSettingsXml(List<PatternSet> AlertWordCategories, List<WebsiteBlockCategory> WebsiteBlockCategories, List<Entity> Groups, List<Policy> Policies)
         {
             string xml = "<root>";
 
@@ -2351,7 +2350,7 @@ namespace MitaLor
             if (AlertWordCategories != null && AlertWordCategories.Count > 0)
             {
                 xml += "<keyphrasegroups>";
-                foreach (AlertWordCategory alertWordCategory in AlertWordCategories)
+                foreach (PatternSet alertWordCategory in AlertWordCategories)
                 {
                     xml += string.Format("<group id=\"{0}\" minkeyphrasematches=\"1\"/>", alertWordCategory.Id);
                 }
@@ -2608,7 +2607,7 @@ namespace MitaLor
                 };
                 // The enum is assigned directly to an Int parameter; it is sent as its numeric
                 // value.
-                command.Parameters["@NotificationTypeId"].Value = NotificationSettingType.ExportUserBehaviorFrequency;
+                command.Parameters["@NotificationTypeId"].Value = NotificationSettingType.UserBehaviorFrequency;
 
                 command.Parameters.Add("@AccountId", System.Data.SqlDbType.Int);
                 command.Parameters["@AccountId"].Value = accountId;

@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using BelveVo.WebWatcher.Helpers;
 
 using Microsoft.ApplicationBlocks.Data;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor {
     /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Priretia.Entities;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor {
 	/// <summary>

@@ -3,6 +3,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor.Customers
 {
@@ -46,7 +47,7 @@ namespace MitaLor.Customers
                         // are never null after a successful read.
                         customer.FirstName = Convert.ToString(reader["name"]);
                         customer.LastName = Convert.ToString(reader["lastName"]);
-                        customer.Company = Convert.ToString(reader["customerCompany"]);
+                        customer.CustomerCompany = Convert.ToString(reader["customerCompany"]);
                         customer.Phone = Convert.ToString(reader["phone"]);
                         customer.Email = Convert.ToString(reader["email"]);
                         customer.Password = Convert.ToString(reader["password"]);
@@ -63,7 +64,7 @@ namespace MitaLor.Customers
                             customer.State = Convert.ToString(reader["state"]);
                         }
 
-                        customer.Country = Convert.ToString(reader["countryCode"]);
+                        customer.CountryCode = Convert.ToString(reader["countryCode"]);
                         // Convert.ToInt32 and Convert.ToDateTime throw on DBNull, so customerType
                         // and CreateTimestamp must never be null in the result set.
                         customer.CustomerType = Convert.ToInt32(reader["customerType"]);
@@ -150,7 +151,7 @@ namespace MitaLor.Customers
         /// Returns true when the insert reports affected rows, and hands back the new id through
         /// customerId.
         /// </summary>
-        public static bool AddCustomerDetails(CustomerEntity2 customer, out int customerId)
+        public static bool AddCustomerDetails(CustomerEntity customer, out int customerId)
         {
             bool result = false;
 

@@ -6,8 +6,7 @@ using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
 using System.Collections.Generic;
 
-using Priretia.Library;
-using Priretia.Library.Data;
+using Priretia.Entities.MetaData;
 using Priretia.Entities.Customers;
 
 #endregion

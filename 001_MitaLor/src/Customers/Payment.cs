@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using BelveVo.WebWatcher.BLL;
+using Priretia.Entities.MetaData;
 using Microsoft.ApplicationBlocks.Data;
 
 namespace MitaLor.Customers

@@ -7,6 +7,7 @@ using Priretia.Entities.Core;
 using Priretia.Entities.Net.Mail;
 using Priretia.Entities.Customers;
 using Priretia.Entities.Customers.Payment;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor.Customers
 {

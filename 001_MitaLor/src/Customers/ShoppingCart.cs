@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Xml.Serialization;
 using Priretia.Entities.Customers;
 using Priretia.Entities.Core;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor.Customers
 {

@@ -1,4 +1,5 @@
 using System.Data.SqlClient;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor.Customers
 {

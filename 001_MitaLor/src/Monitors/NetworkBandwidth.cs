@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using Priretia.Entities.Monitors;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor.Monitors
 {
@@ -83,14 +84,14 @@ namespace MitaLor.Monitors
                         }
                     }
 
-                    BandwidthSeries bwSeries = new BandwidthSeries();
+                    Priretia.Entities.Monitors.NetworkBandwidth bwSeries = new Priretia.Entities.Monitors.NetworkBandwidth();
                     bwSeries.Rate = (double)resultSet.Tables[0].Rows[i]["Rate"];
-                    bwSeries.Timespan = (int)resultSet.Tables[0].Rows[i]["Interval"];
+                    bwSeries.Interval = (int)resultSet.Tables[0].Rows[i]["Interval"];
                     bwSeries.Timestamp = (DateTime)resultSet.Tables[0].Rows[i]["Timestamp"];
                     // Factor arrives as a string; Enum.Parse accepts either a member name or its
                     // number, and throws ArgumentException when the value matches neither,
                     // aborting the whole read.
-                    bwSeries.Unit = (BandwidthUnit) Enum.Parse(typeof(BandwidthUnit), resultSet.Tables[0].Rows[i]["Factor"].ToString());            
+                    bwSeries.Factor = (int)(BandwidthUnit) Enum.Parse(typeof(BandwidthUnit), resultSet.Tables[0].Rows[i]["Factor"].ToString());            
                     
                     if (isExisted && existedIndex >= 0)
                     {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
-using Priretia.Entities.Exceptions;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor.Reporting
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Priretia.Entities.Reporting;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor.Reporting
 {
@@ -174,7 +175,7 @@ namespace MitaLor.Reporting
                         Guid = reader["Guid"] == DBNull.Value ? Guid.Empty : (Guid)reader["GUID"],
                         ReportName = reader["ReportName"] == DBNull.Value ? null : Convert.ToString(reader["ReportName"]),
                         ReportType = reader["ReportType"] == DBNull.Value ? ReportType.AccountSummaryReport : (ReportType)Convert.ToInt32(reader["ReportType"]),
-                        ReportRenderingFormat = reader["ReportFormat"] == DBNull.Value ? ReportRenderingFormat.PDF : (ReportRenderingFormat)Convert.ToInt32(reader["ReportFormat"]),
+                        ReportRenderingFormat = reader["ReportFormat"] == DBNull.Value ? ReportRenderingFormat.Pdf : (ReportRenderingFormat)Convert.ToInt32(reader["ReportFormat"]),
                         Criteria = reader["Criteria"] == DBNull.Value ? null : Convert.ToString(reader["Criteria"]),
                         StorageLocationId = reader["StorageLocationId"] == DBNull.Value ? int.MinValue : Convert.ToInt32(reader["StorageLocationId"]),
                         FileName = reader["FileName"] == DBNull.Value ? null : Convert.ToString(reader["Filename"]),

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using Priretia.Entities.Monitors;
 using Priretia.Entities.Account;
 using Priretia.Entities.Reporting;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor.Reporting
 {
@@ -17,9 +18,9 @@ namespace MitaLor.Reporting
         /// <summary>
         /// Retrieve the summary report sections for a specific notification guid
         /// </summary>
-        public static List<RecordedDataSection> SelectNotificationReportSections(string notificationGuid)
+        public static List<DataViewEntity> SelectNotificationReportSections(string notificationGuid)
         {
-            List<RecordedDataSection> recordedDataSections = new List<RecordedDataSection>();
+            List<DataViewEntity> recordedDataSections = new List<DataViewEntity>();
             DataSet ds = null;
             using (SqlConnection conn = new SqlConnection(SqlConfiguration.DefaultConnectionString))
             {
@@ -44,7 +45,7 @@ namespace MitaLor.Reporting
                     // Enum.Parse accepts either member names or numeric text from the DataView and
                     // ComputerType columns; a DBNull value becomes an empty string and throws
                     // ArgumentException.
-                    RecordedDataSection recordedDataSection = new RecordedDataSection(
+                    DataViewEntity recordedDataSection = new DataViewEntity(
                         (Priretia.Entities.Monitors.DataView)Enum.Parse(typeof(Priretia.Entities.Monitors.DataView), ds.Tables[0].Rows[i]["DataView"].ToString()),
                         (ComputerType)Enum.Parse(typeof(ComputerType), ds.Tables[0].Rows[i]["ComputerType"].ToString()));
 

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using Microsoft.ApplicationBlocks.Data;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor.Reporting
 {

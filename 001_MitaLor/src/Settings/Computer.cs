@@ -1,8 +1,7 @@
 using System.Data;
 using System.Data.SqlClient;
 using Priretia.Entities.Core;
-using MitaLor.Core;
-using Priretia.Entities.Core.Queue;
+using Priretia.Entities.MetaData;
 
 namespace MitaLor.Settings
 {

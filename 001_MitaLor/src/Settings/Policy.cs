@@ -7,6 +7,7 @@ using Priretia.Entities.Notifications;
 using Priretia.Entities.Settings;
 using BelveVo.WebWatcher.Helpers;
 using Microsoft.ApplicationBlocks.Data;
+using Priretia.Entities.MetaData;
 namespace MitaLor.Settings
 {
 	public class Policy
@@ -52,11 +53,11 @@ namespace MitaLor.Settings
 					if (int.Parse(inner["PolicyConditionId"].ToString()) == conditionId && int.Parse(inner["KeyphraseGroupId"].ToString()) == category.AlertWordCategoryId)
 					{
 						int dlpType = int.Parse(inner["DLPType"].ToString());
-						// Both branches give the same value. All is named separately only to make
+						// Both branches give the same value. AllEmail is named separately only to make
 						// that case explicit.
-						if (dlpType == (int)Priretia.Entities.Settings.Coverage.All)
+						if (dlpType == (int)Priretia.Entities.Settings.Coverage.AllEmail)
 						{
-							category.EmailPolicyCoverage = Priretia.Entities.Settings.Coverage.All;
+							category.EmailPolicyCoverage = Priretia.Entities.Settings.Coverage.AllEmail;
 						}
 						else
 						{
@@ -64,12 +65,12 @@ namespace MitaLor.Settings
 						}
 					}
 				}
-				// All is used only when the coverage table has no rows at all for this condition.
+				// AllEmail is used only when the coverage table has no rows at all for this condition.
 				// If it has rows but none match this group, the category keeps its default
 				// coverage.
 				if (innerRows == null || innerRows.Length == 0)
 				{
-					category.EmailPolicyCoverage = Priretia.Entities.Settings.Coverage.All;
+					category.EmailPolicyCoverage = Priretia.Entities.Settings.Coverage.AllEmail;
 				}
 				categories.Add(category);
 			}
@@ -104,22 +105,22 @@ namespace MitaLor.Settings
 					// Each condition gets a new Guid on every call, and its threshold attribute is
 					// always 1, whatever the condition holds.
 					xml.AppendFormat("<condition guid=\"{0}\" flags=\"{1}\" threshold=\"{2}\">", Guid.NewGuid().ToString(), (int)condition.Flags, 1);
-					if (condition.Flags == Priretia.Entities.Settings.ConditionFlag.AlertWords || condition.Flags == Priretia.Entities.Settings.ConditionFlag.EmailAlertWords)
+					if (condition.Flags == Priretia.Entities.Settings.ConditionFlag.Content || condition.Flags == Priretia.Entities.Settings.ConditionFlag.EmailContentAndAttachments)
 					{
 						if (condition.AlertWordCategories != null)
 						{
 							foreach (Priretia.Entities.Settings.ConditionAlertWordCategory category in condition.AlertWordCategories)
 							{
 								xml.AppendFormat("<patternset id=\"{0}\" threshold=\"{1}\" limit=\"{2}\">", category.AlertWordCategoryId, category.Occurrences, category.IsExclude ? "1" : "0");
-								// Include types are written only for EmailAlertWords conditions.
+								// Include types are written only for EmailContentAndAttachments conditions.
 								// An excluded set always gets its coverage written. An included
-								// set gets it only when the coverage is not All, so a missing
-								// includetype reads back as All.
-								if (condition.Flags == Priretia.Entities.Settings.ConditionFlag.EmailAlertWords)
+								// set gets it only when the coverage is not AllEmail, so a missing
+								// includetype reads back as AllEmail.
+								if (condition.Flags == Priretia.Entities.Settings.ConditionFlag.EmailContentAndAttachments)
 								{
 									if (!category.IsExclude)
 									{
-										if (category.EmailPolicyCoverage != Priretia.Entities.Settings.Coverage.All)
+										if (category.EmailPolicyCoverage != Priretia.Entities.Settings.Coverage.AllEmail)
 										{
 											xml.AppendFormat("<includetype id=\"{0}\" />", (int)category.EmailPolicyCoverage);
 										}
@@ -133,7 +134,7 @@ namespace MitaLor.Settings
 							}
 						}
 					}
-					else if (condition.Flags == Priretia.Entities.Settings.ConditionFlag.FileTypes && condition.FileTypeCategories != null)
+					else if (condition.Flags == Priretia.Entities.Settings.ConditionFlag.FileType && condition.FileTypeCategories != null)
 					{
 						foreach (Priretia.Entities.IdNameObject fileType in condition.FileTypeCategories)
 						{

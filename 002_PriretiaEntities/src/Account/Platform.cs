@@ -12,6 +12,11 @@ namespace Priretia.Entities.Account
     public enum Platform
     {
         /// <summary>
+        /// No known platform: outside both the 1xx and the 2xx range.
+        /// </summary>
+        [System.Runtime.Serialization.EnumMember]
+        Unsupported = 0,
+        /// <summary>
         /// Computer OSs
         /// </summary>
         [System.Runtime.Serialization.EnumMember]

@@ -17,6 +17,13 @@ namespace Priretia.Entities.Reporting {
     [global::System.SerializableAttribute()]
     public enum ReportStatus {
         
+        /// <summary>
+        /// No status recorded yet.
+        /// </summary>
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        [EnumString("Pending")]
+        Pending = 0,
+        
         [global::System.Runtime.Serialization.EnumMemberAttribute()]
         [EnumString("Scheduled")]
         Scheduled = 1,

@@ -82,5 +82,15 @@ namespace Priretia.Entities.Reporting {
         [global::System.Runtime.Serialization.EnumMemberAttribute()]
         [EnumString("Idle Time Report")]
         IdleTime = 12,
+        
+        [global::System.Xml.Serialization.XmlEnumAttribute()]
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        [EnumString("Account Summary Report")]
+        AccountSummaryReport = 13,
+        
+        [global::System.Xml.Serialization.XmlEnumAttribute()]
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        [EnumString("Website Event Activity")]
+        WebsiteEventActivity = 14,
     }
 }

@@ -1,0 +1,61 @@
+namespace AwarenessTechnologies.WebWatcher
+{
+    /// <summary>
+    /// The recorded-data screens and their layouts (list, grid, social, summary, upload, tracker).
+    /// Profiles store the member names, so renaming a member breaks stored profiles.
+    /// </summary>
+    public enum RecordedDataView
+    {
+        Emails,
+        EmailsGrid,
+        EmailsSocial,
+        EmailsSocialGrid,
+        EmailsSummary,
+        InstantMessages,
+        InstantMessagesGrid,
+        InstantMessagesSocial,
+        InstantMessagesSocialGrid,
+        SocialComm,
+        ActiveWindow,
+        ApplicationActivity,
+        ApplicationActivityGrid,
+        ApplicationActivityTrackerGrid,
+        ApplicationActivityUpload,
+        FocusActivityGrid,
+        FocusActivitySocial,
+        FocusActivitySocialGrid,
+        Bookmark,
+        BookmarkGrid,
+        BookmarkSocial,
+        BookmarkSocialGrid,
+        BookmarkSummary,
+        BookmarkTrackerGrid,
+        BookmarkUpload,
+        BookmarkFocusGrid,
+        BookmarkDetail,
+        ActiveTimeUpload,
+        PolicyViolations,
+        SearchTerms,
+        SocialCommReportMail,
+        SocialCommReportMailGrid,
+        SocialCommReportMailSocial,
+        SocialCommReportMailSocialGrid,
+        SocialCommReportMailSummary,
+        SocialCommReportMailUpload,
+        SocialCommReportMailTrackerGrid,
+        SocialCommReportExchange,
+        Phone,
+        Photos,
+        PhotosGrid,
+        PhotosUpload,
+        Print,
+        PrintGrid,
+        FileActivity,
+        FileActivityGrid,
+        FileActivityUpload,
+        FileActivityTrackerGrid,
+        FileActivitySocial,
+        FileActivitySocialGrid,
+        EventLog
+    }
+}
