@@ -293,7 +293,7 @@ namespace Priretia.Entities.MetaData
                     break;
                 case "email_sent":
                     // The operator is not read for this field. "true" matches sent mail and
-                    // "false" matches mail whose Sent flag is true, since it tests _Sent != false.
+                    // "false" matches received mail.
                     Boolean isSent = Boolean.Parse(strValue);
                     if (isSent)
                     {
@@ -301,7 +301,7 @@ namespace Priretia.Entities.MetaData
                     }
                     else
                     {
-                        result = _Sent != isSent;
+                        result = _Sent == isSent;
                     }
                     break;
                 case "email_alertword":
