@@ -29,3 +29,6 @@ ON CONFLICT DO NOTHING;
 -- ScreenshotType (Priretia.Entities ScreenshotType)
 INSERT INTO dbo.lookupvalue (listname, id, name) VALUES ('ScreenshotType', 1, 'Alert Word Screenshots – Typed'), ('ScreenshotType', 2, 'Alert Word Screenshots – Viewed'), ('ScreenshotType', 3, 'Snapshots by Program'), ('ScreenshotType', 4, 'Snapshots by Website'), ('ScreenshotType', 5, 'Continuous Camera Screenshots')
 ON CONFLICT DO NOTHING;
+-- DataType (Priretia.Entities Monitors.DataType)
+INSERT INTO dbo.lookupvalue (listname, id, name) VALUES ('DataType', 1, 'Emails'), ('DataType', 2, 'IMs & Chats'), ('DataType', 3, 'Keystrokes'), ('DataType', 4, 'Web Activity - Websites'), ('DataType', 5, 'Screenshots'), ('DataType', 6, 'Applications'), ('DataType', 7, 'Recovered Data'), ('DataType', 8, 'Data Loss Prevention - Policy Violations'), ('DataType', 9, 'Messages'), ('DataType', 10, 'Calls'), ('DataType', 11, 'Photos'), ('DataType', 12, 'Printed Documents'), ('DataType', 13, 'Network Bandwidth'), ('DataType', 14, 'File Tracking - SONAR Enterprise Only'), ('DataType', 15, 'Logon Event'), ('DataType', 16, 'Geolocate'), ('DataType', 17, 'User Behavior')
+ON CONFLICT DO NOTHING;
