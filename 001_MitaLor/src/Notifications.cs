@@ -806,15 +806,14 @@ namespace MitaLor
 
                     // Only the advanced report reads JsonSettings; for other types the column is
                     // ignored even when filled.
-                    if (reader["JsonSettings"] != null && type == NotificationSettingType.Advanced)
+                    if (!(reader["JsonSettings"] is DBNull) && type == NotificationSettingType.Advanced)
                     {
                         ((AdvancedReportNotificationSetting)notifications[guid]).Condition = JsonConvert.DeserializeObject<Priretia.Entities.Reporting.Condition>((String)reader["JsonSettings"]);
                     }
 
-                    // The indexer returns DBNull, never null, for an empty column, so this check
-                    // always passes. Each case that loads XML relies on the column holding text; a
-                    // DBNull cast to string throws.
-                    if (reader["XmlSettings"] != null)
+                    // A setting stored without XML (an advanced report sends none when empty) keeps
+                    // the defaults of its class.
+                    if (!(reader["XmlSettings"] is DBNull))
                     {
                         switch (type)
                         {
