@@ -35,7 +35,7 @@ namespace SqlServerStandIn
 
         public Bridge(string connectionString)
         {
-            _pg = new NpgsqlConnection(connectionString);
+            _pg = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(connectionString) { IncludeErrorDetail = true }.ConnectionString);
             _pg.Notice += (sender, e) => _notices.Add(e.Notice);
             _pg.Open();
         }
@@ -295,13 +295,9 @@ namespace SqlServerStandIn
                     var p = parameters.FirstOrDefault(x => x.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
                     if (p == null)
                         throw new SqlError(137, $"Must declare the scalar variable \"{name}\".");
-                    int index = bound.IndexOf(p);
-                    if (index < 0)
-                    {
-                        bound.Add(p);
-                        index = bound.Count - 1;
-                    }
-                    sql.Append('$').Append(index + 1);
+                    // Each occurrence gets its own $n, so that PostgreSQL deduces its type from its own context.
+                    bound.Add(p);
+                    sql.Append('$').Append(bound.Count);
                     i = end;
                 }
                 else if (c == ';')
