@@ -42,6 +42,13 @@ namespace SqlServerStandIn
 
         public void Dispose() => _pg.Dispose();
 
+        /// <summary>Drops session state (temporary tables, settings) between users of a pooled connection.</summary>
+        public void Reset()
+        {
+            using (var command = new NpgsqlCommand("DISCARD ALL", _pg))
+                command.ExecuteNonQuery();
+        }
+
         sealed class Argument
         {
             public string Name;

@@ -35,11 +35,13 @@ namespace SqlServerStandIn
                     var tds = new TdsConnection(_client.GetStream());
                     while (true)
                     {
-                        // The reset flag of a pooled reopen needs no reply: each request runs in its own
-                        // PostgreSQL transaction, so no state of the previous user of the connection is left over.
                         var message = tds.Read(out byte type, out bool resetConnection);
                         if (message == null)
                             return;
+                        // A pooled connection reopened: like sp_reset_connection, drop the session state the previous
+                        // user left (no reply token is needed).
+                        if (resetConnection)
+                            _bridge?.Reset();
                         var tokens = new TokenWriter();
                         switch (type)
                         {
@@ -73,6 +75,10 @@ namespace SqlServerStandIn
             }
             catch (IOException)
             {
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("connection dropped: " + e);
             }
             finally
             {
@@ -197,7 +203,7 @@ namespace SqlServerStandIn
                 number = Bridge.ErrorNumber(e);
                 text = e.MessageText + (e.Detail != null ? " " + e.Detail : "");
             }
-            catch (Exception e) when (e is NpgsqlException || e is NotSupportedException || e is InvalidCastException || e is FormatException || e is OverflowException || e is InvalidOperationException)
+            catch (Exception e)
             {
                 number = 50000;
                 text = e.Message;
