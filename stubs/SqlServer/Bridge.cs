@@ -302,6 +302,8 @@ namespace SqlServerStandIn
                     var p = parameters.FirstOrDefault(x => x.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
                     if (p == null)
                         throw new SqlError(137, $"Must declare the scalar variable \"{name}\".");
+                    if (p.UseDefault)
+                        throw new SqlError(8178, $"The parameterized query expects the parameter '{p.Name}', which was not supplied.");
                     // Each occurrence gets its own $n, so that PostgreSQL deduces its type from its own context.
                     bound.Add(p);
                     sql.Append('$').Append(bound.Count);
