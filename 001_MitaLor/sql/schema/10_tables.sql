@@ -1,5 +1,7 @@
 -- Tables of the MitaLor database (PostgreSQL side of the SQL Server stand-in).
 -- Loaded after 00_tsql.sql and before the routines. Names are unquoted (lower case) in schema dbo.
+-- Added to the proposal: product.isuup and product.isenotify mark the add-on products; the rest are
+--   device licenses (sel_LicenseStats.TotalDeviceLicenses, sel_LicenseInformation @DeviceLicenseOnly).
 -- Renamed from the proposal because they are reserved words in PostgreSQL:
 --   User -> users, Group -> groups, PolicyConditionKeyphraseGroup.Limit -> limitflag.
 -- Types: datetime -> timestamp, bit -> boolean, uniqueidentifier -> uuid, nvarchar(max)/sql_variant -> text,
@@ -261,6 +263,8 @@ CREATE TABLE dbo.product (
     licensetypes int not null default 0,
     isfree boolean not null default false,
     isassignonly boolean not null default false,
+    isuup boolean not null default false,       -- add-on: upgrade plan (counted by sel_LicenseStats)
+    isenotify boolean not null default false,   -- add-on: e-notify (counted by sel_LicenseStats)
     upgradeproductid int null,
     iconfile varchar(255) null,
     carturl varchar(1024) null,
