@@ -35,12 +35,19 @@ namespace SqlServerStandIn
 
         public Bridge(string connectionString)
         {
-            _pg = new NpgsqlConnection(connectionString);
+            _pg = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(connectionString) { IncludeErrorDetail = true }.ConnectionString);
             _pg.Notice += (sender, e) => _notices.Add(e.Notice);
             _pg.Open();
         }
 
         public void Dispose() => _pg.Dispose();
+
+        /// <summary>Drops session state (temporary tables, settings) between users of a pooled connection.</summary>
+        public void Reset()
+        {
+            using (var command = new NpgsqlCommand("DISCARD ALL", _pg))
+                command.ExecuteNonQuery();
+        }
 
         sealed class Argument
         {
@@ -295,13 +302,11 @@ namespace SqlServerStandIn
                     var p = parameters.FirstOrDefault(x => x.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
                     if (p == null)
                         throw new SqlError(137, $"Must declare the scalar variable \"{name}\".");
-                    int index = bound.IndexOf(p);
-                    if (index < 0)
-                    {
-                        bound.Add(p);
-                        index = bound.Count - 1;
-                    }
-                    sql.Append('$').Append(index + 1);
+                    if (p.UseDefault)
+                        throw new SqlError(8178, $"The parameterized query expects the parameter '{p.Name}', which was not supplied.");
+                    // Each occurrence gets its own $n, so that PostgreSQL deduces its type from its own context.
+                    bound.Add(p);
+                    sql.Append('$').Append(bound.Count);
                     i = end;
                 }
                 else if (c == ';')
