@@ -337,6 +337,12 @@ namespace NetDeploy.Forms
 
         private void resolveHostButton_Click(object sender, EventArgs e)
         {
+            // Starts the same resolution as leaving the host name or IP address box.
+            if (!String.IsNullOrEmpty(HostName) || !String.IsNullOrEmpty(IpAddress))
+            {
+                Thread resolveThread = new Thread(new ThreadStart(ResolveHost));
+                resolveThread.Start();
+            }
         }
 
         private void shareTextBox_TextChanged(object sender, EventArgs e)
