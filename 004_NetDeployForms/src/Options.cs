@@ -213,6 +213,9 @@ namespace NetDeploy.Forms
                 // insert; Insert at index 0 on a control without a handle may not show the page.
                 IntPtr h = this.tabControl1.Handle;
                 this.tabControl1.TabPages.Insert(0, this.computerTabPage);
+                // Mono keeps the selected index at 0 across the insert, so selecting index 0 alone
+                // changes nothing and leaves the previous page shown; stepping off it first does.
+                this.tabControl1.SelectedIndex = 1;
                 this.tabControl1.SelectedTab = this.computerTabPage;
             }
             else if(!_isComputerTabVisible)
