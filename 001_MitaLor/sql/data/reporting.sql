@@ -1,0 +1,24 @@
+-- Activity-report sections (report type 4, Activity): StoredProc names the section of dbo.activity_section
+-- (routines/sel_ActivityReportSectionData.sql) that computes it. Report files are kept under storage location 1.
+INSERT INTO dbo.activityreportsection (activityreportsectionguid, reporttypeid, title, description, storedproc, recordlimit,
+    computertypeid, datadescription, iconurl) VALUES
+  ('a1c7e000-0000-4000-8000-000000000001', 4, 'Most Used Applications', 'The applications each user ran most often.', 'MostUsedApplications', 10, 1, 'The applications each user ran most often.', '/images/reports/applications.png'),
+  ('a1c7e000-0000-4000-8000-000000000002', 4, 'Most Triggered Alert Words', 'The alert words that triggered the most screenshots.', 'KeyphraseScreenshots', 10, 1, 'The alert words that triggered the most screenshots.', '/images/reports/screenshots.png'),
+  ('a1c7e000-0000-4000-8000-000000000003', 4, 'Social Networking', 'The social networking sites each user visited most often.', 'SocialNetworkingVisits', 10, 0, 'The social networking sites each user visited most often.', '/images/reports/socialnetworking.png'),
+  ('a1c7e000-0000-4000-8000-000000000004', 4, 'Total Emails', 'The number of e-mails each user sent and received.', 'TotalEmails', 10, 1, 'The number of e-mails each user sent and received.', '/images/reports/emails.png'),
+  ('a1c7e000-0000-4000-8000-000000000005', 4, 'Top Email Senders', 'The addresses each user exchanged the most e-mails with.', 'EmailSenders', 10, 1, 'The addresses each user exchanged the most e-mails with.', '/images/reports/emails.png'),
+  ('a1c7e000-0000-4000-8000-000000000006', 4, 'Most Searched Terms', 'The search terms each user entered most often.', 'MostSearchedTerms', 10, 1, 'The search terms each user entered most often.', '/images/reports/searches.png'),
+  ('a1c7e000-0000-4000-8000-000000000007', 4, 'Recent Searches', 'The search terms each user entered last.', 'RecentSearches', 10, 1, 'The search terms each user entered last.', '/images/reports/searches.png'),
+  ('a1c7e000-0000-4000-8000-000000000008', 4, 'Most Visited Websites', 'The websites each user visited most often.', 'MostVisitedWebsites', 10, 1, 'The websites each user visited most often.', '/images/reports/websites.png'),
+  ('a1c7e000-0000-4000-8000-000000000009', 4, 'Recently Printed Documents', 'The documents each user printed last.', 'RecentPrintedDocuments', 10, 1, 'The documents each user printed last.', '/images/reports/printing.png'),
+  ('a1c7e000-0000-4000-8000-000000000010', 4, 'Total Instant Messages', 'The number of instant messages each user sent and received.', 'TotalInstantMessages', 10, 1, 'The number of instant messages each user sent and received.', '/images/reports/instantmessages.png'),
+  ('a1c7e000-0000-4000-8000-000000000011', 4, 'Instant Messages by Type', 'The instant messages of each user per messenger.', 'InstantMessagesByType', 10, 1, 'The instant messages of each user per messenger.', '/images/reports/instantmessages.png'),
+  ('a1c7e000-0000-4000-8000-000000000012', 4, 'Total Mobile Emails', 'The number of e-mails on each mobile device.', 'TotalMobileEmails', 10, 2, 'The number of e-mails on each mobile device.', '/images/reports/emails.png'),
+  ('a1c7e000-0000-4000-8000-000000000013', 4, 'Top Mobile Email Senders', 'The addresses each mobile user exchanged the most e-mails with.', 'MobileEmailSenders', 10, 2, 'The addresses each mobile user exchanged the most e-mails with.', '/images/reports/emails.png'),
+  ('a1c7e000-0000-4000-8000-000000000014', 4, 'Total Messages', 'The number of text messages on each mobile device.', 'TotalMobileMessages', 10, 2, 'The number of text messages on each mobile device.', '/images/reports/messages.png'),
+  ('a1c7e000-0000-4000-8000-000000000015', 4, 'Top Message Contacts', 'The contacts each mobile user exchanged the most messages with.', 'MobileMessageSenders', 10, 2, 'The contacts each mobile user exchanged the most messages with.', '/images/reports/messages.png'),
+  ('a1c7e000-0000-4000-8000-000000000016', 4, 'Total Photos', 'The number of photos taken on each mobile device.', 'TotalPhotos', 10, 2, 'The number of photos taken on each mobile device.', '/images/reports/photos.png'),
+  ('a1c7e000-0000-4000-8000-000000000017', 4, 'Total Calls', 'The number of calls made and received on each mobile device.', 'TotalCalls', 10, 2, 'The number of calls made and received on each mobile device.', '/images/reports/calls.png'),
+  ('a1c7e000-0000-4000-8000-000000000018', 4, 'Top Call Contacts', 'The contacts each mobile user called or was called by most often.', 'CallParticipants', 10, 2, 'The contacts each mobile user called or was called by most often.', '/images/reports/calls.png');
+
+INSERT INTO dbo.storagelocation (storagelocationid, storagelocationbasepath) VALUES (1, '/var/lib/mitalor/reports');
