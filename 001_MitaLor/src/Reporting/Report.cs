@@ -124,15 +124,13 @@ namespace MitaLor.Reporting
                 }
                 if (startDate != null )
                 {
-                    // The parameter names here carry a trailing space, and the indexer lookup on
-                    // the next line uses the same spelling, so both must change together.
-                    cmd.Parameters.Add("@StartDate ", SqlDbType.DateTime);
-                    cmd.Parameters["@StartDate "].Value = startDate;
+                    cmd.Parameters.Add("@StartDate", SqlDbType.DateTime);
+                    cmd.Parameters["@StartDate"].Value = startDate;
                 }
                 if (endDate != null)
                 {
-                    cmd.Parameters.Add("@EndDate ", SqlDbType.DateTime);
-                    cmd.Parameters["@EndDate "].Value = endDate;
+                    cmd.Parameters.Add("@EndDate", SqlDbType.DateTime);
+                    cmd.Parameters["@EndDate"].Value = endDate;
                 }
                 if (reportType != null)
                 {
