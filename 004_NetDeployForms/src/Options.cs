@@ -213,6 +213,9 @@ namespace NetDeploy.Forms
                 // insert; Insert at index 0 on a control without a handle may not show the page.
                 IntPtr h = this.tabControl1.Handle;
                 this.tabControl1.TabPages.Insert(0, this.computerTabPage);
+                // Mono keeps the selected index at 0 across the insert, so selecting index 0 alone
+                // changes nothing and leaves the previous page shown; stepping off it first does.
+                this.tabControl1.SelectedIndex = 1;
                 this.tabControl1.SelectedTab = this.computerTabPage;
             }
             else if(!_isComputerTabVisible)
@@ -337,6 +340,12 @@ namespace NetDeploy.Forms
 
         private void resolveHostButton_Click(object sender, EventArgs e)
         {
+            // Starts the same resolution as leaving the host name or IP address box.
+            if (!String.IsNullOrEmpty(HostName) || !String.IsNullOrEmpty(IpAddress))
+            {
+                Thread resolveThread = new Thread(new ThreadStart(ResolveHost));
+                resolveThread.Start();
+            }
         }
 
         private void shareTextBox_TextChanged(object sender, EventArgs e)
