@@ -181,6 +181,29 @@ namespace MitaLor.Tests
         }
 
         [Fact]
+        public void PatternSetAndUserBehaviourSettingsLoadTheirPatternsAndOptions()
+        {
+            int accountId = NewAccount();
+            int keyphraseGroupId = (int)Sql("INSERT INTO dbo.keyphrasegroup (accountid, keyphrasegroupname) VALUES (@A, 'Threats') RETURNING keyphrasegroupid", "@A", accountId);
+            int keyphraseId = (int)Sql("INSERT INTO dbo.keyphrase (accountid, keyphrasetext) VALUES (@A, 'hurt you') RETURNING keyphraseid", "@A", accountId);
+            Sql("INSERT INTO dbo.keyphrasegroupkeyphrase (keyphrasegroupid, keyphraseid) VALUES (@G, @K)", "@G", keyphraseGroupId, "@K", keyphraseId);
+            Guid option = Guid.NewGuid();
+            Guid patternSet = Insert(accountId, NotificationSettingType.AlertWordCategory,
+                string.Format("<root><keyphrasegroups><group id=\"{0}\" minkeyphrasematches=\"2\" /></keyphrasegroups></root>", keyphraseGroupId), null);
+            Guid report = Insert(accountId, NotificationSettingType.UserBehaviorReport, null, string.Format("<userbehavior><option id=\"{0}\" selectvalue=\"3\" /></userbehavior>", option));
+            Guid frequency = Insert(accountId, NotificationSettingType.UserBehaviorFrequency, null,
+                string.Format("<userbehaviorfrequency><option id=\"{0}\" operator=\"&gt;\" value=\"5\" selectvalue=\"1\" /></userbehaviorfrequency>", option));
+            Dictionary<Guid, NotificationSetting> settings = Notifications.SelectNotificationSettings(accountId,
+                NotificationSettingType.AlertWordCategory | NotificationSettingType.UserBehaviorReport | NotificationSettingType.UserBehaviorFrequency);
+
+            Priretia.Entities.Settings.PatternSet set = ((PatternSetNotificationSetting)settings[patternSet]).PatternSets.Single();
+            Assert.Equal(new object[] { "Threats", 2, "hurt you" }, new object[] { set.Name, set.Occurrences, set.Patterns.Single().PatternText });
+            Assert.Equal(3, ((UserBehaviorReportNotificationSetting)settings[report]).UserBehaviorReports.Single().SelectValue);
+            NotificationUserBehaviorFrequencyOption chosen = ((UserBehaviorFrequencyNotificationSetting)settings[frequency]).UserBehaviorFrequencies.Single();
+            Assert.Equal(new object[] { option, ">", 5 }, new object[] { chosen.NotificationTypeOptionId, chosen.Operator, chosen.Value });
+        }
+
+        [Fact]
         public void EditorOptionsListTheAccountsComputersGroupsLogonsAndKeyphraseGroups()
         {
             int accountId = NewAccount();
