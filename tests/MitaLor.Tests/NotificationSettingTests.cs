@@ -146,13 +146,14 @@ namespace MitaLor.Tests
         public void WebsitePolicyDashboardAndReportSettingsCarryTheirOwnLists()
         {
             int accountId = NewAccount();
-            int parent = NewId(), child = NewId(), severity = NewId();
+            int parent = NewId(), child = NewId();
             Sql("INSERT INTO dbo.lookupvalue (listname, id, name, parentid, extra) VALUES ('WebsiteBlockCategory', @P, 'Leisure', NULL, 5), ('WebsiteBlockCategory', @C, 'Games', @P, 3)", "@P", parent, "@C", child);
-            Sql("INSERT INTO dbo.policyseverity (policyseverityid, policyseverityname) VALUES (@S, 'Severe')", "@S", severity);
+            int severity = (int)Sql("SELECT min(policyseverityid) FROM dbo.policyseverity");
             int policyId = (int)Sql("INSERT INTO dbo.policy (accountid, policyname, policytypeid, policyseverityid, triggerflags) VALUES (@A, 'No USB', 2, @S, 4) RETURNING policyid", "@A", accountId, "@S", severity);
+            // rows of shared lists that other tests list are made where those lists do not show them
             Guid widget = Guid.NewGuid(), section = Guid.NewGuid();
-            Sql("INSERT INTO dbo.dashboardwidget (dashboardwidgetguid, title, description, dashboardwidgettypename) VALUES (@W, 'Top sites', 'Most visited', 'Bar')", "@W", widget);
-            Sql("INSERT INTO dbo.activityreportsection (activityreportsectionguid, reporttypeid, title, storedproc, recordlimit) VALUES (@S, 4, 'Top logons', 'rpt_TopLogons', 25)", "@S", section);
+            Sql("INSERT INTO dbo.dashboardwidget (dashboardwidgetguid, title, description, dashboardwidgettypename, active) VALUES (@W, 'Top sites', 'Most visited', 'Bar', false)", "@W", widget);
+            Sql("INSERT INTO dbo.activityreportsection (activityreportsectionguid, reporttypeid, title, storedproc, recordlimit) VALUES (@S, 0, 'Top logons', 'rpt_TopLogons', 25)", "@S", section);
 
             Guid website = Insert(accountId, NotificationSettingType.Website, string.Format("<root><websiteblockcategory id=\"{0}\" /></root>", child), null);
             Guid dlp = Insert(accountId, NotificationSettingType.DlpPolicyViolations, string.Format("<root><policy id=\"{0}\" /></root>", policyId), null);
@@ -166,7 +167,8 @@ namespace MitaLor.Tests
             Assert.Equal("Games", Notifications.GetWebsiteBlockCategories(website).Single().Name);
 
             Priretia.Entities.Settings.Policy policy = ((DlpNotificationSetting)settings[dlp]).Policies.Single();
-            Assert.Equal(new object[] { "No USB", "Severe" }, new object[] { policy.Name, policy.severity.Name });
+            Assert.Equal(new object[] { "No USB", Sql("SELECT policyseverityname FROM dbo.policyseverity WHERE policyseverityid = @S", "@S", severity) },
+                new object[] { policy.Name, policy.severity.Name });
             Assert.Equal(policyId, Notifications.GetPolicies(dlp).Single().Id);
 
             Assert.Equal(DashboardWidgetType.Bar, ((DashboardNotificationSetting)settings[dashboard]).DashboardWidgetSettings.Single().WidgetType);
