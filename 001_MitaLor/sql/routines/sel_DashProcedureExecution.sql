@@ -2,7 +2,8 @@
 -- activity of the widget's data type within the filters (computer, logon alias, group or groups, logons, time range
 -- in UTC or in the computers' local time). The widget's DataProcedure picks the grouping: TopNames ("Name"),
 -- ByDay ("Date", a day as yyyy-mm-dd, shifted by @OutputUtcOffset minutes), ByComputer ("Computer") or ByUser
--- ("User"). Columns, read by position: the label, "Count" (bigint) and "Computers"; biggest first, @RecordLimit rows.
+-- ("User"). Columns, read by position: the label, "Count" (bigint) and "Computers"; days in date order, the others
+-- biggest first; at most @RecordLimit rows.
 CREATE OR REPLACE PROCEDURE dbo.sel_dashprocedureexecution(
     p_accountid int,
     p_computerid int DEFAULT NULL,
@@ -23,12 +24,14 @@ DECLARE
   v_kind text;
   v_label text;
   v_expr text;
+  v_order text := '2 DESC, 1';
 BEGIN
   SELECT w.datatypeid, w.dataprocedure INTO v_datatypeid, v_kind
     FROM dbo.dashboardwidget w WHERE w.dashboardwidgetguid = p_dashboardwidgetguid AND w.active;
   CASE v_kind
     WHEN 'ByDay' THEN
       v_label := 'Date';
+      v_order := '1';
       v_expr := 'to_char(e.capturetimestamp + make_interval(mins => CASE WHEN $9 THEN coalesce($10, 0) ELSE c.utcoffset END), ''YYYY-MM-DD'')';
     WHEN 'ByComputer' THEN v_label := 'Computer'; v_expr := 'coalesce(c.computeralias, c.computername)';
     WHEN 'ByUser' THEN v_label := 'User'; v_expr := 'coalesce(l.logonalias, l.logonname, '''')';
@@ -47,7 +50,7 @@ BEGIN
         AND ($6 IS NULL OR e.logonid = ANY (string_to_array($6, '','')::int[]))
         AND ($7 IS NULL OR CASE WHEN $9 THEN e.capturetimestamp ELSE e.capturetimestamp + make_interval(mins => c.utcoffset) END >= $7)
         AND ($8 IS NULL OR CASE WHEN $9 THEN e.capturetimestamp ELSE e.capturetimestamp + make_interval(mins => c.utcoffset) END <= $8)
-      GROUP BY 1 ORDER BY 2 DESC, 1 LIMIT $11', v_expr, v_label)
+      GROUP BY 1 ORDER BY %s LIMIT $11', v_expr, v_label, v_order)
     USING p_accountid, p_computerid, p_logonalias, p_groupid, p_groupids, p_logonids, p_starttimestamp, p_endtimestamp,
           coalesce(p_aretimestampsutc, true), p_outpututcoffset, p_recordlimit, v_datatypeid;
 END $$;
