@@ -1,5 +1,6 @@
 -- util_RegisterAccount: registers a new account with its first web user (owner, in the account's
--- Administrator role) and its first license; outputs @AccountId and @ActivationCode.
+-- Administrator role) and its first license (none when neither a product nor a count is given);
+-- outputs @AccountId and @ActivationCode.
 -- Account.CreateAccount sends the order, product, expiry, internal flag and reseller;
 -- Account.InsertAccount leaves them off, so they default. A taken user name raises an error.
 CREATE OR REPLACE PROCEDURE dbo.util_registeraccount(
@@ -46,7 +47,9 @@ BEGIN
   INSERT INTO dbo.users (accountid, username, passwordhash, passwordcipher, roleid, hassetpassword)
   VALUES (p_accountid, p_username, rtrim(p_passwordhash), p_passwordcipher, v_roleid, p_passwordhash IS NOT NULL);
 
-  INSERT INTO dbo.license (accountid, productid, orderid, licensecount, licensestatusid, expirationdate, reselleruserid)
-  VALUES (p_accountid, coalesce(p_productid, 0), p_orderid, coalesce(p_licensecount, 0), 1, p_expirationdate,
-          nullif(p_reselleruserid, 0));
+  IF coalesce(p_productid, 0) <> 0 OR coalesce(p_licensecount, 0) <> 0 THEN
+    INSERT INTO dbo.license (accountid, productid, orderid, licensecount, licensestatusid, expirationdate, reselleruserid)
+    VALUES (p_accountid, coalesce(p_productid, 0), p_orderid, coalesce(p_licensecount, 0), 1, p_expirationdate,
+            nullif(p_reselleruserid, 0));
+  END IF;
 END $$;
