@@ -1,0 +1,29 @@
+-- upd_AccountSetting: stores the account's value of a setting found by @SettingId or else by @SettingName
+-- (a new name joins the setting catalogue); a NULL @Value clears it.
+CREATE OR REPLACE PROCEDURE dbo.upd_accountsetting(
+    p_accountid int,
+    p_settingid int DEFAULT NULL,
+    p_settingname varchar(50) DEFAULT NULL,
+    p_value text DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+DECLARE
+  v_settingid int := p_settingid;
+BEGIN
+  IF v_settingid IS NULL AND coalesce(p_settingname, '') <> '' THEN
+    SELECT s.settingid INTO v_settingid FROM dbo.setting s WHERE lower(s.settingname) = lower(p_settingname);
+    IF v_settingid IS NULL THEN
+      INSERT INTO dbo.setting (settingid, settingname)
+      SELECT coalesce(max(s.settingid), 0) + 1, p_settingname FROM dbo.setting s
+      RETURNING settingid INTO v_settingid;
+    END IF;
+  END IF;
+  IF v_settingid IS NULL THEN
+    RETURN;
+  END IF;
+  IF p_value IS NULL THEN
+    DELETE FROM dbo.accountsetting a WHERE a.accountid = p_accountid AND a.settingid = v_settingid;
+  ELSE
+    INSERT INTO dbo.accountsetting (accountid, settingid, value) VALUES (p_accountid, v_settingid, p_value)
+    ON CONFLICT (accountid, settingid) DO UPDATE SET value = excluded.value;
+  END IF;
+END $$;
