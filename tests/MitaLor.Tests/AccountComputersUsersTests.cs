@@ -51,7 +51,8 @@ namespace MitaLor.Tests
             int logonId = Account.InsertLogon(accountId, office, domainId, "alice", "S-1-5-21-2", Guid.NewGuid().ToString());
 
             var members = Account.GetMembers(accountId, office, EntityType.Group);
-            Assert.Equal(new[] { EntityType.Computer, EntityType.User }, members.Select(m => m.Type));
+            Assert.Equal(EntityType.Computer, members[0].Type);
+            Assert.Equal(EntityType.User, members[1].Type);
             Assert.Equal(new[] { computerId, logonId }, members.Select(m => m.Id));
             Assert.Equal("CORP", members[1].DomainName);
             var computer = Account.GetAccountComputers(accountId).Single();
