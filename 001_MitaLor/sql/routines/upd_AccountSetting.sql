@@ -12,6 +12,10 @@ BEGIN
   IF v_settingid IS NULL AND coalesce(p_settingname, '') <> '' THEN
     SELECT s.settingid INTO v_settingid FROM dbo.setting s WHERE lower(s.settingname) = lower(p_settingname);
     IF v_settingid IS NULL THEN
+      LOCK TABLE dbo.setting IN EXCLUSIVE MODE;  -- one new name at a time gets the next id
+      SELECT s.settingid INTO v_settingid FROM dbo.setting s WHERE lower(s.settingname) = lower(p_settingname);
+    END IF;
+    IF v_settingid IS NULL THEN
       INSERT INTO dbo.setting (settingid, settingname)
       SELECT coalesce(max(s.settingid), 0) + 1, p_settingname FROM dbo.setting s
       RETURNING settingid INTO v_settingid;
