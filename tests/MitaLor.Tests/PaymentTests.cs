@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using MitaLor.Customers;
+using Priretia.Entities.Customers.Payment;
+using Xunit;
+
+namespace MitaLor.Tests
+{
+    /// <summary>
+    /// Payment records (Payment.cs) and the PayPal text commands of Order.cs and Payment.cs, run against the SQL
+    /// Server stand-in. Nothing here calls a gateway: the tests store what one would have answered.
+    /// </summary>
+    public class PaymentTests
+    {
+        [Fact]
+        public void CimCustomerProfileIdsAreStoredAndReadBackOneByOneAndZeroClearsThem()
+        {
+            int customerId = ShopDb.NewCustomer();
+            Action<int, long>[] updates = { Payment.UpdateCimCustomerProfileId, Payment.UpdateCimCustomerProfile2Id, Payment.UpdateCimCustomerProfile3Id,
+                Payment.UpdateCimCustomerProfile4Id, Payment.UpdateCimCustomerProfile5Id, Payment.UpdateCimCustomerProfileVId };
+            Func<int, long>[] gets = { Payment.GetCimCustomerProfileId, Payment.GetCimCustomerProfile2Id, Payment.GetCimCustomerProfile3Id,
+                Payment.GetCimCustomerProfile4Id, Payment.GetCimCustomerProfile5Id, Payment.GetCimCustomerProfileVId };
+
+            for (int i = 0; i < updates.Length; i++)
+                updates[i](customerId, 9000000000L + i);
+            for (int i = 0; i < gets.Length; i++)
+                Assert.Equal(9000000000L + i, gets[i](customerId));
+            Assert.Equal(9000000003L, Customer.SelectCustomer(customerId).CimCustomerProfile4Id);
+
+            Payment.UpdateCimCustomerProfile2Id(customerId, 0);
+            Assert.Equal(0L, Payment.GetCimCustomerProfile2Id(customerId));
+            Assert.Equal(9000000000L, Payment.GetCimCustomerProfileId(customerId));
+            Assert.Equal(0L, Payment.GetCimCustomerProfileVId(-1));
+        }
+
+        [Fact]
+        public void CyberSourcePaymentProfilesAreStoredListedNewestFirstAndReplaced()
+        {
+            int customerId = ShopDb.NewCustomer();
+            Payment.InsertCyberSourcePaymentProfile(customerId, "CS-OLD", 77L);
+            Payment.InsertCyberSourcePaymentProfile(customerId, "CS-NEW");
+
+            Assert.Equal(new List<string> { "CS-NEW", "CS-OLD" }, Payment.GetCyberSourcePaymentProfiles(customerId));
+            Assert.Equal(new List<string> { "CS-NEW" }, Payment.GetCyberSourcePaymentProfileIds(customerId));
+            Assert.Equal(77L, ShopDb.Scalar("SELECT cimpaymentprofileid FROM customercybersourcepaymentprofile WHERE customerid = @Id AND cybersourcepaymentprofileid = 'CS-OLD'", "@Id", customerId));
+
+            Payment.UpdateCyberSourcePaymentProfile(customerId, "CS-OLD", "CS-REPLACED");
+            Assert.Equal(new List<string> { "CS-NEW", "CS-REPLACED" }, Payment.GetCyberSourcePaymentProfiles(customerId));
+
+            Assert.Empty(Payment.GetCyberSourcePaymentProfiles(-1));
+            Assert.Empty(Payment.GetCyberSourcePaymentProfileIds(-1));
+        }
+
+        [Fact]
+        public void AuthorizationIsRecordedThenSettledOrAbandonedWithoutChangingTheOrder()
+        {
+            int customerId = ShopDb.NewCustomer();
+            int settledOrder = ShopDb.NewOrder(customerId);
+            int abandonedOrder = ShopDb.NewOrder(customerId);
+            DateTime authorized = new DateTime(2030, 2, 3, 4, 5, 6);
+
+            Payment.InsertOrderAuthorization(settledOrder, Processor.CyberSource, "TX-S", authorized, "AUTHORIZED");
+            Payment.InsertOrderAuthorization(abandonedOrder, Processor.AuthorizeDotNet, "TX-A", DateTime.MinValue, "AUTHORIZED");
+            Payment.UpdateOrderAuthorizationSettled(settledOrder, "TX-S", DateTime.MinValue, "SETTLED", 555);
+            Payment.UpdateOrderAuthorizationAbandoned(abandonedOrder, "TX-A", true, "VOIDED");
+            Payment.UpdateOrderAuthorizationAbandoned(settledOrder, "TX-OTHER", true, "ignored");
+
+            DataRow settled = ShopDb.Row("SELECT * FROM orders_authorizationsettlement WHERE idorder = @Id", "@Id", settledOrder);
+            Assert.Equal(new object[] { 3, "TX-S", authorized, "AUTHORIZED", "SETTLED", 555, DBNull.Value },
+                new[] { settled["processorid"], settled["transactionid"], settled["authorizationtimestamp"], settled["authorizationresultdetails"], settled["settlementresultdetails"], settled["idneworder"], settled["voided"] });
+            Assert.NotEqual(DBNull.Value, settled["settlementtimestamp"]);
+
+            DataRow abandoned = ShopDb.Row("SELECT * FROM orders_authorizationsettlement WHERE idorder = @Id", "@Id", abandonedOrder);
+            Assert.Equal(new object[] { 1, true, "VOIDED", DBNull.Value },
+                new[] { abandoned["processorid"], abandoned["voided"], abandoned["abandonedresultdetails"], abandoned["settlementtimestamp"] });
+            Assert.NotEqual(DBNull.Value, abandoned["authorizationtimestamp"]);
+
+            Assert.Equal(0, ShopDb.Scalar("SELECT max(orderstatus) FROM orders WHERE idcustomer = @Id", "@Id", customerId));
+        }
+
+        [Fact]
+        public void GetPaymentGatewayAccountReturnsTheActiveAccountAddedLast()
+        {
+            int id = (int)ShopDb.Scalar("INSERT INTO authorizedotnetaccount (id, x_type, x_login, x_password, x_version, x_curcode, x_method, x_aimtype, x_cvv, x_testmode, x_echeck, x_securesource, x_echeckspending, x_cards) " +
+                "SELECT coalesce(max(id), 0) + 1, 'AUTH_CAPTURE', 'login', 'key', '3.1', 'USD', 'CC', 'AIM', 1, 1, 0, 0, 0, 'V,M' FROM authorizedotnetaccount RETURNING id");
+            ShopDb.Scalar("INSERT INTO authorizedotnetaccount (id, x_login, active) VALUES (@Id, 'inactive', false)", "@Id", id + 1);
+
+            AuthorizeDotNetAccount account = Payment.GetPaymentGatewayAccount();
+            Assert.Equal(new object[] { id, "AUTH_CAPTURE", "login", "key", "3.1", "USD", "CC", "AIM", 1, 1, 0, 0, 0, "V,M" },
+                new object[] { account.id, account.x_Type, account.x_Login, account.x_Password, account.x_version, account.x_Curcode, account.x_Method, account.x_AIMType,
+                    account.x_CVV, account.x_testmode, account.x_eCheck, account.x_secureSource, account.x_eChecksPending, account.x_cards });
+        }
+
+        [Fact]
+        public void PayPalTokenAndSubscriptionAreStoredByTextAndFoundAgain()
+        {
+            int orderId = ShopDb.NewOrder(ShopDb.NewCustomer());
+            string token = "EC-" + Guid.NewGuid().ToString("N").Substring(0, 17);
+            string subscription = "I-" + Guid.NewGuid().ToString("N").Substring(0, 12);
+
+            Payment.InsertOrderPayPalToken(orderId, token);
+            Assert.Equal(orderId, Payment.GetOrderPayPalToken(token));
+            Assert.Equal(0, Payment.GetOrderPayPalToken("EC-unknown-" + token));
+
+            Payment.InsertOrderPayPalSubscription(orderId, subscription);
+            Assert.Equal(subscription, Payment.GetPaypalSubscriptionProfileId(orderId));
+            Assert.Equal(string.Empty, Payment.GetPaypalSubscriptionProfileId(-1));
+
+            int otherOrderId = ShopDb.NewOrder(ShopDb.NewCustomer());
+            Order.InsertOrderPayPalSubscription(otherOrderId, subscription + "B");
+            Assert.Equal(subscription + "B", Payment.GetPaypalSubscriptionProfileId(otherOrderId));
+
+            Order.InsertOrderPayPalSubscriptionTransaction(orderId, subscription, "TX-PP");
+            DataRow row = ShopDb.Row("SELECT idsubscription, idtransaction, createtimestamp FROM orders_paypalsubscriptiontransaction WHERE idorder = @Id", "@Id", orderId);
+            Assert.Equal(new object[] { subscription, "TX-PP" }, new[] { row[0], row[1] });
+            Assert.True((DateTime.UtcNow - (DateTime)row[2]).Duration() < TimeSpan.FromMinutes(5));
+        }
+
+        [Fact]
+        public void UpdateSubscriptionKeepsOneOrderPerSubscriptionAndAdjustsTheLicense()
+        {
+            int customerId = ShopDb.NewCustomer();
+            int productId = ShopDb.NewProduct(10m, 10m);
+            int accountId = ShopDb.NewAccount("s@example.com", "Sub");
+            int licenseId = ShopDb.NewLicense(accountId, productId, ShopDb.NewOrder(customerId), 2, new DateTime(2031, 1, 1));
+            long subscriptionId = ShopDb.NewId();
+
+            Payment.UpdateSubscription(subscriptionId, customerId, 30m, productId, 3, false, accountId, 0, 1, new DateTime(2030, 1, 1));
+
+            DataRow order = ShopDb.Row("SELECT * FROM orders WHERE subscriptionid = @Id", "@Id", subscriptionId.ToString());
+            int orderId = (int)order["idorder"];
+            Assert.Equal(new object[] { customerId, 30.0, 0 }, new[] { order["idcustomer"], order["total"], order["orderstatus"] });
+            DataRow license = ShopDb.Row("SELECT licensecount, cancelledcount, orderid FROM license WHERE licenseid = @Id", "@Id", licenseId);
+            Assert.Equal(new object[] { 3, 0, orderId }, license.ItemArray);
+
+            Payment.UpdateSubscription(subscriptionId, customerId, 20m, productId, 2, true, accountId, 1, 0, new DateTime(2030, 6, 1));
+
+            Assert.Equal(1, ShopDb.Table("SELECT idorder FROM orders WHERE subscriptionid = @Id", "@Id", subscriptionId.ToString()).Rows.Count);
+            Assert.Equal(2, ShopDb.Scalar("SELECT quantity FROM productsordered WHERE idorder = @Id", "@Id", orderId));
+            license = ShopDb.Row("SELECT licensecount, cancelledcount, expirationdate FROM license WHERE licenseid = @Id", "@Id", licenseId);
+            Assert.Equal(new object[] { 3, 1, new DateTime(2030, 6, 1) }, license.ItemArray);
+        }
+    }
+}
