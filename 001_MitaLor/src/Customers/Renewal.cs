@@ -48,6 +48,7 @@ namespace MitaLor.Customers
 							}
 							scheduledRenewal = new ScheduledRenewal();
 							scheduledRenewal.Email = Convert.ToString(rdr["Email"]);
+							email = scheduledRenewal.Email;
 							// AccountId and FirstName are taken from the first row of each address
 							// only.
 							scheduledRenewal.AccountId = Convert.ToInt32(rdr["AccountId"]);
