@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-packages=(mono-complete xvfb samba-ad-dc samba-ad-provision ldap-utils)
+packages=(mono-complete xvfb postgresql samba-ad-dc samba-ad-provision ldap-utils)
 missing=()
 for p in "${packages[@]}"; do dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p"); done
 if [ ${#missing[@]} -gt 0 ]; then
@@ -12,9 +12,11 @@ if [ ${#missing[@]} -gt 0 ]; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${missing[@]}" >/dev/null
 fi
 
-# the hosts the tests need: Samba as the Active Directory domain controller
-stop_hosts() { stubs/DirectoryServices/samba.sh stop || true; }
+# the hosts the tests need: PostgreSQL with the SQL Server stand-in in front of it, and Samba as the Active
+# Directory domain controller
+stop_hosts() { stubs/SqlServer/sqlserver.sh stop || true; stubs/DirectoryServices/samba.sh stop || true; }
 trap stop_hosts EXIT
+stubs/SqlServer/sqlserver.sh start
 stubs/DirectoryServices/samba.sh start
 
 dotnet build Priretia.sln
