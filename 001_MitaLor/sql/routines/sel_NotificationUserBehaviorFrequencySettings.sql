@@ -9,7 +9,7 @@ BEGIN
   OPEN rs_options FOR
     SELECT o.*
     FROM dbo.notificationsetting n
-    CROSS JOIN LATERAL XMLTABLE('/*/option[@id]'
+    CROSS JOIN LATERAL XMLTABLE('/userbehaviorfrequency/option[@id]'
         PASSING CASE WHEN xml_is_well_formed_document(n.xmlsettings::text) THEN n.xmlsettings END
         COLUMNS "NotificationTypeOptionId" uuid PATH '@id',
                 "Operator" text PATH '@operator' DEFAULT '',
