@@ -1,7 +1,5 @@
 using System;
-using System.Data.SqlClient;
 using System.Linq;
-using Priretia.Entities.MetaData;
 using Priretia.Entities.Settings;
 using Xunit;
 
@@ -13,37 +11,12 @@ namespace MitaLor.Tests
     /// </summary>
     public class AccountComputersUsersTests
     {
-        // Rows that no MitaLor method creates (accounts, groups, bookmarks, machine state) are made with plain SQL.
-        internal static object Sql(string text, params object[] nameValues)
-        {
-            using (SqlConnection conn = new SqlConnection(SqlConfiguration.DefaultConnectionString))
-            using (SqlCommand cmd = new SqlCommand(text, conn))
-            {
-                for (int i = 0; i < nameValues.Length; i += 2)
-                {
-                    cmd.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
-                }
-                conn.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        internal static int NewAccount()
-        {
-            return (int)Sql("INSERT INTO dbo.account (email) VALUES (@Email) RETURNING accountid", "@Email", Guid.NewGuid() + "@example.com");
-        }
-
-        internal static int NewGroup(int accountId, string name)
-        {
-            return (int)Sql("INSERT INTO dbo.groups (accountid, groupname) VALUES (@AccountId, @Name) RETURNING groupid", "@AccountId", accountId, "@Name", name);
-        }
-
         [Fact]
         public void ComputersAndUsersAreAddedToAGroupAndMoved()
         {
-            int accountId = NewAccount();
-            int office = NewGroup(accountId, "Office");
-            int lab = NewGroup(accountId, "Lab");
+            int accountId = TestDb.NewAccount();
+            int office = TestDb.NewGroup(accountId, "Office");
+            int lab = TestDb.NewGroup(accountId, "Lab");
             int domainId = Account.InsertDomain(accountId, "CORP");
             Guid guid = Guid.NewGuid();
 
@@ -75,9 +48,9 @@ namespace MitaLor.Tests
         [Fact]
         public void InsertingAgainFindsTheSameDomainComputerAndLogon()
         {
-            int accountId = NewAccount();
-            int other = NewAccount();
-            int groupId = NewGroup(accountId, "All");
+            int accountId = TestDb.NewAccount();
+            int other = TestDb.NewAccount();
+            int groupId = TestDb.NewGroup(accountId, "All");
             int domainId = Account.InsertDomain(accountId, "Corp");
 
             Assert.Equal(domainId, Account.InsertDomain(accountId, "CORP"));
@@ -93,10 +66,10 @@ namespace MitaLor.Tests
         [Fact]
         public void MembersOfAnotherAccountAreNotMoved()
         {
-            int accountId = NewAccount();
-            int groupId = NewGroup(accountId, "Mine");
-            int other = NewAccount();
-            int otherGroup = NewGroup(other, "Theirs");
+            int accountId = TestDb.NewAccount();
+            int groupId = TestDb.NewGroup(accountId, "Mine");
+            int other = TestDb.NewAccount();
+            int otherGroup = TestDb.NewGroup(other, "Theirs");
             int computerId = Account.InsertComputer(other, otherGroup, Account.InsertDomain(other, "X"), "PC-3", null, null);
 
             Account.UpdateGroupMembership(groupId, string.Format("<R><A ID=\"{0}\" T=\"0\"/></R>", computerId));
@@ -108,13 +81,13 @@ namespace MitaLor.Tests
         [Fact]
         public void ComputerListsFilterSortAndDefault()
         {
-            int accountId = NewAccount();
-            int g1 = NewGroup(accountId, "G1");
-            int g2 = NewGroup(accountId, "G2");
+            int accountId = TestDb.NewAccount();
+            int g1 = TestDb.NewGroup(accountId, "G1");
+            int g2 = TestDb.NewGroup(accountId, "G2");
             int domainId = Account.InsertDomain(accountId, "D");
             int a = Account.InsertComputer(accountId, g1, domainId, "A", null, null);
             int b = Account.InsertComputer(accountId, g2, domainId, "B", null, null);
-            Sql("UPDATE dbo.computer SET islaptopcop = true, isenotifyassigned = true, clienttypeid = 2, lastcheckintimestamp = now(), "
+            TestDb.Sql("UPDATE dbo.computer SET islaptopcop = true, isenotifyassigned = true, clienttypeid = 2, lastcheckintimestamp = now(), "
                 + "laptopcopschedule = 60, laptopcopfiles = 5000000000, licensetypes = 3, osversion = '10.0', utcoffset = -300 WHERE computerid = @Id", "@Id", b);
 
             Assert.Equal(new[] { a, b }, Account.GetAccountComputers(accountId).Select(c => c.ComputerId));
@@ -144,8 +117,8 @@ namespace MitaLor.Tests
         [Fact]
         public void UnknownComputerHasNoUtcOffset()
         {
-            int accountId = NewAccount();
-            int computerId = Account.InsertComputer(accountId, NewGroup(accountId, "G"), Account.InsertDomain(accountId, "D"), "PC", null, null);
+            int accountId = TestDb.NewAccount();
+            int computerId = Account.InsertComputer(accountId, TestDb.NewGroup(accountId, "G"), Account.InsertDomain(accountId, "D"), "PC", null, null);
 
             Assert.Equal(0, Account.GetComputerUtcOffset(computerId));
             Assert.Throws<InvalidCastException>(() => Account.GetComputerUtcOffset(-computerId));
@@ -154,13 +127,13 @@ namespace MitaLor.Tests
         [Fact]
         public void LogonListsHideHiddenLogonsAndFilterByGroup()
         {
-            int accountId = NewAccount();
-            int g1 = NewGroup(accountId, "G1");
-            int g2 = NewGroup(accountId, "G2");
+            int accountId = TestDb.NewAccount();
+            int g1 = TestDb.NewGroup(accountId, "G1");
+            int g2 = TestDb.NewGroup(accountId, "G2");
             int domainId = Account.InsertDomain(accountId, "D");
             int ann = Account.InsertLogon(accountId, g1, domainId, "ann", null, null);
             int ben = Account.InsertLogon(accountId, g2, domainId, "ben", null, null);
-            Sql("UPDATE dbo.logon SET ishidden = true, lastcheckintimestamp = '2024-05-06 07:08:09' WHERE logonid = @Id", "@Id", ben);
+            TestDb.Sql("UPDATE dbo.logon SET ishidden = true, lastcheckintimestamp = '2024-05-06 07:08:09' WHERE logonid = @Id", "@Id", ben);
 
             Assert.Equal(new[] { ann }, Account.GetAccountLogonsGroup(accountId, 0).Select(l => l.LogonId));
             var all = Account.GetAccountLogonsGroup(accountId, 0, true);
@@ -175,9 +148,9 @@ namespace MitaLor.Tests
         [Fact]
         public void SearchFindsComputersOrUsersByPartOfTheName()
         {
-            int accountId = NewAccount();
-            int g1 = NewGroup(accountId, "G1");
-            int g2 = NewGroup(accountId, "G2");
+            int accountId = TestDb.NewAccount();
+            int g1 = TestDb.NewGroup(accountId, "G1");
+            int g2 = TestDb.NewGroup(accountId, "G2");
             int domainId = Account.InsertDomain(accountId, "Home");
             int desk = Account.InsertComputer(accountId, g1, domainId, "Desk-Top", null, null);
             Account.InsertComputer(accountId, g2, domainId, "Laptop", null, null);
@@ -198,14 +171,14 @@ namespace MitaLor.Tests
         [Fact]
         public void BookmarksAreListedPerAccount()
         {
-            int accountId = NewAccount();
+            int accountId = TestDb.NewAccount();
             Assert.Empty(Account.GetBookmarks(accountId));
-            int id = (int)Sql("INSERT INTO dbo.bookmark (accountid, bookmarkname) VALUES (@AccountId, @Name) RETURNING bookmarkid", "@AccountId", accountId, "@Name", "News");
+            int id = (int)TestDb.Sql("INSERT INTO dbo.bookmark (accountid, bookmarkname) VALUES (@AccountId, @Name) RETURNING bookmarkid", "@AccountId", accountId, "@Name", "News");
 
             var bookmark = Account.GetBookmarks(accountId).Single();
             Assert.Equal(id, bookmark.Id);
             Assert.Equal("News", bookmark.Name);
-            Assert.Empty(Account.GetBookmarks(NewAccount()));
+            Assert.Empty(Account.GetBookmarks(TestDb.NewAccount()));
         }
     }
 }

@@ -20,59 +20,16 @@ namespace MitaLor.Tests
     {
         private static readonly string Cs = SqlConfiguration.DefaultConnectionString;
 
-        private static object Sql(string text, params object[] values)
-        {
-            using (SqlConnection connection = new SqlConnection(Cs))
-            {
-                SqlCommand command = new SqlCommand(text, connection);
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
-
-        private static int NewId()
-        {
-            return Guid.NewGuid().GetHashCode() & 0x3fffffff;
-        }
-
-        private static int NewProduct(ClientType clientType = ClientType.WindowsClient, Platform platform = Platform.Windows, bool isUup = false)
-        {
-            int productId = NewId();
-            Sql("INSERT INTO dbo.product (productid, productname, productprefix, clienttypeid, deviceplatformid, isuup, carturl) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
-                productId, "Product " + productId, "P" + productId, (int)clientType, (int)platform, isUup, "cart/" + productId);
-            return productId;
-        }
-
-        private static int NewComputer(int accountId, int groupId, string name)
-        {
-            return (int)Sql("INSERT INTO dbo.computer (accountid, groupid, computername) VALUES (@p0, @p1, @p2) RETURNING computerid", accountId, groupId, name);
-        }
-
-        private static User.UserEntity NewUser()
-        {
-            User.UserEntity user = new User.UserEntity { UserName = "u-" + Guid.NewGuid().ToString("N"), PasswordHash = "5baa61e4c9b93f3f0682250b6cf8331b7ee68fd8", PasswordCipher = "cipher" };
-            user.Contact.FirstName = "Ann";
-            user.Contact.Email = "ann@example.org";
-            return user;
-        }
-
-        private static int NewAccount()
-        {
-            return Account.InsertAccount(Cs, NewUser(), 0, AccountType.Sonar);
-        }
-
         private static Guid KeyOf(int licenseId)
         {
-            return (Guid)Sql("SELECT registrationkey FROM dbo.license WHERE licenseid = @p0", licenseId);
+            return (Guid)TestDb.Sql("SELECT registrationkey FROM dbo.license WHERE licenseid = @Id", "@Id", licenseId);
         }
 
         [Fact]
         public void CreateAccount_RegistersTheAccountItsOwnerRoleAndItsLicense()
         {
-            int productId = NewProduct();
-            User.UserEntity user = NewUser();
+            int productId = TestDb.NewLicenseProduct();
+            User.UserEntity user = TestDb.NewUserEntity();
 
             int accountId = Account.CreateAccount(Cs, user, 3, AccountType.Sonar, 0, 41, productId, DateTime.Today.AddYears(1), 0);
 
@@ -91,11 +48,11 @@ namespace MitaLor.Tests
         [Fact]
         public void ImportedAccount_GetsTheOrderLicenseAndLaterOrdersOfItsCustomerByProcessAddLicense()
         {
-            int productId = NewProduct(), otherProductId = NewProduct();
-            int customerId = (int)Sql("INSERT INTO dbo.customers (name) VALUES ('Ann') RETURNING idcustomer");
-            int accountId = Account.InsertAccount(Cs, NewUser(), 2, AccountType.Sonar, customerId, 51, productId, DateTime.MinValue, 0);
-            int orderId = (int)Sql("INSERT INTO dbo.orders (idcustomer) VALUES (@p0) RETURNING idorder", customerId);
-            Sql("INSERT INTO dbo.productsordered (idorder, idproduct, quantity) VALUES (@p0, @p1, 5)", orderId, otherProductId);
+            int productId = TestDb.NewLicenseProduct(), otherProductId = TestDb.NewLicenseProduct();
+            int customerId = (int)TestDb.Sql("INSERT INTO dbo.customers (name) VALUES ('Ann') RETURNING idcustomer");
+            int accountId = Account.InsertAccount(Cs, TestDb.NewUserEntity(), 2, AccountType.Sonar, customerId, 51, productId, DateTime.MinValue, 0);
+            int orderId = (int)TestDb.Sql("INSERT INTO dbo.orders (idcustomer) VALUES (@CustomerId) RETURNING idorder", "@CustomerId", customerId);
+            TestDb.Sql("INSERT INTO dbo.productsordered (idorder, idproduct, quantity) VALUES (@OrderId, @ProductId, 5)", "@OrderId", orderId, "@ProductId", otherProductId);
 
             Account.ProcessAddLicense(orderId);
             Account.ProcessAddLicense(orderId);
@@ -111,12 +68,12 @@ namespace MitaLor.Tests
         [Fact]
         public void InsertedLicense_IsAssignedToComputersWhileSeatsRemain()
         {
-            int accountId = NewAccount(), productId = NewProduct();
+            int accountId = TestDb.NewRegisteredAccount(), productId = TestDb.NewLicenseProduct();
             int licenseId = Account.InsertLicense(Cs, accountId, 2, (int)LicenseStatus.Activated, DateTime.Today.AddYears(1), 61, productId, false);
             Guid key = KeyOf(licenseId);
-            int pc1 = NewComputer(accountId, 7, "pc1"), pc2 = NewComputer(accountId, 8, "pc2"), pc3 = NewComputer(accountId, 8, "pc3");
+            int pc1 = TestDb.NewComputer(accountId, 7, "pc1"), pc2 = TestDb.NewComputer(accountId, 8, "pc2"), pc3 = TestDb.NewComputer(accountId, 8, "pc3");
 
-            Assert.False(Account.IsInstalled(NewAccount()));
+            Assert.False(Account.IsInstalled(TestDb.NewRegisteredAccount()));
             Assert.True(Account.IsInstalled(accountId));
             Assert.Equal(new[] { 1, 1, 0 }, new[] { Account.UpdateComputerLicense(key, pc1), Account.UpdateComputerLicense(key, pc2), Account.UpdateComputerLicense(key, pc3) });
 
@@ -130,9 +87,9 @@ namespace MitaLor.Tests
         [Fact]
         public void UpdateComputerLicense_RefusesAnotherAccountsSuspendedOrExpiredLicense()
         {
-            int accountId = NewAccount(), productId = NewProduct();
-            int computerId = NewComputer(accountId, 0, "pc");
-            int foreign = Account.InsertLicense(Cs, NewAccount(), 5, (int)LicenseStatus.Activated, DateTime.MinValue, 0, productId, false);
+            int accountId = TestDb.NewRegisteredAccount(), productId = TestDb.NewLicenseProduct();
+            int computerId = TestDb.NewComputer(accountId, 0, "pc");
+            int foreign = Account.InsertLicense(Cs, TestDb.NewRegisteredAccount(), 5, (int)LicenseStatus.Activated, DateTime.MinValue, 0, productId, false);
             int suspended = Account.InsertLicense(Cs, accountId, 5, (int)LicenseStatus.Suspended, DateTime.MinValue, 0, productId, false);
             int expired = Account.InsertLicense(Cs, accountId, 5, (int)LicenseStatus.Activated, DateTime.Today.AddDays(-1), 0, productId, false);
 
@@ -147,7 +104,7 @@ namespace MitaLor.Tests
         [Fact]
         public void UpdateLicense_AddsAndCancelsSeatsAndSetsTheExpiry()
         {
-            int accountId = NewAccount(), productId = NewProduct();
+            int accountId = TestDb.NewRegisteredAccount(), productId = TestDb.NewLicenseProduct();
             int licenseId = Account.InsertLicense(Cs, accountId, 2, (int)LicenseStatus.Activated, DateTime.MinValue, 71, productId, true, 9);
             DateTime expiry = new DateTime(2031, 5, 1);
 
@@ -162,11 +119,11 @@ namespace MitaLor.Tests
         [Fact]
         public void GetLicenseStats_CountsActiveAddOnAndDeviceSeatsAndAssignedComputers()
         {
-            int accountId = NewAccount(), device = NewProduct(), uup = NewProduct(isUup: true);
+            int accountId = TestDb.NewRegisteredAccount(), device = TestDb.NewLicenseProduct(), uup = TestDb.NewLicenseProduct(isUup: true);
             Account.InsertLicense(Cs, accountId, 3, (int)LicenseStatus.Activated, DateTime.MinValue, 0, device, false);
             Account.InsertLicense(Cs, accountId, 4, (int)LicenseStatus.Deactivated, DateTime.MinValue, 0, device, false);
             Account.InsertLicense(Cs, accountId, 2, (int)LicenseStatus.Activated, DateTime.MinValue, 0, uup, false);
-            Sql("UPDATE dbo.computer SET isuupassigned = true WHERE computerid = @p0", NewComputer(accountId, 0, "pc"));
+            TestDb.Sql("UPDATE dbo.computer SET isuupassigned = true WHERE computerid = @Id", "@Id", TestDb.NewComputer(accountId, 0, "pc"));
 
             int uupPurchased, uupAssigned, enotifyPurchased, enotifyAssigned, total;
             Account.GetLicenseStats(accountId, out uupPurchased, out uupAssigned, out enotifyPurchased, out enotifyAssigned, out total);
@@ -178,9 +135,9 @@ namespace MitaLor.Tests
         [Fact]
         public void NonRenewingLicenses_ListTheirComputersAndTellWhetherAnotherLicenseIsActive()
         {
-            int accountId = NewAccount(), productId = NewProduct();
+            int accountId = TestDb.NewRegisteredAccount(), productId = TestDb.NewLicenseProduct();
             int first = Account.InsertLicense(Cs, accountId, 1, (int)LicenseStatus.Activated, DateTime.MinValue, 0, productId, false);
-            Account.UpdateComputerLicense(KeyOf(first), NewComputer(accountId, 0, "pc1"));
+            Account.UpdateComputerLicense(KeyOf(first), TestDb.NewComputer(accountId, 0, "pc1"));
             bool hasOther;
 
             ComputerLicense only = Assert.Single(Account.GetAccountNonRenewingLicenses(accountId, first, out hasOther));
@@ -190,7 +147,7 @@ namespace MitaLor.Tests
             int second = Account.InsertLicense(Cs, accountId, 1, (int)LicenseStatus.Activated, DateTime.MinValue, 0, productId, false);
             Assert.Single(Account.GetAccountNonRenewingLicenses(accountId, first, out hasOther));
             Assert.True(hasOther);
-            Sql("UPDATE dbo.license SET autorenew = true WHERE licenseid = @p0", second);
+            TestDb.Sql("UPDATE dbo.license SET autorenew = true WHERE licenseid = @Id", "@Id", second);
             Assert.Single(Account.GetAccountNonRenewingLicenses(accountId, 0, out hasOther));
             Assert.True(hasOther);
         }
@@ -198,9 +155,9 @@ namespace MitaLor.Tests
         [Fact]
         public void LicenseProductPlatformAndVersions_ComeFromTheLicensesProduct()
         {
-            int accountId = NewAccount(), productId = NewProduct(ClientType.AndroidClient, Platform.Android);
+            int accountId = TestDb.NewRegisteredAccount(), productId = TestDb.NewLicenseProduct(ClientType.AndroidClient, Platform.Android);
             int licenseId = Account.InsertLicense(Cs, accountId, 1, (int)LicenseStatus.Activated, DateTime.MinValue, 0, productId, false);
-            Sql("INSERT INTO dbo.productversion VALUES (@p0, 0, 8, 1, 2, 345), (@p0, 3, 9, 0, 0, 7)", productId);
+            TestDb.Sql("INSERT INTO dbo.productversion VALUES (@Id, 0, 8, 1, 2, 345), (@Id, 3, 9, 0, 0, 7)", "@Id", productId);
 
             int id;
             string name;
@@ -222,10 +179,10 @@ namespace MitaLor.Tests
         [Fact]
         public void GetLicenseInventoryList_KeepsOnlyEvaluationOrPaidLicensesWhenAsked()
         {
-            int accountId = NewAccount(), productId = NewProduct();
+            int accountId = TestDb.NewRegisteredAccount(), productId = TestDb.NewLicenseProduct();
             int paid = Account.InsertLicense(Cs, accountId, 1, (int)LicenseStatus.Activated, DateTime.MinValue, 0, productId, false);
             int eval = Account.InsertLicense(Cs, accountId, 1, (int)LicenseStatus.Activated, DateTime.MinValue, 0, productId, false);
-            Sql("UPDATE dbo.license SET iseval = true WHERE licenseid = @p0", eval);
+            TestDb.Sql("UPDATE dbo.license SET iseval = true WHERE licenseid = @Id", "@Id", eval);
 
             Assert.Equal(2, Account.GetLicenseInventoryList(accountId, 0, null).Count);
             Assert.Equal(eval.ToString(), Assert.Single(Account.GetLicenseInventoryList(accountId, 0, true)).LicenseId);
@@ -236,19 +193,19 @@ namespace MitaLor.Tests
         [Fact]
         public void AccountRights_PrivilegeAndBillingFlag()
         {
-            int accountId = NewAccount();
+            int accountId = TestDb.NewRegisteredAccount();
             Guid privilege = Guid.NewGuid();
-            Sql("INSERT INTO dbo.accountprivilege (accountid, privilegeguid) VALUES (@p0, @p1)", accountId, privilege);
+            TestDb.Sql("INSERT INTO dbo.accountprivilege (accountid, privilegeguid) VALUES (@AccountId, @Privilege)", "@AccountId", accountId, "@Privilege", privilege);
 
             Assert.True(Account.SelectAccountHasPrivilege(Cs, accountId, privilege));
             Assert.False(Account.SelectAccountHasPrivilege(Cs, accountId, Guid.NewGuid()));
 
             Account.SetToggleBillingFlag(accountId, null);
-            Assert.True((bool)Sql("SELECT billingflag FROM dbo.account WHERE accountid = @p0", accountId));
+            Assert.True((bool)TestDb.Sql("SELECT billingflag FROM dbo.account WHERE accountid = @Id", "@Id", accountId));
             Account.SetToggleBillingFlag(accountId, true);
-            Assert.True((bool)Sql("SELECT billingflag FROM dbo.account WHERE accountid = @p0", accountId));
+            Assert.True((bool)TestDb.Sql("SELECT billingflag FROM dbo.account WHERE accountid = @Id", "@Id", accountId));
             Account.SetToggleBillingFlag(accountId, null);
-            Assert.False((bool)Sql("SELECT billingflag FROM dbo.account WHERE accountid = @p0", accountId));
+            Assert.False((bool)TestDb.Sql("SELECT billingflag FROM dbo.account WHERE accountid = @Id", "@Id", accountId));
         }
 
         [Fact]
@@ -263,11 +220,11 @@ namespace MitaLor.Tests
         [Fact]
         public void ClientDownloadLinks_AreThoseOfTheClientTypesTheAccountIsLicensedFor()
         {
-            Sql("INSERT INTO dbo.clienttype VALUES (9, 'ChromeOS', 'https://dl/chrome', 'https://dl/chrome-silent') ON CONFLICT (clienttypeid) DO UPDATE SET downloadlink = excluded.downloadlink, silentdownloadlink = excluded.silentdownloadlink");
-            Sql("INSERT INTO dbo.clienttype VALUES (5, 'Mac', 'https://dl/mac', NULL) ON CONFLICT (clienttypeid) DO UPDATE SET downloadlink = excluded.downloadlink, silentdownloadlink = excluded.silentdownloadlink");
-            int accountId = NewAccount();
-            Account.InsertLicense(Cs, accountId, 1, (int)LicenseStatus.Activated, DateTime.MinValue, 0, NewProduct(ClientType.ChromeOSClient), false);
-            Account.InsertLicense(Cs, accountId, 1, (int)LicenseStatus.Activated, DateTime.MinValue, 0, NewProduct(ClientType.MacintoshClient), false);
+            TestDb.Sql("INSERT INTO dbo.clienttype VALUES (9, 'ChromeOS', 'https://dl/chrome', 'https://dl/chrome-silent') ON CONFLICT (clienttypeid) DO UPDATE SET downloadlink = excluded.downloadlink, silentdownloadlink = excluded.silentdownloadlink");
+            TestDb.Sql("INSERT INTO dbo.clienttype VALUES (5, 'Mac', 'https://dl/mac', NULL) ON CONFLICT (clienttypeid) DO UPDATE SET downloadlink = excluded.downloadlink, silentdownloadlink = excluded.silentdownloadlink");
+            int accountId = TestDb.NewRegisteredAccount();
+            Account.InsertLicense(Cs, accountId, 1, (int)LicenseStatus.Activated, DateTime.MinValue, 0, TestDb.NewLicenseProduct(ClientType.ChromeOSClient), false);
+            Account.InsertLicense(Cs, accountId, 1, (int)LicenseStatus.Activated, DateTime.MinValue, 0, TestDb.NewLicenseProduct(ClientType.MacintoshClient), false);
 
             Assert.Equal(new[] { "MacintoshClient https://dl/mac", "ChromeOSClient https://dl/chrome" }, Account.GetClientDownloadLinks(accountId).Select(l => l.ClientType + " " + l.DownloadLink));
             Assert.Equal(new[] { "MacintoshClient ", "ChromeOSClient https://dl/chrome-silent" }, Account.GetClientSilentDownloadLinks(accountId).Select(l => l.ClientType + " " + l.DownloadLink));

@@ -11,28 +11,17 @@ namespace MitaLor.Tests
     /// </summary>
     public class AccountSettingsTests
     {
-        private static int NewAccount()
-        {
-            return AccountComputersUsersTests.NewAccount();
-        }
-
-        private static int NewUser()
-        {
-            return (int)AccountComputersUsersTests.Sql("INSERT INTO dbo.users (accountid, username) VALUES (@AccountId, @Name) RETURNING userid",
-                "@AccountId", NewAccount(), "@Name", Guid.NewGuid().ToString());
-        }
-
         [Fact]
         public void SettingsAreStoredByNameReadByNameOrIdAndCleared()
         {
-            int accountId = NewAccount();
+            int accountId = TestDb.NewAccount();
             string name = "Test" + Guid.NewGuid().ToString("N").Substring(0, 20);
             Assert.Equal(string.Empty, Account.GetStringSetting(accountId, null, name));
 
             Account.UpdateSetting(accountId, null, name, "first");
             Account.UpdateSetting(accountId, null, name.ToUpperInvariant(), "second");
             Assert.Equal("second", Account.GetStringSetting(accountId, null, name));
-            Assert.Equal(string.Empty, Account.GetStringSetting(NewAccount(), null, name));
+            Assert.Equal(string.Empty, Account.GetStringSetting(TestDb.NewAccount(), null, name));
 
             Account.UpdateSetting(accountId, null, "CompanyLogoUrl", "https://example.com/logo.png");
             int settingId;
@@ -50,7 +39,7 @@ namespace MitaLor.Tests
         [Fact]
         public void HotKeyIsStoredAndReadBack()
         {
-            int accountId = NewAccount();
+            int accountId = TestDb.NewAccount();
             string conn = SqlConfiguration.DefaultConnectionString;
 
             Assert.Equal(0, Account.UpdateHotKey(conn, accountId, new HotKey { Key = 72, Modifier1 = 17, Modifier2 = 18, Modifier3 = 16 }));
@@ -62,9 +51,9 @@ namespace MitaLor.Tests
         [Fact]
         public void RecordRetentionAndBlockingRedirect()
         {
-            int accountId = NewAccount();
+            int accountId = TestDb.NewAccount();
             Assert.Equal(7, Account.GetAccountRecordRetention(accountId));
-            AccountComputersUsersTests.Sql("UPDATE dbo.account SET accountrecordretention = 90 WHERE accountid = @Id", "@Id", accountId);
+            TestDb.Sql("UPDATE dbo.account SET accountrecordretention = 90 WHERE accountid = @Id", "@Id", accountId);
             Assert.Equal(90, Account.GetAccountRecordRetention(accountId));
             Assert.Equal(7, Account.GetAccountRecordRetention(-accountId));
 
@@ -78,7 +67,7 @@ namespace MitaLor.Tests
         [Fact]
         public void EndAlertMessageEndsAnActiveMessageOnce()
         {
-            int messageId = (int)AccountComputersUsersTests.Sql("INSERT INTO dbo.alertmessage (messagetext) VALUES (@Text) RETURNING messageid", "@Text", "Maintenance");
+            int messageId = (int)TestDb.Sql("INSERT INTO dbo.alertmessage (messagetext) VALUES (@Text) RETURNING messageid", "@Text", "Maintenance");
 
             Assert.Equal(1, Account.EndAlertMessage(messageId));
             Assert.Equal(0, Account.EndAlertMessage(messageId));
@@ -87,7 +76,7 @@ namespace MitaLor.Tests
         [Fact]
         public void FreeTrialWelcomeShownIsStored()
         {
-            int accountId = NewAccount();
+            int accountId = TestDb.NewAccount();
             Assert.False(Account.IsFreeTrialWelcomeShown(accountId));
             Account.SetFreeTrialWelcomeShown(accountId, true);
             Assert.True(Account.IsFreeTrialWelcomeShown(accountId));
@@ -97,7 +86,7 @@ namespace MitaLor.Tests
         [Fact]
         public void AccountFlagsAreStored()
         {
-            int accountId = NewAccount();
+            int accountId = TestDb.NewAccount();
             Account.UpdateAccountCustomerId(accountId, 4711);
             Account.UpdateAccountMobileUI(accountId, true);
             Account.UpdateAccountPumpic(accountId, true);
@@ -114,7 +103,7 @@ namespace MitaLor.Tests
             Account.UpdateAccountWasFreemium(accountId, true);
 
             // No MitaLor method reads these back, so the stored row is read directly.
-            Assert.Equal("4711/1111111111111", AccountComputersUsersTests.Sql(
+            Assert.Equal("4711/1111111111111", TestDb.Sql(
                 "SELECT concat(customerid, '/', mobileui::int, ispumpic::int, acceptedtands::int, consumersadvocate::int, kimkomando::int, "
                 + "licensetokencreated::int, isdemoaccount::int, freetriala::int, freetrial3::int, freetrialios::int, alertlog::int, "
                 + "isfreemium::int, wasfreemium::int) FROM dbo.account WHERE accountid = @Id", "@Id", accountId));
@@ -123,7 +112,7 @@ namespace MitaLor.Tests
         [Fact]
         public void UserSecurityFlagsAreStored()
         {
-            int userId = NewUser();
+            int userId = TestDb.NewUser(TestDb.NewAccount());
             Assert.False(Account.IsPasswordSet(userId));
             Assert.False(Account.IsScreenshotPopUpSeen(userId));
             Assert.False(Account.IsGoogleAuthenticatorEnabled(userId));
@@ -135,7 +124,7 @@ namespace MitaLor.Tests
             Assert.True(Account.IsPasswordSet(userId));
             Assert.True(Account.IsScreenshotPopUpSeen(userId));
             Assert.True(Account.IsGoogleAuthenticatorEnabled(userId));
-            Assert.Equal(new string('a', 40), AccountComputersUsersTests.Sql("SELECT passwordhash FROM dbo.users WHERE userid = @Id", "@Id", userId));
+            Assert.Equal(new string('a', 40), TestDb.Sql("SELECT passwordhash FROM dbo.users WHERE userid = @Id", "@Id", userId));
             Account.SetGoogleAuthenticatorEnabled(userId, false);
             Assert.False(Account.IsGoogleAuthenticatorEnabled(userId));
             Assert.False(Account.IsPasswordSet(-userId));

@@ -1,6 +1,4 @@
 using System;
-using System.Data.SqlClient;
-using Priretia.Entities.MetaData;
 using Xunit;
 
 namespace MitaLor.Tests
@@ -14,14 +12,8 @@ namespace MitaLor.Tests
 
         private static int NewApiUser(string userName)
         {
-            using (SqlConnection connection = new SqlConnection(SqlConfiguration.DefaultConnectionString))
-            {
-                SqlCommand command = new SqlCommand("INSERT INTO dbo.apiuser (username, passwordhash) VALUES (@UserName, @PasswordHash) RETURNING apiuserid", connection);
-                command.Parameters.AddWithValue("@UserName", userName);
-                command.Parameters.AddWithValue("@PasswordHash", Hash);
-                connection.Open();
-                return (int)command.ExecuteScalar();
-            }
+            return (int)TestDb.Sql("INSERT INTO dbo.apiuser (username, passwordhash) VALUES (@UserName, @PasswordHash) RETURNING apiuserid",
+                "@UserName", userName, "@PasswordHash", Hash);
         }
 
         [Fact]

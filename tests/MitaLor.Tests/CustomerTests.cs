@@ -1,85 +1,12 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using MitaLor.Customers;
 using Priretia.Entities.Core;
 using Priretia.Entities.Customers;
-using Priretia.Entities.MetaData;
 using Xunit;
 
 namespace MitaLor.Tests
 {
-    /// <summary>
-    /// Test data for the customer, order, payment and renewal tests, written straight into the stand-in's
-    /// database where no MitaLor method stores it. Arguments are name/value pairs.
-    /// </summary>
-    internal static class ShopDb
-    {
-        private static readonly Random random = new Random();
-
-        public static int NewId()
-        {
-            lock (random)
-            {
-                return random.Next(1000000, int.MaxValue);
-            }
-        }
-
-        public static object Scalar(string sql, params object[] args)
-        {
-            DataTable table = Table(sql, args);
-            return table.Rows.Count == 0 ? null : table.Rows[0][0];
-        }
-
-        public static DataRow Row(string sql, params object[] args)
-        {
-            DataTable table = Table(sql, args);
-            return table.Rows.Count == 0 ? null : table.Rows[0];
-        }
-
-        public static DataTable Table(string sql, params object[] args)
-        {
-            using (SqlConnection connection = new SqlConnection(SqlConfiguration.ShoppingCartConnectionString))
-            {
-                SqlCommand command = new SqlCommand(sql, connection);
-                for (int i = 0; i < args.Length; i += 2)
-                    command.Parameters.AddWithValue((string)args[i], args[i + 1]);
-                DataTable table = new DataTable();
-                new SqlDataAdapter(command).Fill(table);
-                return table;
-            }
-        }
-
-        public static int NewCustomer()
-        {
-            return (int)Scalar("INSERT INTO customers (name, lastname) VALUES (@Name, 'Test') RETURNING idcustomer", "@Name", "c-" + Guid.NewGuid().ToString("N"));
-        }
-
-        public static int NewOrder(int customerId)
-        {
-            return (int)Scalar("INSERT INTO orders (idcustomer, total) VALUES (@CustomerId, 10) RETURNING idorder", "@CustomerId", customerId);
-        }
-
-        public static int NewProduct(decimal price, decimal listPrice)
-        {
-            int productId = NewId();
-            Scalar("INSERT INTO product (productid, sku, productname, price, listprice) VALUES (@Id, @Sku, @Name, @Price, @ListPrice)",
-                "@Id", productId, "@Sku", "SKU" + productId, "@Name", "Product " + productId, "@Price", price, "@ListPrice", listPrice);
-            return productId;
-        }
-
-        public static int NewAccount(string email, string firstName)
-        {
-            return (int)Scalar("INSERT INTO account (email, firstname) VALUES (@Email, @FirstName) RETURNING accountid", "@Email", email, "@FirstName", firstName);
-        }
-
-        public static int NewLicense(int accountId, int productId, int orderId, int count, DateTime expirationDate)
-        {
-            return (int)Scalar("INSERT INTO license (accountid, productid, orderid, licensecount, licensestatusid, expirationdate) VALUES (@AccountId, @ProductId, @OrderId, @Count, 1, @Expiration) RETURNING licenseid",
-                "@AccountId", accountId, "@ProductId", productId, "@OrderId", orderId, "@Count", count, "@Expiration", expirationDate);
-        }
-    }
-
     /// <summary>
     /// Customers (ins_Customer, sel_Customer, upd_CustomerAddress) and the shop extras (sel_PromotionalBanner,
     /// ins_LiveChatSurvey), run against the SQL Server stand-in.
@@ -143,7 +70,7 @@ namespace MitaLor.Tests
         public void GetPromotionalBannerReturnsTheAccountTypesBannerOrEmpty()
         {
             string html = "<b>" + Guid.NewGuid().ToString("N") + "</b>";
-            ShopDb.Scalar("DELETE FROM promotionalbanner WHERE accounttype = @AccountType; INSERT INTO promotionalbanner (accounttype, html) VALUES (@AccountType, @Html)",
+            TestDb.Sql("DELETE FROM promotionalbanner WHERE accounttype = @AccountType; INSERT INTO promotionalbanner (accounttype, html) VALUES (@AccountType, @Html)",
                 "@AccountType", (int)AccountType.BlockSmart, "@Html", html);
 
             Assert.Equal(html, ShoppingCart.GetPromotionalBanner(AccountType.BlockSmart));
@@ -153,10 +80,10 @@ namespace MitaLor.Tests
         [Fact]
         public void SaveLiveChatSurveyStoresTheAnswers()
         {
-            int accountId = ShopDb.NewId();
+            int accountId = TestDb.NewId();
             Survey.SaveLiveChatSurvey(accountId, 1, 2, 3);
 
-            DataRow row = ShopDb.Row("SELECT assistanceneeded, licensestatus, subscriptionstatus FROM livechatsurvey WHERE accountid = @AccountId", "@AccountId", accountId);
+            DataRow row = TestDb.Row("SELECT assistanceneeded, licensestatus, subscriptionstatus FROM livechatsurvey WHERE accountid = @AccountId", "@AccountId", accountId);
             Assert.Equal(new object[] { 1, 2, 3 }, row.ItemArray);
         }
     }

@@ -21,7 +21,7 @@ namespace MitaLor.Tests
         [Fact]
         public void WidgetsOnOfferAreTheActiveOnes()
         {
-            int accountId = SettingsTestData.NewAccount();
+            int accountId = TestDb.NewAccount();
             var available = Dashboard.SelectAvailableWidgets(accountId);
             DashboardWidgetEntity byDay = available.Single(w => w.WidgetGuid == WebsitesByDay);
             Assert.Equal(new object[] { "Websites by Day", DashboardWidgetType.Line, DashboardWidgetCategory.Websites, DataType.Website },
@@ -36,7 +36,7 @@ namespace MitaLor.Tests
         [Fact]
         public void LayoutIsSavedAndReadBackInPositionOrder()
         {
-            int userId = SettingsTestData.NewUser(SettingsTestData.NewAccount(), "dash-" + Guid.NewGuid());
+            int userId = TestDb.NewUser(TestDb.NewAccount(), "dash-" + Guid.NewGuid());
             Assert.Empty(Dashboard.GetSettings(userId));
 
             Dashboard.UpdateProfile(userId, string.Format("<root><widget id=\"{0}\" position=\"2\" type=\"pie\" /><widget id=\"{1}\" position=\"1\" type=\"table\" /></root>", TopWebsites, EmailsByUser));
@@ -53,14 +53,13 @@ namespace MitaLor.Tests
         [Fact]
         public void WidgetDataIsComputedFromTheActivityWithinTheFilter()
         {
-            int accountId = SettingsTestData.NewAccount();
+            int accountId = TestDb.NewAccount();
             int groupId = Groups.InsertGroup(accountId, "Office", Guid.NewGuid());
-            int office = SettingsTestData.NewComputer(accountId, groupId, "PC-Office");
-            int home = SettingsTestData.NewComputer(accountId, 0, "PC-Home");
-            int alice = SettingsTestData.NewLogon(accountId, 0, "alice");
-            Action<int, int, string, string, int> visit = (computerId, dataTypeId, when, name, count) => SettingsTestData.Sql(
-                "INSERT INTO dbo.activityevent (accountid, computerid, logonid, datatypeid, capturetimestamp, name, count) VALUES (@A, @C, @L, @T, @When, @Name, @Count)",
-                "@A", accountId, "@C", computerId, "@L", alice, "@T", dataTypeId, "@When", DateTime.Parse(when), "@Name", name, "@Count", count);
+            int office = TestDb.NewComputer(accountId, groupId, "PC-Office");
+            int home = TestDb.NewComputer(accountId, 0, "PC-Home");
+            int alice = TestDb.NewLogon(accountId, 0, "alice");
+            Action<int, int, string, string, int> visit = (computerId, dataTypeId, when, name, count) =>
+                TestDb.Capture(accountId, computerId, alice, dataTypeId, DateTime.Parse(when), name, count: count);
             visit(office, 4, "2026-03-01 10:00", "example.com", 3);
             visit(office, 4, "2026-03-02 09:00", "news.org", 1);
             visit(home, 4, "2026-03-01 23:30", "example.com", 2);
@@ -87,7 +86,7 @@ namespace MitaLor.Tests
             Assert.Equal(new[] { new DateTime(2026, 3, 1).ToString("d") + ":3", new DateTime(2026, 3, 2).ToString("d") + ":3" }, days.Select(d => d.Name + ":" + d.Value));
             Assert.Equal("Date", days[0].NameLabel);
             Assert.Equal("alice:4", Dashboard.SelectWidgetData(accountId, filter, 10, EmailsByUser, true).Select(d => d.Name + ":" + d.Value).Single());
-            Assert.Empty(Dashboard.SelectWidgetData(SettingsTestData.NewAccount(), filter, 10, TopWebsites, true));
+            Assert.Empty(Dashboard.SelectWidgetData(TestDb.NewAccount(), filter, 10, TopWebsites, true));
         }
     }
 }

@@ -14,42 +14,42 @@ namespace MitaLor.Tests
         [Fact]
         public void GroupIsInsertedAndRenamed()
         {
-            int accountId = SettingsTestData.NewAccount();
+            int accountId = TestDb.NewAccount();
             Guid guid = Guid.NewGuid();
             int groupId = Groups.InsertGroup(accountId, "Sales", guid);
             Assert.True(groupId > 0);
 
             Groups.Rename(groupId, "Field Sales");
-            Assert.Equal("Field Sales|" + accountId + "|" + guid, SettingsTestData.Sql(
+            Assert.Equal("Field Sales|" + accountId + "|" + guid, TestDb.Sql(
                 "SELECT groupname || '|' || accountid || '|' || guid FROM dbo.groups WHERE groupid = @Id", "@Id", groupId));
         }
 
         [Fact]
         public void GroupIdIsTheLogonsElseTheComputers()
         {
-            int accountId = SettingsTestData.NewAccount();
+            int accountId = TestDb.NewAccount();
             int office = Groups.InsertGroup(accountId, "Office", Guid.NewGuid());
             int lab = Groups.InsertGroup(accountId, "Lab", Guid.NewGuid());
-            int computerId = SettingsTestData.NewComputer(accountId, office, "PC-1");
-            int labUser = SettingsTestData.NewLogon(accountId, lab, "bob");
-            int ungroupedUser = SettingsTestData.NewLogon(accountId, 0, "eve");
+            int computerId = TestDb.NewComputer(accountId, office, "PC-1");
+            int labUser = TestDb.NewLogon(accountId, lab, "bob");
+            int ungroupedUser = TestDb.NewLogon(accountId, 0, "eve");
 
             Assert.Equal(lab, Groups.GetGroupId(computerId, labUser));
             Assert.Equal(office, Groups.GetGroupId(computerId, ungroupedUser));
-            Assert.Equal(0, Groups.GetGroupId(SettingsTestData.NewComputer(accountId, 0, "PC-2"), ungroupedUser));
+            Assert.Equal(0, Groups.GetGroupId(TestDb.NewComputer(accountId, 0, "PC-2"), ungroupedUser));
         }
 
         [Fact]
         public void GroupSettingIsStoredByNameReadByNameOrIdAndCleared()
         {
-            int groupId = Groups.InsertGroup(SettingsTestData.NewAccount(), "Kids", Guid.NewGuid());
+            int groupId = Groups.InsertGroup(TestDb.NewAccount(), "Kids", Guid.NewGuid());
             string name = "GroupTest" + Guid.NewGuid().ToString("N").Substring(0, 20);
             Assert.Equal(string.Empty, Groups.GetStringSetting(groupId, null, name));
 
             Groups.UpdateSetting(groupId, null, name, 15);
             Groups.UpdateSetting(groupId, null, name.ToUpperInvariant(), "evening");
             Assert.Equal("evening", Groups.GetStringSetting(groupId, null, name));
-            int settingId = Convert.ToInt32(SettingsTestData.Sql("SELECT settingid FROM dbo.setting WHERE settingname = @Name", "@Name", name));
+            int settingId = Convert.ToInt32(TestDb.Sql("SELECT settingid FROM dbo.setting WHERE settingname = @Name", "@Name", name));
             Assert.Equal("evening", Groups.GetStringSetting(groupId, settingId, null));
             Assert.Equal(string.Empty, Groups.GetStringSetting(groupId + 1, settingId, null));
 
@@ -60,7 +60,7 @@ namespace MitaLor.Tests
         [Fact]
         public void ComputerSettingIsStoredAndReadBack()
         {
-            int computerId = SettingsTestData.NewComputer(SettingsTestData.NewAccount(), 0, "PC-3");
+            int computerId = TestDb.NewComputer(TestDb.NewAccount(), 0, "PC-3");
             Assert.Null(Computer.GetComputerSetting(computerId, "ScreenshotInterval"));
 
             Computer.UpdateComputerSetting(computerId, "ScreenshotInterval", 30);
@@ -76,7 +76,7 @@ namespace MitaLor.Tests
         public void DataReadyNotificationsAreOnUnlessTurnedOff()
         {
             string conn = SqlConfiguration.DefaultConnectionString;
-            int computerId = SettingsTestData.NewComputer(SettingsTestData.NewAccount(), 0, "iPhone");
+            int computerId = TestDb.NewComputer(TestDb.NewAccount(), 0, "iPhone");
             Assert.True(Computer.GetiOSDataReadyNotificationStatus(conn, computerId));
 
             Computer.UpdateComputerSetting(computerId, "iOSDataReadyNotificationEnabled", false);

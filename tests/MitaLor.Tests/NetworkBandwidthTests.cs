@@ -15,15 +15,15 @@ namespace MitaLor.Tests
 
         private static void Sample(int computerId, int minute, double rate)
         {
-            ReportingSql.Scalar("INSERT INTO dbo.bandwidthsample (computerid, timestamp, interval, rate) VALUES (@ComputerId, @At, 60, @Rate)",
+            TestDb.Sql("INSERT INTO dbo.bandwidthsample (computerid, timestamp, interval, rate) VALUES (@ComputerId, @At, 60, @Rate)",
                 "@ComputerId", computerId, "@At", Start.AddMinutes(minute), "@Rate", rate);
         }
 
         [Fact]
         public void BandwidthIsGroupedPerComputerAveragedPerIntervalAndScaled()
         {
-            int accountId = ReportingSql.NewAccount();
-            int busy = ReportingSql.NewComputer(accountId, "Busy", 1, 3), idle = ReportingSql.NewComputer(accountId, "Idle", 1, 4);
+            int accountId = TestDb.NewAccount();
+            int busy = TestDb.NewComputer(accountId, 3, "Busy", 1), idle = TestDb.NewComputer(accountId, 4, "Idle", 1);
             Sample(busy, 0, 1000);
             Sample(busy, 1, 3000);
             Sample(busy, 5, 500);
@@ -41,8 +41,8 @@ namespace MitaLor.Tests
         [Fact]
         public void WithoutIntervalOrUnitEachSampleIsReturnedInBytesForTheChosenComputerOrGroup()
         {
-            int accountId = ReportingSql.NewAccount();
-            int first = ReportingSql.NewComputer(accountId, "First", 1, 3), second = ReportingSql.NewComputer(accountId, "Second", 1, 4);
+            int accountId = TestDb.NewAccount();
+            int first = TestDb.NewComputer(accountId, 3, "First", 1), second = TestDb.NewComputer(accountId, 4, "Second", 1);
             Sample(first, 0, 1000);
             Sample(first, 1, 3000);
             Sample(second, 0, 700);
@@ -50,7 +50,7 @@ namespace MitaLor.Tests
             ComputerBandwidth one = MitaLor.Monitors.NetworkBandwidth.GetComputerBandwidths(accountId, first, null, Start, Start.AddHours(1), null, null).Single();
             Assert.Equal(new[] { "1000 60 0", "3000 60 0" }, one.BandwidthSeries.Select(b => b.Rate + " " + b.Interval + " " + b.Factor));
             Assert.Equal("Second", MitaLor.Monitors.NetworkBandwidth.GetComputerBandwidths(accountId, null, 4, Start, Start.AddHours(1), null, null).Single().ComputerName);
-            Assert.Empty(MitaLor.Monitors.NetworkBandwidth.GetComputerBandwidths(ReportingSql.NewAccount(), null, null, Start, Start.AddHours(1), null, null));
+            Assert.Empty(MitaLor.Monitors.NetworkBandwidth.GetComputerBandwidths(TestDb.NewAccount(), null, null, Start, Start.AddHours(1), null, null));
         }
     }
 }

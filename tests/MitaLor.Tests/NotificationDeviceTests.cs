@@ -13,29 +13,17 @@ namespace MitaLor.Tests
     /// </summary>
     public class NotificationDeviceTests
     {
-        private static object Sql(string text, params object[] nameValues)
-        {
-            return NotificationSettingTests.Sql(text, nameValues);
-        }
-
-        private static string NewUser(int accountId)
-        {
-            string userName = Guid.NewGuid() + "@example.com";
-            Sql("INSERT INTO dbo.users (accountid, username) VALUES (@A, @U)", "@A", accountId, "@U", userName);
-            return userName;
-        }
-
         [Fact]
         public void AccountNotificationsAreListedPerTypeAndSwitchedOnOrOff()
         {
-            int accountId = NotificationSettingTests.NewAccount();
+            int accountId = TestDb.NewAccount("Pat", "UTC");
             var notifications = Notifications.GetAccountNotifications(accountId);
             Assert.Equal(new[] { "Low Screenshot", "Extended Viewing" }, notifications.Select(n => n.AccountNotificationTypeName));
             Assert.True(notifications.All(n => n.Active && n.NotificationFrequencyName == "Daily"));
 
             Guid guid = notifications[1].AccountNotificationGuid;
             Notifications.UpdateAccountNotificationEnable(accountId, guid, false);
-            Notifications.UpdateAccountNotificationEnable(NotificationSettingTests.NewAccount(), notifications[0].AccountNotificationGuid, false);
+            Notifications.UpdateAccountNotificationEnable(TestDb.NewAccount("Pat", "UTC"), notifications[0].AccountNotificationGuid, false);
             Assert.Equal(new[] { true, false }, Notifications.GetAccountNotifications(accountId).Select(n => n.Active));
             Assert.Equal(guid, Notifications.GetAccountNotifications(accountId)[1].AccountNotificationGuid);
         }
@@ -43,8 +31,9 @@ namespace MitaLor.Tests
         [Fact]
         public void ParentDeviceIsSavedForAKnownUserAndGetsItsPendingNotifications()
         {
-            int accountId = NotificationSettingTests.NewAccount();
-            string userName = NewUser(accountId);
+            int accountId = TestDb.NewAccount("Pat", "UTC");
+            string userName = Guid.NewGuid() + "@example.com";
+            TestDb.NewUser(accountId, userName);
             string udid = Guid.NewGuid().ToString("N"), loggedOut = Guid.NewGuid().ToString("N");
 
             Assert.True(Notifications.InsertUpdateParentDevice(userName.ToUpperInvariant(), udid, "token-1", "17.2", true, true));
@@ -52,8 +41,8 @@ namespace MitaLor.Tests
             Assert.True(Notifications.InsertUpdateParentDevice(userName, loggedOut, "token-3", "9", false, false));
             Assert.False(Notifications.InsertUpdateParentDevice("nobody-" + userName, Guid.NewGuid().ToString("N"), "t", "1", true, true));
 
-            int id = (int)Sql("INSERT INTO dbo.parentdevicenotification (parentdevicenotificationcaseid, deviceudid, pushmessage) VALUES (3, @D, 'Battery low') RETURNING id", "@D", udid);
-            Sql("INSERT INTO dbo.parentdevicenotification (parentdevicenotificationcaseid, deviceudid, pushmessage) VALUES (3, @D, 'Not sent')", "@D", loggedOut);
+            int id = (int)TestDb.Sql("INSERT INTO dbo.parentdevicenotification (parentdevicenotificationcaseid, deviceudid, pushmessage) VALUES (3, @D, 'Battery low') RETURNING id", "@D", udid);
+            TestDb.Sql("INSERT INTO dbo.parentdevicenotification (parentdevicenotificationcaseid, deviceudid, pushmessage) VALUES (3, @D, 'Not sent')", "@D", loggedOut);
             ParentDeviceNotification notification = Notifications.SelectParentDeviceNotifications().Single(n => n.DeviceUDID == udid);
             Assert.Equal(new object[] { id, 3, "token-2", "Battery low", true }, new object[] { notification.Id, notification.ParentDeviceNotificationCaseId,
                 notification.Token, notification.PushMessage, notification.OsType });
@@ -63,7 +52,7 @@ namespace MitaLor.Tests
             Notifications.InsertParentDeviceNotificationHistory(Guid.NewGuid(), ParentDeviceNotificationStatus.Notified, 3, notification.UserId, udid, "sent");
             Notifications.DeleteParentDevice(id);
             Assert.DoesNotContain(Notifications.SelectParentDeviceNotifications(), n => n.DeviceUDID == udid);
-            Assert.Equal("2:sent", Sql("SELECT parentdevicenotificationstatusid || ':' || message FROM dbo.parentdevicenotificationhistory WHERE deviceudid = @D", "@D", udid));
+            Assert.Equal("2:sent", TestDb.Sql("SELECT parentdevicenotificationstatusid || ':' || message FROM dbo.parentdevicenotificationhistory WHERE deviceudid = @D", "@D", udid));
         }
 
         [Fact]
@@ -72,24 +61,25 @@ namespace MitaLor.Tests
             string udid = Guid.NewGuid().ToString("N");
             Notifications.InsertUpdateKidDevice(udid, "token", "14.1", true);
             Notifications.InsertUpdateKidDevice(udid, "", "", null, "2.0", true, null, null, false, 55);
-            Assert.Equal("token|14.1|1|2.0|t||f|55", Sql("SELECT concat_ws('|', token, osversion, ostype, softwareversion, pausestate, coalesce(deviceadministrator::text, ''), "
+            Assert.Equal("token|14.1|1|2.0|t||f|55", TestDb.Sql("SELECT concat_ws('|', token, osversion, ostype, softwareversion, pausestate, coalesce(deviceadministrator::text, ''), "
                 + "usageaccess, batterylevel) FROM dbo.kiddevice WHERE deviceudid = @D", "@D", udid));
 
             Notifications.InsertUpdateKidDeviceCommandHistory(42, udid, "token", "msg-1", Command.PlayLoudSound, -1, null);
             Notifications.InsertUpdateKidDeviceCommandHistory(42, udid, null, "msg-1", Command.PlayLoudSound, 2, "done");
             Notifications.InsertUpdateKidDeviceCommandHistory(42, udid, null, null, Command.OnDemandPause, -1, null);
-            Assert.Equal("3:2:done,2::", Sql("SELECT string_agg(commandid || ':' || coalesce(commandstatus::text, '') || ':' || coalesce(message, ''), ',' ORDER BY id) "
+            Assert.Equal("3:2:done,2::", TestDb.Sql("SELECT string_agg(commandid || ':' || coalesce(commandstatus::text, '') || ':' || coalesce(message, ''), ',' ORDER BY id) "
                 + "FROM dbo.kiddevicecommandhistory WHERE deviceudid = @D", "@D", udid));
         }
 
         [Fact]
         public void PushNotificationIsQueuedForTheUsersLoggedInDevicesUntilProcessed()
         {
-            int accountId = NotificationSettingTests.NewAccount();
-            string userName = NewUser(accountId);
+            int accountId = TestDb.NewAccount("Pat", "UTC");
+            string userName = Guid.NewGuid() + "@example.com";
+            TestDb.NewUser(accountId, userName);
             string udid = Guid.NewGuid().ToString("N");
             Notifications.InsertUpdateParentDevice(userName, udid, "push-token", "17", true, true);
-            int computerId = (int)Sql("INSERT INTO dbo.computer (accountid, computername) VALUES (@A, 'Tablet') RETURNING computerid", "@A", accountId);
+            int computerId = TestDb.NewComputer(accountId, 0, "Tablet");
             DateTime captured = new DateTime(2024, 8, 1, 12, 0, 0);
 
             Notifications.InsertPushNotificationQueue(accountId, 0, computerId, 0, PushNotificationType.BatteryLow);
@@ -102,7 +92,7 @@ namespace MitaLor.Tests
             Notifications.UpdatePushNotificationQueue(queue[0].PushNotificationQueueId, true, false, "Battery low on Tablet", null);
             Notifications.UpdatePushNotificationQueue(queue[1].PushNotificationQueueId, false, true, null, "APNs refused");
             Assert.DoesNotContain(Notifications.SelectPushNotificationQueue(), q => q.AccountId == accountId);
-            Assert.Equal("Battery low on Tablet|APNs refused", Sql("SELECT string_agg(coalesce(content, systemmessage), '|' ORDER BY pushnotificationqueueid) "
+            Assert.Equal("Battery low on Tablet|APNs refused", TestDb.Sql("SELECT string_agg(coalesce(content, systemmessage), '|' ORDER BY pushnotificationqueueid) "
                 + "FROM dbo.pushnotificationqueue WHERE accountid = @A", "@A", accountId));
         }
     }

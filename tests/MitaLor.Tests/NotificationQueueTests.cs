@@ -37,9 +37,9 @@ namespace MitaLor.Tests
         [Fact]
         public void QueuedWindowIsClaimedOnceWithItsSettingReleasedAndDeleted()
         {
-            int accountId = NotificationSettingTests.NewAccount();
+            int accountId = TestDb.NewAccount("Pat", "UTC");
             Guid guid = NewSetting(accountId, NotificationFrequency.Daily, true);
-            DateTime start = new DateTime(2001, 1, 1).AddSeconds(NotificationSettingTests.NewId() % 100000000), end = start.AddDays(1);
+            DateTime start = new DateTime(2001, 1, 1).AddSeconds(TestDb.NewId() % 100000000), end = start.AddDays(1);
             XmlDocument data = new XmlDocument();
             data.LoadXml("<website domain=\"example.com\" />");
             Notifications.InsertNotificationQueue(guid, data, start.AddHours(2), start, end, start.AddHours(-5), end.AddHours(-5));
@@ -77,7 +77,7 @@ namespace MitaLor.Tests
         [Fact]
         public void NoticeIsStoredWithItsDataItemsAndListedForTheAccount()
         {
-            int accountId = NotificationSettingTests.NewAccount();
+            int accountId = TestDb.NewAccount("Pat", "UTC");
             Guid setting = NewSetting(accountId, NotificationFrequency.Daily, true);
             Guid notice = Guid.NewGuid(), website = Guid.NewGuid(), email = Guid.NewGuid();
             DateTime start = new DateTime(2024, 5, 1), end = new DateTime(2024, 5, 2);
@@ -102,13 +102,13 @@ namespace MitaLor.Tests
 
             Guid item = Guid.NewGuid();
             Notifications.InsertNotificationInstance(item, DataType.Website, setting);
-            Assert.Equal(1L, NotificationSettingTests.Sql("SELECT count(*) FROM dbo.notificationinstance WHERE notificationguid = @S AND dataguid = @D AND datatypeid = 4", "@S", setting, "@D", item));
+            Assert.Equal(1L, TestDb.Sql("SELECT count(*) FROM dbo.notificationinstance WHERE notificationguid = @S AND dataguid = @D AND datatypeid = 4", "@S", setting, "@D", item));
         }
 
         [Fact]
         public void ScheduledNotificationsAreTheEnabledSettingsSentOnASchedule()
         {
-            int accountId = NotificationSettingTests.NewAccount();
+            int accountId = TestDb.NewAccount("Pat", "UTC");
             Guid weekly = NewSetting(accountId, NotificationFrequency.Weekly, true);
             Guid immediate = NewSetting(accountId, NotificationFrequency.RealTime, true);
             Guid disabled = NewSetting(accountId, NotificationFrequency.Daily, false);

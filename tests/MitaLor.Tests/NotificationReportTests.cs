@@ -11,21 +11,6 @@ namespace MitaLor.Tests
     /// </summary>
     public class NotificationReportTests
     {
-        private static Guid Capture(int accountId, int computerId, int logonId, int dataTypeId, string name, string category, string detail,
-            int? direction, int duration, DateTime captured, int count)
-        {
-            return (Guid)NotificationSettingTests.Sql("INSERT INTO dbo.activityevent (accountid, computerid, logonid, datatypeid, name, category, detail, direction, "
-                + "durationseconds, capturetimestamp, count) VALUES (@A, @C, @L, @T, @N, @G, @D, @Dir, @S, @At, @Count) RETURNING dataguid",
-                "@A", accountId, "@C", computerId, "@L", logonId, "@T", dataTypeId, "@N", name, "@G", (object)category ?? DBNull.Value,
-                "@D", (object)detail ?? DBNull.Value, "@Dir", (object)direction ?? DBNull.Value, "@S", duration, "@At", captured, "@Count", count);
-        }
-
-        private static int NewComputer(int accountId, string name, DateTime? lastCheckIn)
-        {
-            return (int)NotificationSettingTests.Sql("INSERT INTO dbo.computer (accountid, computername, lastcheckintimestamp, utcoffset) VALUES (@A, @N, @T, -300) RETURNING computerid",
-                "@A", accountId, "@N", name, "@T", (object)lastCheckIn ?? DBNull.Value);
-        }
-
         private static string Items(params Guid[] guids)
         {
             return "<root>" + string.Concat(guids.Select(g => "<item guid=\"" + g + "\" />")) + "</root>";
@@ -34,13 +19,13 @@ namespace MitaLor.Tests
         [Fact]
         public void AlertWordsAndWebsitesAreReportedForTheListedItems()
         {
-            int accountId = NotificationSettingTests.NewAccount();
-            int computerId = NewComputer(accountId, "PC1", null);
-            int logonId = (int)NotificationSettingTests.Sql("INSERT INTO dbo.logon (accountid, logonname) VALUES (@A, 'kid') RETURNING logonid", "@A", accountId);
+            int accountId = TestDb.NewAccount("Pat", "UTC");
+            int computerId = TestDb.NewComputer(accountId, 0, "PC1", utcOffset: -300);
+            int logonId = TestDb.NewLogon(accountId, 0, "kid");
             DateTime at = new DateTime(2024, 6, 1, 10, 0, 0);
-            Guid first = Capture(accountId, computerId, logonId, 4, "example.com", "News", "Front page", null, 30, at, 1);
-            Guid second = Capture(accountId, computerId, logonId, 4, "example.com", "News", "Sports", null, 12, at.AddMinutes(5), 1);
-            Guid word = Capture(accountId, computerId, logonId, 3, "fight", "Bullying", null, null, 0, at, 2);
+            Guid first = TestDb.Capture(accountId, computerId, logonId, 4, at, "example.com", "News", "Front page", 1, 30);
+            Guid second = TestDb.Capture(accountId, computerId, logonId, 4, at.AddMinutes(5), "example.com", "News", "Sports", 1, 12);
+            Guid word = TestDb.Capture(accountId, computerId, logonId, 3, at, "fight", "Bullying", null, 2, 0);
 
             WebsiteSummary summary = Notifications.SelectWebsiteSummaryNotification(Items(first, second)).Single();
             Assert.Equal(new object[] { "example.com", "News", 2, 42, "PC1", "kid" },
@@ -58,13 +43,13 @@ namespace MitaLor.Tests
         [Fact]
         public void DeadAgentIsReportedOnceWhenLostAndOnceWhenBack()
         {
-            int accountId = NotificationSettingTests.NewAccount();
-            NotificationSettingTests.Sql("UPDATE dbo.account SET deadagentthreshold = 48, deadagentrecipients = 'it@example.com', connectwisecompanyid = 'CW1' WHERE accountid = @A", "@A", accountId);
-            int lost = NewComputer(accountId, "Old PC", DateTime.UtcNow.AddDays(-5));
-            NewComputer(accountId, "New PC", DateTime.UtcNow);
-            int quietAccount = NotificationSettingTests.NewAccount();
-            NotificationSettingTests.Sql("UPDATE dbo.account SET deadagentthreshold = 48 WHERE accountid = @A", "@A", quietAccount);
-            NewComputer(quietAccount, "Unwatched", DateTime.UtcNow.AddDays(-5));
+            int accountId = TestDb.NewAccount("Pat", "UTC");
+            TestDb.Sql("UPDATE dbo.account SET deadagentthreshold = 48, deadagentrecipients = 'it@example.com', connectwisecompanyid = 'CW1' WHERE accountid = @A", "@A", accountId);
+            int lost = TestDb.NewComputer(accountId, 0, "Old PC", lastCheckIn: DateTime.UtcNow.AddDays(-5), utcOffset: -300);
+            TestDb.NewComputer(accountId, 0, "New PC", lastCheckIn: DateTime.UtcNow, utcOffset: -300);
+            int quietAccount = TestDb.NewAccount("Pat", "UTC");
+            TestDb.Sql("UPDATE dbo.account SET deadagentthreshold = 48 WHERE accountid = @A", "@A", quietAccount);
+            TestDb.NewComputer(quietAccount, 0, "Unwatched", lastCheckIn: DateTime.UtcNow.AddDays(-5), utcOffset: -300);
 
             var notifications = Notifications.SelectDeadAgentNotifications();
             DeadAgentNotification notification = notifications.Single(n => n.AccountId == accountId);
@@ -74,28 +59,28 @@ namespace MitaLor.Tests
             Assert.DoesNotContain(notifications, n => n.AccountId == quietAccount);
             Assert.DoesNotContain(Notifications.SelectDeadAgentNotifications(), n => n.AccountId == accountId);
 
-            NotificationSettingTests.Sql("UPDATE dbo.computer SET lastcheckintimestamp = @T WHERE computerid = @C", "@T", DateTime.UtcNow, "@C", lost);
+            TestDb.Sql("UPDATE dbo.computer SET lastcheckintimestamp = @T WHERE computerid = @C", "@T", DateTime.UtcNow, "@C", lost);
             Assert.Equal(DeadAgentStatus.Reconnected, Notifications.SelectDeadAgentNotifications().Single(n => n.AccountId == accountId).DeadAgents.Single().Status);
         }
 
         [Fact]
         public void OnlineActivitySummaryCountsTheWindowAndIsLogged()
         {
-            int accountId = NotificationSettingTests.NewAccount();
-            NotificationSettingTests.Sql("UPDATE dbo.account SET summaryonlineactivityenabled = true, timezoneid = 'Tokyo Standard Time' WHERE accountid = @A", "@A", accountId);
-            NotificationSettingTests.Sql("INSERT INTO dbo.keyphrasegroup (accountid, keyphrasegroupname) VALUES (@A, 'Drugs')", "@A", accountId);
-            int computerId = NewComputer(accountId, "Phone", null);
+            int accountId = TestDb.NewAccount("Pat", "UTC");
+            TestDb.Sql("UPDATE dbo.account SET summaryonlineactivityenabled = true, timezoneid = 'Tokyo Standard Time' WHERE accountid = @A", "@A", accountId);
+            TestDb.Sql("INSERT INTO dbo.keyphrasegroup (accountid, keyphrasegroupname) VALUES (@A, 'Drugs')", "@A", accountId);
+            int computerId = TestDb.NewComputer(accountId, 0, "Phone", utcOffset: -300);
             DateTime start = new DateTime(2024, 7, 1), at = start.AddHours(3);
-            Capture(accountId, computerId, 0, 9, "Mom", null, "hi", 1, 0, at, 2);
-            Capture(accountId, computerId, 0, 9, "Mom", null, "ok", 2, 0, at, 1);
-            Capture(accountId, computerId, 0, 10, "Dad", null, null, 1, 60, at, 1);
-            Capture(accountId, computerId, 0, 10, "Bob", null, null, 2, 60, at, 1);
-            Capture(accountId, computerId, 0, 11, "camera", null, null, null, 0, at, 3);
-            Capture(accountId, computerId, 0, 4, "a.com", "News", null, null, 5, at, 1);
-            Capture(accountId, computerId, 0, 4, "a.com", "News", null, null, 5, at, 1);
-            Capture(accountId, computerId, 0, 4, "b.com", "Drugs", null, null, 5, at, 1);
-            Capture(accountId, computerId, 0, 1001, "homework", null, null, null, 0, at, 1);
-            Capture(accountId, computerId, 0, 4, "late.com", null, null, null, 5, start.AddDays(1), 1);
+            TestDb.Capture(accountId, computerId, 0, 9, at, "Mom", null, "hi", 2, 0, 1);
+            TestDb.Capture(accountId, computerId, 0, 9, at, "Mom", null, "ok", 1, 0, 2);
+            TestDb.Capture(accountId, computerId, 0, 10, at, "Dad", null, null, 1, 60, 1);
+            TestDb.Capture(accountId, computerId, 0, 10, at, "Bob", null, null, 1, 60, 2);
+            TestDb.Capture(accountId, computerId, 0, 11, at, "camera", null, null, 3, 0);
+            TestDb.Capture(accountId, computerId, 0, 4, at, "a.com", "News", null, 1, 5);
+            TestDb.Capture(accountId, computerId, 0, 4, at, "a.com", "News", null, 1, 5);
+            TestDb.Capture(accountId, computerId, 0, 4, at, "b.com", "Drugs", null, 1, 5);
+            TestDb.Capture(accountId, computerId, 0, 1001, at, "homework", null, null, 1, 0);
+            TestDb.Capture(accountId, computerId, 0, 4, start.AddDays(1), "late.com", null, null, 1, 5);
 
             Assert.Equal("Tokyo Standard Time", Notifications.SelectSummaryOnlineActivityAccountTimeZones().Single(a => a.AccountId == accountId).TimeZone);
             SummaryOnlineActivity activity = Notifications.SelectAccountSummaryOnlineActivityNotification(accountId, start.AddHours(9), start.AddHours(33), start, start.AddDays(1)).Single();
@@ -106,7 +91,7 @@ namespace MitaLor.Tests
             Guid run = Guid.NewGuid();
             Notifications.InsertSummaryOnlineActivityNotificationHistory(Guid.NewGuid(), SummaryOnlineActivityNotificationStatus.Notified, accountId, activity.Email,
                 activity.FirstName, activity.LastName, 2, 1, 3, 1, 1, 2, 2, 1, 1, null, run);
-            Assert.Equal("2:Pat:", NotificationSettingTests.Sql("SELECT summaryonlineactivitynotificationstatusid || ':' || firstname || ':' || coalesce(message, '') "
+            Assert.Equal("2:Pat:", TestDb.Sql("SELECT summaryonlineactivitynotificationstatusid || ':' || firstname || ':' || coalesce(message, '') "
                 + "FROM dbo.summaryonlineactivitynotificationhistory WHERE runguid = @R AND photototal = 3", "@R", run));
         }
     }

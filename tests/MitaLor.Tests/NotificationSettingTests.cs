@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using Priretia.Entities;
 using Priretia.Entities.Account;
-using Priretia.Entities.MetaData;
 using Priretia.Entities.Monitors;
 using Priretia.Entities.Notifications;
 using Priretia.Entities.Reporting;
@@ -18,34 +16,6 @@ namespace MitaLor.Tests
     /// </summary>
     public class NotificationSettingTests
     {
-        private static readonly Random random = new Random();
-
-        // Rows that no Notifications method creates (accounts, groups, computers, lookups) are made with plain SQL.
-        internal static object Sql(string text, params object[] nameValues)
-        {
-            using (SqlConnection conn = new SqlConnection(SqlConfiguration.DefaultConnectionString))
-            using (SqlCommand cmd = new SqlCommand(text, conn))
-            {
-                for (int i = 0; i < nameValues.Length; i += 2)
-                {
-                    cmd.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
-                }
-                conn.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        internal static int NewAccount()
-        {
-            return (int)Sql("INSERT INTO dbo.account (email, firstname, timezoneid) VALUES (@Email, 'Pat', 'UTC') RETURNING accountid",
-                "@Email", Guid.NewGuid() + "@example.com");
-        }
-
-        internal static int NewId()
-        {
-            lock (random) { return random.Next(100000000, 2000000000); }
-        }
-
         private static Guid Insert(int accountId, NotificationSettingType type, string settingsXml, string xml, params NotificationRecipient[] recipients)
         {
             return Notifications.InsertNotificationSetting("Setting " + type, NotificationDeliveryMethod.Smtp, NotificationFrequency.Daily, type,
@@ -56,9 +26,9 @@ namespace MitaLor.Tests
         [Fact]
         public void SettingIsStoredWithRecipientsGroupsAndLogonsAndReadBackWhole()
         {
-            int accountId = NewAccount();
-            int groupId = (int)Sql("INSERT INTO dbo.groups (accountid, groupname) VALUES (@A, 'Sales') RETURNING groupid", "@A", accountId);
-            int logonId = (int)Sql("INSERT INTO dbo.logon (accountid, groupid, logonname) VALUES (@A, @G, 'bob') RETURNING logonid", "@A", accountId, "@G", groupId);
+            int accountId = TestDb.NewAccount("Pat", "UTC");
+            int groupId = TestDb.NewGroup(accountId, "Sales");
+            int logonId = TestDb.NewLogon(accountId, groupId, "bob");
             string settings = string.Format("<root><group id=\"{0}\" /><logon id=\"{1}\" /></root>", groupId, logonId);
             string export = "<export reporttype=\"Summary\" seperate=\"1\" from=\"2024-01-02\" to=\"2024-02-03\"><recordeddatasection id=\"Website\" computertype=\"Computer\" /></export>";
 
@@ -87,7 +57,7 @@ namespace MitaLor.Tests
         [Fact]
         public void UpdateKeepsWhatIsNotGivenAndUpsertsRecipientsByAddress()
         {
-            int accountId = NewAccount();
+            int accountId = TestDb.NewAccount("Pat", "UTC");
             Guid guid = Insert(accountId, NotificationSettingType.Export, null, "<export><recordeddatasection id=\"Email\" computertype=\"All\" /></export>",
                 new NotificationRecipient("ann@example.com", "Ann"));
 
@@ -107,14 +77,14 @@ namespace MitaLor.Tests
             Assert.Empty(Notifications.SelectNotificationSettings(accountId, NotificationSettingType.Export));
 
             // another account's update does not touch it
-            Notifications.UpdateNotificationSetting(guid, "Hijacked", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, 8, NewAccount(), null);
+            Notifications.UpdateNotificationSetting(guid, "Hijacked", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, 8, TestDb.NewAccount("Pat", "UTC"), null);
             Assert.Equal("Renamed", Notifications.SelectNotificationSetting(guid).Name);
         }
 
         [Fact]
         public void DeletedSettingIsNoLongerFound()
         {
-            int accountId = NewAccount();
+            int accountId = TestDb.NewAccount("Pat", "UTC");
             Guid guid = Insert(accountId, NotificationSettingType.Export, null, null);
             Notifications.DeleteNotificationSetting(guid);
 
@@ -125,7 +95,7 @@ namespace MitaLor.Tests
         [Fact]
         public void SettingsAreFilteredByTypeMaskAndIdleTimeIsReadFromItsXml()
         {
-            int accountId = NewAccount();
+            int accountId = TestDb.NewAccount("Pat", "UTC");
             Guid export = Insert(accountId, NotificationSettingType.Export, null, null);
             Guid idle = Insert(accountId, NotificationSettingType.IdleTimeReport, null, "<idletime startminutes=\"480\" endminutes=\"1080\" mon=\"1\" fri=\"true\" />");
             Guid idleDefault = Insert(accountId, NotificationSettingType.IdleTimeReport, null, "<idletime sun=\"1\" />");
@@ -145,15 +115,15 @@ namespace MitaLor.Tests
         [Fact]
         public void WebsitePolicyDashboardAndReportSettingsCarryTheirOwnLists()
         {
-            int accountId = NewAccount();
-            int parent = NewId(), child = NewId();
-            Sql("INSERT INTO dbo.lookupvalue (listname, id, name, parentid, extra) VALUES ('WebsiteBlockCategory', @P, 'Leisure', NULL, 5), ('WebsiteBlockCategory', @C, 'Games', @P, 3)", "@P", parent, "@C", child);
-            int severity = (int)Sql("SELECT min(policyseverityid) FROM dbo.policyseverity");
-            int policyId = (int)Sql("INSERT INTO dbo.policy (accountid, policyname, policytypeid, policyseverityid, triggerflags) VALUES (@A, 'No USB', 2, @S, 4) RETURNING policyid", "@A", accountId, "@S", severity);
+            int accountId = TestDb.NewAccount("Pat", "UTC");
+            int parent = TestDb.NewId(), child = TestDb.NewId();
+            TestDb.Sql("INSERT INTO dbo.lookupvalue (listname, id, name, parentid, extra) VALUES ('WebsiteBlockCategory', @P, 'Leisure', NULL, 5), ('WebsiteBlockCategory', @C, 'Games', @P, 3)", "@P", parent, "@C", child);
+            int severity = (int)TestDb.Sql("SELECT min(policyseverityid) FROM dbo.policyseverity");
+            int policyId = (int)TestDb.Sql("INSERT INTO dbo.policy (accountid, policyname, policytypeid, policyseverityid, triggerflags) VALUES (@A, 'No USB', 2, @S, 4) RETURNING policyid", "@A", accountId, "@S", severity);
             // rows of shared lists that other tests list are made where those lists do not show them
             Guid widget = Guid.NewGuid(), section = Guid.NewGuid();
-            Sql("INSERT INTO dbo.dashboardwidget (dashboardwidgetguid, title, description, dashboardwidgettypename, active) VALUES (@W, 'Top sites', 'Most visited', 'Bar', false)", "@W", widget);
-            Sql("INSERT INTO dbo.activityreportsection (activityreportsectionguid, reporttypeid, title, storedproc, recordlimit) VALUES (@S, 0, 'Top logons', 'rpt_TopLogons', 25)", "@S", section);
+            TestDb.Sql("INSERT INTO dbo.dashboardwidget (dashboardwidgetguid, title, description, dashboardwidgettypename, active) VALUES (@W, 'Top sites', 'Most visited', 'Bar', false)", "@W", widget);
+            TestDb.Sql("INSERT INTO dbo.activityreportsection (activityreportsectionguid, reporttypeid, title, storedproc, recordlimit) VALUES (@S, 0, 'Top logons', 'rpt_TopLogons', 25)", "@S", section);
 
             Guid website = Insert(accountId, NotificationSettingType.Website, string.Format("<root><websiteblockcategory id=\"{0}\" /></root>", child), null);
             Guid dlp = Insert(accountId, NotificationSettingType.DlpPolicyViolations, string.Format("<root><policy id=\"{0}\" /></root>", policyId), null);
@@ -167,7 +137,7 @@ namespace MitaLor.Tests
             Assert.Equal("Games", Notifications.GetWebsiteBlockCategories(website).Single().Name);
 
             Priretia.Entities.Settings.Policy policy = ((DlpNotificationSetting)settings[dlp]).Policies.Single();
-            Assert.Equal(new object[] { "No USB", Sql("SELECT policyseverityname FROM dbo.policyseverity WHERE policyseverityid = @S", "@S", severity) },
+            Assert.Equal(new object[] { "No USB", TestDb.Sql("SELECT policyseverityname FROM dbo.policyseverity WHERE policyseverityid = @S", "@S", severity) },
                 new object[] { policy.Name, policy.severity.Name });
             Assert.Equal(policyId, Notifications.GetPolicies(dlp).Single().Id);
 
@@ -185,10 +155,10 @@ namespace MitaLor.Tests
         [Fact]
         public void PatternSetAndUserBehaviourSettingsLoadTheirPatternsAndOptions()
         {
-            int accountId = NewAccount();
-            int keyphraseGroupId = (int)Sql("INSERT INTO dbo.keyphrasegroup (accountid, keyphrasegroupname) VALUES (@A, 'Threats') RETURNING keyphrasegroupid", "@A", accountId);
-            int keyphraseId = (int)Sql("INSERT INTO dbo.keyphrase (accountid, keyphrasetext) VALUES (@A, 'hurt you') RETURNING keyphraseid", "@A", accountId);
-            Sql("INSERT INTO dbo.keyphrasegroupkeyphrase (keyphrasegroupid, keyphraseid) VALUES (@G, @K)", "@G", keyphraseGroupId, "@K", keyphraseId);
+            int accountId = TestDb.NewAccount("Pat", "UTC");
+            int keyphraseGroupId = (int)TestDb.Sql("INSERT INTO dbo.keyphrasegroup (accountid, keyphrasegroupname) VALUES (@A, 'Threats') RETURNING keyphrasegroupid", "@A", accountId);
+            int keyphraseId = (int)TestDb.Sql("INSERT INTO dbo.keyphrase (accountid, keyphrasetext) VALUES (@A, 'hurt you') RETURNING keyphraseid", "@A", accountId);
+            TestDb.Sql("INSERT INTO dbo.keyphrasegroupkeyphrase (keyphrasegroupid, keyphraseid) VALUES (@G, @K)", "@G", keyphraseGroupId, "@K", keyphraseId);
             Guid option = Guid.NewGuid();
             Guid patternSet = Insert(accountId, NotificationSettingType.AlertWordCategory,
                 string.Format("<root><keyphrasegroups><group id=\"{0}\" minkeyphrasematches=\"2\" /></keyphrasegroups></root>", keyphraseGroupId), null);
@@ -208,11 +178,11 @@ namespace MitaLor.Tests
         [Fact]
         public void EditorOptionsListTheAccountsComputersGroupsLogonsAndKeyphraseGroups()
         {
-            int accountId = NewAccount();
-            int computerId = (int)Sql("INSERT INTO dbo.computer (accountid, computername) VALUES (@A, 'PC \"1\"') RETURNING computerid", "@A", accountId);
-            int keyphraseGroupId = (int)Sql("INSERT INTO dbo.keyphrasegroup (accountid, keyphrasegroupname) VALUES (@A, 'Bullying') RETURNING keyphrasegroupid", "@A", accountId);
-            int groupId = (int)Sql("INSERT INTO dbo.groups (accountid, groupname) VALUES (@A, 'Kids') RETURNING groupid", "@A", accountId);
-            int logonId = (int)Sql("INSERT INTO dbo.logon (accountid, groupid, logonname) VALUES (@A, @G, 'tim') RETURNING logonid", "@A", accountId, "@G", groupId);
+            int accountId = TestDb.NewAccount("Pat", "UTC");
+            int computerId = TestDb.NewComputer(accountId, 0, "PC \"1\"");
+            int keyphraseGroupId = (int)TestDb.Sql("INSERT INTO dbo.keyphrasegroup (accountid, keyphrasegroupname) VALUES (@A, 'Bullying') RETURNING keyphrasegroupid", "@A", accountId);
+            int groupId = TestDb.NewGroup(accountId, "Kids");
+            int logonId = TestDb.NewLogon(accountId, groupId, "tim");
 
             NotificationConditionOptions options = Notifications.GetNotificationConditionOptions(accountId);
             Assert.Equal(computerId, options.Devices.Single().Id);
@@ -221,7 +191,7 @@ namespace MitaLor.Tests
             Assert.Contains(options.FileTrackingCategories, o => o.Name == "USB");
             string script = Notifications.SelectNotificationConditionOptions(accountId);
             Assert.Contains(string.Format("var computerOptions = [ {{label: \"PC \\\"1\\\"\", name: \"{0}\"}} ];", computerId), script);
-            Assert.Contains("var computerOptions = [];", Notifications.SelectNotificationConditionOptions(NewAccount()));
+            Assert.Contains("var computerOptions = [];", Notifications.SelectNotificationConditionOptions(TestDb.NewAccount("Pat", "UTC")));
 
             Guid guid = Insert(accountId, NotificationSettingType.AlertWordCategory,
                 string.Format("<root><group id=\"{0}\" /><keyphrasegroups><group id=\"{1}\" minkeyphrasematches=\"3\" /></keyphrasegroups></root>", groupId, keyphraseGroupId), null);
@@ -231,7 +201,7 @@ namespace MitaLor.Tests
             Priretia.Entities.Settings.PatternSet category = Notifications.GetAlertWordCategories(guid).Single();
             Assert.Equal(new object[] { keyphraseGroupId, 3 }, new object[] { category.Id, category.Occurrences });
 
-            Sql("INSERT INTO dbo.notificationtypeoption (notificationtypeoptionid, notificationtypeid, description, query, datatype) VALUES ('6f1c1d52-0c1b-4d0e-9d55-1a2b3c4d5e6f', 2048, 'Visits to a category', 'website_category', 'Website') ON CONFLICT DO NOTHING");
+            TestDb.Sql("INSERT INTO dbo.notificationtypeoption (notificationtypeoptionid, notificationtypeid, description, query, datatype) VALUES ('6f1c1d52-0c1b-4d0e-9d55-1a2b3c4d5e6f', 2048, 'Visits to a category', 'website_category', 'Website') ON CONFLICT DO NOTHING");
             NotificationUserBehaviourOption behaviour = Notifications.SelectUserBehaviourOption(accountId);
             Assert.Contains(behaviour.OptionsList.SelectMany(l => l), o => o.Description == "Visits to a category" && o.NotificationType == 2048);
             Assert.Equal("Bullying", behaviour.KeyphraseGroups.Single().Name);

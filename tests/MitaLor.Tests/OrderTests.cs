@@ -16,13 +16,13 @@ namespace MitaLor.Tests
     {
         private static DataRow OrderRow(int orderId)
         {
-            return ShopDb.Row("SELECT * FROM orders WHERE idorder = @OrderId", "@OrderId", orderId);
+            return TestDb.Row("SELECT * FROM orders WHERE idorder = @OrderId", "@OrderId", orderId);
         }
 
         [Fact]
         public void InsertOrderCreatesAnUnpaidOrderWithItsDetails()
         {
-            int customerId = ShopDb.NewCustomer();
+            int customerId = TestDb.NewCustomer();
             int parentId = Order.InsertOrder(customerId, 19.99m);
             int orderId = Order.InsertOrder(customerId, 5.5m, parentId, "TENOFF", true);
 
@@ -40,9 +40,9 @@ namespace MitaLor.Tests
         [Fact]
         public void InsertProductThenSelectOrderProductsListsTheLinesAndAddsToAnIncrementedLine()
         {
-            int orderId = ShopDb.NewOrder(ShopDb.NewCustomer());
-            int first = ShopDb.NewProduct(19.99m, 29.99m);
-            int second = ShopDb.NewProduct(5m, 6m);
+            int orderId = TestDb.NewOrder(TestDb.NewCustomer());
+            int first = TestDb.NewShopProduct(19.99m, 29.99m);
+            int second = TestDb.NewShopProduct(5m, 6m);
 
             Order.InsertProduct(orderId, first, 2, 0, 0, 19.99m, 1m, 0, "details", 0m, 0m, 12, null);
             Order.InsertProduct(orderId, first, 3, 0, 0, 19.99m, 1m, 0, null, 0m, 0m, 12, null, true);
@@ -61,7 +61,7 @@ namespace MitaLor.Tests
         [Fact]
         public void SelectProductReturnsTheCatalogueEntryOrADefaultProduct()
         {
-            int productId = ShopDb.NewProduct(9.95m, 12.5m);
+            int productId = TestDb.NewShopProduct(9.95m, 12.5m);
 
             Product product = Order.SelectProduct(productId);
             Assert.Equal(new object[] { productId, "SKU" + productId, "Product " + productId, 9.95m, 12.5m },
@@ -74,9 +74,9 @@ namespace MitaLor.Tests
         {
             string code = "D" + Guid.NewGuid().ToString("N").Substring(0, 12);
             DateTime expires = new DateTime(2031, 5, 6);
-            int id = (int)ShopDb.Scalar("INSERT INTO discounts (discountcode, discountdesc, onetime, expdate, pricetodiscount, percentagetodiscount, pcseparate) VALUES (@Code, 'Ten off', true, @Expires, 10, 2.5, false) RETURNING iddiscount",
+            int id = (int)TestDb.Sql("INSERT INTO discounts (discountcode, discountdesc, onetime, expdate, pricetodiscount, percentagetodiscount, pcseparate) VALUES (@Code, 'Ten off', true, @Expires, 10, 2.5, false) RETURNING iddiscount",
                 "@Code", code, "@Expires", expires);
-            ShopDb.Scalar("INSERT INTO discounts (discountcode, onetime, pcseparate) VALUES (@Code, false, true)", "@Code", code + "X");
+            TestDb.Sql("INSERT INTO discounts (discountcode, onetime, pcseparate) VALUES (@Code, false, true)", "@Code", code + "X");
 
             Discount discount = Order.SelectDiscount(code.ToLowerInvariant());
             Assert.Equal(new object[] { id, code, "Ten off", true, expires, 10m, 2.5m, false },
@@ -91,7 +91,7 @@ namespace MitaLor.Tests
         [Fact]
         public void UpdateOrderTotalStatusAndIpTrackingChangeTheOrder()
         {
-            int orderId = ShopDb.NewOrder(ShopDb.NewCustomer());
+            int orderId = TestDb.NewOrder(TestDb.NewCustomer());
 
             Order.UpdateOrderTotal(orderId, 42.25m);
             Order.UpdateOrderStatus(orderId, 3, "AUTH-1");
@@ -106,9 +106,9 @@ namespace MitaLor.Tests
         [Fact]
         public void UpdateOrderRenewalDateMovesItOnByTheRenewalMonths()
         {
-            int orderId = ShopDb.NewOrder(ShopDb.NewCustomer());
+            int orderId = TestDb.NewOrder(TestDb.NewCustomer());
             DateTime next = new DateTime(2030, 1, 15);
-            Order.InsertProduct(orderId, ShopDb.NewProduct(1m, 1m), 1, 0, 0, 1m, 0m, 0, null, 0m, 0m, 3, next);
+            Order.InsertProduct(orderId, TestDb.NewShopProduct(1m, 1m), 1, 0, 0, 1m, 0m, 0, null, 0m, 0m, 3, next);
 
             Order.UpdateOrderRenewalDate(orderId);
             Assert.Equal(new DateTime(2030, 4, 15), OrderRow(orderId)["renewaldate"]);
@@ -119,9 +119,9 @@ namespace MitaLor.Tests
         [Fact]
         public void InsertRenewalOrderCreatesAChildOrderOrReturnsZeroForAnUnknownOrder()
         {
-            int customerId = ShopDb.NewCustomer();
-            int orderId = ShopDb.NewOrder(customerId);
-            int productId = ShopDb.NewProduct(20m, 20m);
+            int customerId = TestDb.NewCustomer();
+            int orderId = TestDb.NewOrder(customerId);
+            int productId = TestDb.NewShopProduct(20m, 20m);
 
             int renewalId = Order.InsertRenewalOrder(orderId, 19.5m, "Visa 1111", false, productId);
 
@@ -134,28 +134,28 @@ namespace MitaLor.Tests
         [Fact]
         public void ComputerRenewalsLinkTheOrderAndRemoveOrderLicensesTakesTheOrdersLicensesBack()
         {
-            int orderId = ShopDb.NewOrder(ShopDb.NewCustomer());
-            int productId = ShopDb.NewProduct(10m, 10m);
-            int accountId = ShopDb.NewAccount("r@example.com", "Ren");
-            int licenseId = ShopDb.NewLicense(accountId, productId, orderId, 2, DateTime.Today.AddYears(1));
-            int otherLicenseId = ShopDb.NewLicense(accountId, productId, ShopDb.NewId(), 1, DateTime.Today.AddYears(1));
-            int computerId = (int)ShopDb.Scalar("INSERT INTO computer (accountid, groupid, computername, licenseid) VALUES (@AccountId, 0, 'pc', @LicenseId) RETURNING computerid",
+            int orderId = TestDb.NewOrder(TestDb.NewCustomer());
+            int productId = TestDb.NewShopProduct(10m, 10m);
+            int accountId = TestDb.NewAccount("Ren", email: "r@example.com");
+            int licenseId = TestDb.NewLicense(accountId, productId, orderId, 2, DateTime.Today.AddYears(1));
+            int otherLicenseId = TestDb.NewLicense(accountId, productId, TestDb.NewId(), 1, DateTime.Today.AddYears(1));
+            int computerId = (int)TestDb.Sql("INSERT INTO computer (accountid, groupid, computername, licenseid) VALUES (@AccountId, 0, 'pc', @LicenseId) RETURNING computerid",
                 "@AccountId", accountId, "@LicenseId", licenseId);
-            int renewalId = ShopDb.NewOrder(ShopDb.NewCustomer());
+            int renewalId = TestDb.NewOrder(TestDb.NewCustomer());
 
             Order.InsertComputerRenewal(renewalId, "<ComputerProducts><ComputerProduct ComputerId=\"" + computerId + "\" ProductId=\"" + productId + "\"/></ComputerProducts>");
             Order.InsertComputerAutoRenewal(renewalId, otherLicenseId, productId);
 
-            DataTable links = ShopDb.Table("SELECT licenseid, productid, computerid FROM orderlicense WHERE orderid = @OrderId ORDER BY licenseid", "@OrderId", renewalId);
+            DataTable links = TestDb.Table("SELECT licenseid, productid, computerid FROM orderlicense WHERE orderid = @OrderId ORDER BY licenseid", "@OrderId", renewalId);
             Assert.Equal(2, links.Rows.Count);
             Assert.Equal(new object[] { licenseId, productId, computerId }, links.Rows[0].ItemArray);
             Assert.Equal(new object[] { otherLicenseId, productId, DBNull.Value }, links.Rows[1].ItemArray);
 
             Order.RemoveOrderLicenses(orderId);
 
-            Assert.Null(ShopDb.Scalar("SELECT licenseid FROM license WHERE orderid = @OrderId", "@OrderId", orderId));
-            Assert.NotNull(ShopDb.Scalar("SELECT licenseid FROM license WHERE licenseid = @LicenseId", "@LicenseId", otherLicenseId));
-            Assert.Equal(DBNull.Value, ShopDb.Scalar("SELECT licenseid FROM computer WHERE computerid = @ComputerId", "@ComputerId", computerId));
+            Assert.Null(TestDb.Sql("SELECT licenseid FROM license WHERE orderid = @OrderId", "@OrderId", orderId));
+            Assert.NotNull(TestDb.Sql("SELECT licenseid FROM license WHERE licenseid = @LicenseId", "@LicenseId", otherLicenseId));
+            Assert.Equal(DBNull.Value, TestDb.Sql("SELECT licenseid FROM computer WHERE computerid = @ComputerId", "@ComputerId", computerId));
         }
 
         [Fact]
@@ -164,32 +164,32 @@ namespace MitaLor.Tests
             string email = Guid.NewGuid().ToString("N") + "@example.com";
             Order.InsertNewContactMessage("Sales", "quote", "Ann", email, "Please call me.");
 
-            DataRow row = ShopDb.Row("SELECT department, subdata, name, message FROM contactmessage WHERE email = @Email", "@Email", email);
+            DataRow row = TestDb.Row("SELECT department, subdata, name, message FROM contactmessage WHERE email = @Email", "@Email", email);
             Assert.Equal(new object[] { "Sales", "quote", "Ann", "Please call me." }, row.ItemArray);
         }
 
         [Fact]
         public void CheckIfAndroidFreeTrialOrdersExistedOnlyForAFreeAndroidProduct()
         {
-            int customerId = ShopDb.NewCustomer();
-            int paid = ShopDb.NewProduct(10m, 10m);
-            Order.InsertProduct(ShopDb.NewOrder(customerId), paid, 1, 0, 0, 10m, 0m, 0, null, 0m, 0m, null, null);
-            ShopDb.Scalar("UPDATE product SET deviceplatformid = 202 WHERE productid = @Id", "@Id", paid);
+            int customerId = TestDb.NewCustomer();
+            int paid = TestDb.NewShopProduct(10m, 10m);
+            Order.InsertProduct(TestDb.NewOrder(customerId), paid, 1, 0, 0, 10m, 0m, 0, null, 0m, 0m, null, null);
+            TestDb.Sql("UPDATE product SET deviceplatformid = 202 WHERE productid = @Id", "@Id", paid);
             Assert.False(Order.CheckIfAndroidFreeTrialOrdersExisted(customerId));
 
-            int trial = ShopDb.NewProduct(0m, 0m);
-            ShopDb.Scalar("UPDATE product SET deviceplatformid = 202, isfree = true WHERE productid = @Id", "@Id", trial);
-            Order.InsertProduct(ShopDb.NewOrder(customerId), trial, 1, 0, 0, 0m, 0m, 0, null, 0m, 0m, null, null);
+            int trial = TestDb.NewShopProduct(0m, 0m);
+            TestDb.Sql("UPDATE product SET deviceplatformid = 202, isfree = true WHERE productid = @Id", "@Id", trial);
+            Order.InsertProduct(TestDb.NewOrder(customerId), trial, 1, 0, 0, 0m, 0m, 0, null, 0m, 0m, null, null);
             Assert.True(Order.CheckIfAndroidFreeTrialOrdersExisted(customerId));
         }
 
         [Fact]
         public void CheckIfUUPUpgradeEligibleReadsTheAccountsFlagAndIsTrueForAnUnknownAccount()
         {
-            int accountId = ShopDb.NewAccount("u@example.com", "Uma");
+            int accountId = TestDb.NewAccount("Uma", email: "u@example.com");
             Assert.True(Order.CheckIfUUPUpgradeEligible(accountId));
 
-            ShopDb.Scalar("UPDATE account SET uupupgradeeligible = false WHERE accountid = @Id", "@Id", accountId);
+            TestDb.Sql("UPDATE account SET uupupgradeeligible = false WHERE accountid = @Id", "@Id", accountId);
             Assert.False(Order.CheckIfUUPUpgradeEligible(accountId));
             Assert.True(Order.CheckIfUUPUpgradeEligible(-1));
         }

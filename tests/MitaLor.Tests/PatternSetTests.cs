@@ -17,7 +17,7 @@ namespace MitaLor.Tests
         [Fact]
         public void PatternSetIsCreatedRenamedListedAndDeleted()
         {
-            int accountId = SettingsTestData.NewAccount();
+            int accountId = TestDb.NewAccount();
             int first = Policy.InsertPatternSet(accountId, "Weapons");
             int second = Policy.InsertPatternSet(accountId, "Drugs");
             Assert.True(second > first);
@@ -28,15 +28,15 @@ namespace MitaLor.Tests
 
             Policy.DeletePatternSet(second);
             Assert.Equal(new[] { first }, Policy.GetPatternSets(accountId).Select(s => s.Id));
-            Assert.Empty(Policy.GetPatternSets(SettingsTestData.NewAccount()));
+            Assert.Empty(Policy.GetPatternSets(TestDb.NewAccount()));
         }
 
         [Fact]
         public void TextAndSystemPatternsAreAddedToASetAndRemoved()
         {
-            int accountId = SettingsTestData.NewAccount();
+            int accountId = TestDb.NewAccount();
             string userName = "words-" + Guid.NewGuid();
-            int userId = SettingsTestData.NewUser(accountId, userName);
+            int userId = TestDb.NewUser(accountId, userName);
             int setId = Policy.InsertPatternSet(accountId, "Money");
             var ssn = Policy.GetPatterns(accountId, true, true).Single(p => p.PatternName == "Social Security Number");
 
@@ -51,7 +51,7 @@ namespace MitaLor.Tests
             Assert.True(patterns[0].WholePhraseMatch);
             // The text became one of the account's own patterns, not a system one.
             Assert.Equal("wire transfer", Policy.GetPatterns(accountId, false, false).Single().PatternText);
-            Assert.Empty(Policy.GetPatterns(SettingsTestData.NewAccount(), false, false));
+            Assert.Empty(Policy.GetPatterns(TestDb.NewAccount(), false, false));
 
             Policy.DeletePatternsFromSet(accountId, userId, setId, new List<int> { ssn.PatternId });
             Assert.Equal("wire transfer", Policy.GetPatternssInSet(accountId, setId).Single().PatternText);
@@ -62,7 +62,7 @@ namespace MitaLor.Tests
         [Fact]
         public void AlertRuleMatchesAVisitAgainstTheStoredPatternSet()
         {
-            int accountId = SettingsTestData.NewAccount();
+            int accountId = TestDb.NewAccount();
             int setId = Policy.InsertPatternSet(accountId, "Gambling");
             Policy.InsertTextPatternInSet(accountId, 0, setId, "poker");
             Policy.InsertTextPatternInSet(accountId, 0, setId, "roulette");

@@ -16,7 +16,7 @@ namespace MitaLor.Tests
         [Fact]
         public void CimCustomerProfileIdsAreStoredAndReadBackOneByOneAndZeroClearsThem()
         {
-            int customerId = ShopDb.NewCustomer();
+            int customerId = TestDb.NewCustomer();
             Action<int, long>[] updates = { Payment.UpdateCimCustomerProfileId, Payment.UpdateCimCustomerProfile2Id, Payment.UpdateCimCustomerProfile3Id,
                 Payment.UpdateCimCustomerProfile4Id, Payment.UpdateCimCustomerProfile5Id, Payment.UpdateCimCustomerProfileVId };
             Func<int, long>[] gets = { Payment.GetCimCustomerProfileId, Payment.GetCimCustomerProfile2Id, Payment.GetCimCustomerProfile3Id,
@@ -37,13 +37,13 @@ namespace MitaLor.Tests
         [Fact]
         public void CyberSourcePaymentProfilesAreStoredListedNewestFirstAndReplaced()
         {
-            int customerId = ShopDb.NewCustomer();
+            int customerId = TestDb.NewCustomer();
             Payment.InsertCyberSourcePaymentProfile(customerId, "CS-OLD", 77L);
             Payment.InsertCyberSourcePaymentProfile(customerId, "CS-NEW");
 
             Assert.Equal(new List<string> { "CS-NEW", "CS-OLD" }, Payment.GetCyberSourcePaymentProfiles(customerId));
             Assert.Equal(new List<string> { "CS-NEW" }, Payment.GetCyberSourcePaymentProfileIds(customerId));
-            Assert.Equal(77L, ShopDb.Scalar("SELECT cimpaymentprofileid FROM customercybersourcepaymentprofile WHERE customerid = @Id AND cybersourcepaymentprofileid = 'CS-OLD'", "@Id", customerId));
+            Assert.Equal(77L, TestDb.Sql("SELECT cimpaymentprofileid FROM customercybersourcepaymentprofile WHERE customerid = @Id AND cybersourcepaymentprofileid = 'CS-OLD'", "@Id", customerId));
 
             Payment.UpdateCyberSourcePaymentProfile(customerId, "CS-OLD", "CS-REPLACED");
             Assert.Equal(new List<string> { "CS-NEW", "CS-REPLACED" }, Payment.GetCyberSourcePaymentProfiles(customerId));
@@ -55,9 +55,9 @@ namespace MitaLor.Tests
         [Fact]
         public void AuthorizationIsRecordedThenSettledOrAbandonedWithoutChangingTheOrder()
         {
-            int customerId = ShopDb.NewCustomer();
-            int settledOrder = ShopDb.NewOrder(customerId);
-            int abandonedOrder = ShopDb.NewOrder(customerId);
+            int customerId = TestDb.NewCustomer();
+            int settledOrder = TestDb.NewOrder(customerId);
+            int abandonedOrder = TestDb.NewOrder(customerId);
             DateTime authorized = new DateTime(2030, 2, 3, 4, 5, 6);
 
             Payment.InsertOrderAuthorization(settledOrder, Processor.CyberSource, "TX-S", authorized, "AUTHORIZED");
@@ -66,25 +66,25 @@ namespace MitaLor.Tests
             Payment.UpdateOrderAuthorizationAbandoned(abandonedOrder, "TX-A", true, "VOIDED");
             Payment.UpdateOrderAuthorizationAbandoned(settledOrder, "TX-OTHER", true, "ignored");
 
-            DataRow settled = ShopDb.Row("SELECT * FROM orders_authorizationsettlement WHERE idorder = @Id", "@Id", settledOrder);
+            DataRow settled = TestDb.Row("SELECT * FROM orders_authorizationsettlement WHERE idorder = @Id", "@Id", settledOrder);
             Assert.Equal(new object[] { 3, "TX-S", authorized, "AUTHORIZED", "SETTLED", 555, DBNull.Value },
                 new[] { settled["processorid"], settled["transactionid"], settled["authorizationtimestamp"], settled["authorizationresultdetails"], settled["settlementresultdetails"], settled["idneworder"], settled["voided"] });
             Assert.NotEqual(DBNull.Value, settled["settlementtimestamp"]);
 
-            DataRow abandoned = ShopDb.Row("SELECT * FROM orders_authorizationsettlement WHERE idorder = @Id", "@Id", abandonedOrder);
+            DataRow abandoned = TestDb.Row("SELECT * FROM orders_authorizationsettlement WHERE idorder = @Id", "@Id", abandonedOrder);
             Assert.Equal(new object[] { 1, true, "VOIDED", DBNull.Value },
                 new[] { abandoned["processorid"], abandoned["voided"], abandoned["abandonedresultdetails"], abandoned["settlementtimestamp"] });
             Assert.NotEqual(DBNull.Value, abandoned["authorizationtimestamp"]);
 
-            Assert.Equal(0, ShopDb.Scalar("SELECT max(orderstatus) FROM orders WHERE idcustomer = @Id", "@Id", customerId));
+            Assert.Equal(0, TestDb.Sql("SELECT max(orderstatus) FROM orders WHERE idcustomer = @Id", "@Id", customerId));
         }
 
         [Fact]
         public void GetPaymentGatewayAccountReturnsTheActiveAccountAddedLast()
         {
-            int id = (int)ShopDb.Scalar("INSERT INTO authorizedotnetaccount (id, x_type, x_login, x_password, x_version, x_curcode, x_method, x_aimtype, x_cvv, x_testmode, x_echeck, x_securesource, x_echeckspending, x_cards) " +
+            int id = (int)TestDb.Sql("INSERT INTO authorizedotnetaccount (id, x_type, x_login, x_password, x_version, x_curcode, x_method, x_aimtype, x_cvv, x_testmode, x_echeck, x_securesource, x_echeckspending, x_cards) " +
                 "SELECT coalesce(max(id), 0) + 1, 'AUTH_CAPTURE', 'login', 'key', '3.1', 'USD', 'CC', 'AIM', 1, 1, 0, 0, 0, 'V,M' FROM authorizedotnetaccount RETURNING id");
-            ShopDb.Scalar("INSERT INTO authorizedotnetaccount (id, x_login, active) VALUES (@Id, 'inactive', false)", "@Id", id + 1);
+            TestDb.Sql("INSERT INTO authorizedotnetaccount (id, x_login, active) VALUES (@Id, 'inactive', false)", "@Id", id + 1);
 
             AuthorizeDotNetAccount account = Payment.GetPaymentGatewayAccount();
             Assert.Equal(new object[] { id, "AUTH_CAPTURE", "login", "key", "3.1", "USD", "CC", "AIM", 1, 1, 0, 0, 0, "V,M" },
@@ -95,7 +95,7 @@ namespace MitaLor.Tests
         [Fact]
         public void PayPalTokenAndSubscriptionAreStoredByTextAndFoundAgain()
         {
-            int orderId = ShopDb.NewOrder(ShopDb.NewCustomer());
+            int orderId = TestDb.NewOrder(TestDb.NewCustomer());
             string token = "EC-" + Guid.NewGuid().ToString("N").Substring(0, 17);
             string subscription = "I-" + Guid.NewGuid().ToString("N").Substring(0, 12);
 
@@ -107,12 +107,12 @@ namespace MitaLor.Tests
             Assert.Equal(subscription, Payment.GetPaypalSubscriptionProfileId(orderId));
             Assert.Equal(string.Empty, Payment.GetPaypalSubscriptionProfileId(-1));
 
-            int otherOrderId = ShopDb.NewOrder(ShopDb.NewCustomer());
+            int otherOrderId = TestDb.NewOrder(TestDb.NewCustomer());
             Order.InsertOrderPayPalSubscription(otherOrderId, subscription + "B");
             Assert.Equal(subscription + "B", Payment.GetPaypalSubscriptionProfileId(otherOrderId));
 
             Order.InsertOrderPayPalSubscriptionTransaction(orderId, subscription, "TX-PP");
-            DataRow row = ShopDb.Row("SELECT idsubscription, idtransaction, createtimestamp FROM orders_paypalsubscriptiontransaction WHERE idorder = @Id", "@Id", orderId);
+            DataRow row = TestDb.Row("SELECT idsubscription, idtransaction, createtimestamp FROM orders_paypalsubscriptiontransaction WHERE idorder = @Id", "@Id", orderId);
             Assert.Equal(new object[] { subscription, "TX-PP" }, new[] { row[0], row[1] });
             Assert.True((DateTime.UtcNow - (DateTime)row[2]).Duration() < TimeSpan.FromMinutes(5));
         }
@@ -120,25 +120,25 @@ namespace MitaLor.Tests
         [Fact]
         public void UpdateSubscriptionKeepsOneOrderPerSubscriptionAndAdjustsTheLicense()
         {
-            int customerId = ShopDb.NewCustomer();
-            int productId = ShopDb.NewProduct(10m, 10m);
-            int accountId = ShopDb.NewAccount("s@example.com", "Sub");
-            int licenseId = ShopDb.NewLicense(accountId, productId, ShopDb.NewOrder(customerId), 2, new DateTime(2031, 1, 1));
-            long subscriptionId = ShopDb.NewId();
+            int customerId = TestDb.NewCustomer();
+            int productId = TestDb.NewShopProduct(10m, 10m);
+            int accountId = TestDb.NewAccount("Sub", email: "s@example.com");
+            int licenseId = TestDb.NewLicense(accountId, productId, TestDb.NewOrder(customerId), 2, new DateTime(2031, 1, 1));
+            long subscriptionId = TestDb.NewId();
 
             Payment.UpdateSubscription(subscriptionId, customerId, 30m, productId, 3, false, accountId, 0, 1, new DateTime(2030, 1, 1));
 
-            DataRow order = ShopDb.Row("SELECT * FROM orders WHERE subscriptionid = @Id", "@Id", subscriptionId.ToString());
+            DataRow order = TestDb.Row("SELECT * FROM orders WHERE subscriptionid = @Id", "@Id", subscriptionId.ToString());
             int orderId = (int)order["idorder"];
             Assert.Equal(new object[] { customerId, 30.0, 0 }, new[] { order["idcustomer"], order["total"], order["orderstatus"] });
-            DataRow license = ShopDb.Row("SELECT licensecount, cancelledcount, orderid FROM license WHERE licenseid = @Id", "@Id", licenseId);
+            DataRow license = TestDb.Row("SELECT licensecount, cancelledcount, orderid FROM license WHERE licenseid = @Id", "@Id", licenseId);
             Assert.Equal(new object[] { 3, 0, orderId }, license.ItemArray);
 
             Payment.UpdateSubscription(subscriptionId, customerId, 20m, productId, 2, true, accountId, 1, 0, new DateTime(2030, 6, 1));
 
-            Assert.Equal(1, ShopDb.Table("SELECT idorder FROM orders WHERE subscriptionid = @Id", "@Id", subscriptionId.ToString()).Rows.Count);
-            Assert.Equal(2, ShopDb.Scalar("SELECT quantity FROM productsordered WHERE idorder = @Id", "@Id", orderId));
-            license = ShopDb.Row("SELECT licensecount, cancelledcount, expirationdate FROM license WHERE licenseid = @Id", "@Id", licenseId);
+            Assert.Equal(1, TestDb.Table("SELECT idorder FROM orders WHERE subscriptionid = @Id", "@Id", subscriptionId.ToString()).Rows.Count);
+            Assert.Equal(2, TestDb.Sql("SELECT quantity FROM productsordered WHERE idorder = @Id", "@Id", orderId));
+            license = TestDb.Row("SELECT licensecount, cancelledcount, expirationdate FROM license WHERE licenseid = @Id", "@Id", licenseId);
             Assert.Equal(new object[] { 3, 1, new DateTime(2030, 6, 1) }, license.ItemArray);
         }
     }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
-using Priretia.Entities.MetaData;
 using Priretia.Entities.Notifications;
 using Priretia.Entities.Settings;
 using Xunit;
@@ -10,49 +8,6 @@ using Policy = MitaLor.Settings.Policy;
 
 namespace MitaLor.Tests
 {
-    /// <summary>
-    /// Rows that no MitaLor method creates (accounts, users, computers, logons, captured activity), made with plain SQL
-    /// through the SQL Server stand-in. Every call makes new rows, so tests don't depend on each other.
-    /// </summary>
-    internal static class SettingsTestData
-    {
-        internal static object Sql(string text, params object[] nameValues)
-        {
-            using (SqlConnection conn = new SqlConnection(SqlConfiguration.DefaultConnectionString))
-            using (SqlCommand cmd = new SqlCommand(text, conn))
-            {
-                for (int i = 0; i < nameValues.Length; i += 2)
-                {
-                    cmd.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
-                }
-                conn.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        internal static int NewAccount()
-        {
-            return (int)Sql("INSERT INTO dbo.account (email) VALUES (@Email) RETURNING accountid", "@Email", Guid.NewGuid() + "@example.com");
-        }
-
-        internal static int NewUser(int accountId, string userName)
-        {
-            return (int)Sql("INSERT INTO dbo.users (accountid, username) VALUES (@AccountId, @Name) RETURNING userid", "@AccountId", accountId, "@Name", userName);
-        }
-
-        internal static int NewComputer(int accountId, int groupId, string name)
-        {
-            return (int)Sql("INSERT INTO dbo.computer (accountid, groupid, computername) VALUES (@AccountId, @GroupId, @Name) RETURNING computerid",
-                "@AccountId", accountId, "@GroupId", groupId, "@Name", name);
-        }
-
-        internal static int NewLogon(int accountId, int groupId, string name)
-        {
-            return (int)Sql("INSERT INTO dbo.logon (accountid, groupid, logonname) VALUES (@AccountId, @GroupId, @Name) RETURNING logonid",
-                "@AccountId", accountId, "@GroupId", groupId, "@Name", name);
-        }
-    }
-
     /// <summary>
     /// Policies (ins_, upd_, del_ and sel_Policy, sel_GroupPolicy, sel_PolicySeverity, upd_PolicyIncidentOverrideStatus)
     /// and internal e-mail domains, against the SQL Server stand-in.
@@ -91,8 +46,8 @@ namespace MitaLor.Tests
         [Fact]
         public void PolicyIsSavedListedReadUpdatedAndDeleted()
         {
-            int accountId = SettingsTestData.NewAccount();
-            int userId = SettingsTestData.NewUser(accountId, "dlp-" + Guid.NewGuid());
+            int accountId = TestDb.NewAccount();
+            int userId = TestDb.NewUser(accountId, "dlp-" + Guid.NewGuid());
             int setId = Policy.InsertPatternSet(accountId, "Secrets");
             int groupId = Groups.InsertGroup(accountId, "Finance", Guid.NewGuid());
 
@@ -116,7 +71,7 @@ namespace MitaLor.Tests
             policy.Conditions[0].AlertWordCategories[0].EmailPolicyCoverage = Coverage.AllEmail;
             policy.Conditions.RemoveAt(1);
             Assert.True(Policy.Update(policy, userId, accountId) > 0);
-            Assert.Equal(0, Policy.Update(policy, userId, SettingsTestData.NewAccount()));
+            Assert.Equal(0, Policy.Update(policy, userId, TestDb.NewAccount()));
             var updated = Policy.Get(policy.Id);
             Assert.Equal(new object[] { "Secrets allowed", false, 4L }, new object[] { updated.Name, updated.Enabled, updated.ResponseFlags });
             // An included set covering all e-mail is stored without coverage rows, and reads back as AllEmail.
@@ -133,9 +88,9 @@ namespace MitaLor.Tests
         [Fact]
         public void AccountWidePoliciesRaiseTheRemovableMediaFlags()
         {
-            int accountId = SettingsTestData.NewAccount();
+            int accountId = TestDb.NewAccount();
             string userName = "dlp-" + Guid.NewGuid();
-            int userId = SettingsTestData.NewUser(accountId, userName);
+            int userId = TestDb.NewUser(accountId, userName);
             int groupId = Groups.InsertGroup(accountId, "Lab", Guid.NewGuid());
             var policy = NewPolicy("Read only USB", Policy.InsertPatternSet(accountId, "Any"), groupId);
             policy.Type = PolicyType.FileRemovable;
@@ -153,7 +108,7 @@ namespace MitaLor.Tests
             Policy.Save(policy, userId, accountId);
             Assert.Equal(2, Policy.GetGroupPolicies(accountId, -1, out hasDisable, out hasDisabled).Count);
             Assert.True(hasDisable);
-            Assert.Empty(Policy.GetGroupPolicies(SettingsTestData.NewAccount(), 0, out hasDisable, out hasDisabled));
+            Assert.Empty(Policy.GetGroupPolicies(TestDb.NewAccount(), 0, out hasDisable, out hasDisabled));
             Assert.False(hasDisabled);
         }
 
@@ -167,19 +122,19 @@ namespace MitaLor.Tests
         public void OverrideDecisionIsRecordedOnTheIncident()
         {
             Guid incident = Guid.NewGuid();
-            SettingsTestData.Sql("INSERT INTO dbo.policyincident (policyincidentguid, policyid, computerid, logonid, policyincidentoverridestatusid) VALUES (@Guid, 1, 1, 1, 1)", "@Guid", incident);
-            int userId = SettingsTestData.NewUser(SettingsTestData.NewAccount(), "approver-" + incident);
+            TestDb.Sql("INSERT INTO dbo.policyincident (policyincidentguid, policyid, computerid, logonid, policyincidentoverridestatusid) VALUES (@Guid, 1, 1, 1, 1)", "@Guid", incident);
+            int userId = TestDb.NewUser(TestDb.NewAccount(), "approver-" + incident);
 
             Policy.UpdateOverrideStatus(userId, incident, OverrideStatus.Approved, "Customer asked for it");
 
-            Assert.Equal("2|" + userId + "|Customer asked for it", SettingsTestData.Sql(
+            Assert.Equal("2|" + userId + "|Customer asked for it", TestDb.Sql(
                 "SELECT policyincidentoverridestatusid || '|' || overrideuserid || '|' || overridereason FROM dbo.policyincident WHERE policyincidentguid = @Guid", "@Guid", incident));
         }
 
         [Fact]
         public void InternalEmailsAreAddedUpdatedAndFiltered()
         {
-            int accountId = SettingsTestData.NewAccount();
+            int accountId = TestDb.NewAccount();
             Assert.Equal(0, Policy.SetInternalEmail(1, accountId, new List<InternalEmail>()));
             Assert.Equal(1, Policy.SetInternalEmail(1, accountId, new List<InternalEmail>
             {
@@ -194,7 +149,7 @@ namespace MitaLor.Tests
             Assert.Equal("ceo@partner.org", Policy.GetInternalEmails(accountId, true, false).Single().EmailDomainString);
             Assert.False(Policy.GetInternalEmails(accountId, false, true).Single().Active);
             // Another account's entry is not touched.
-            Assert.Equal(0, Policy.SetInternalEmail(1, SettingsTestData.NewAccount(), new List<InternalEmail> { new InternalEmail(domain.EmailDomainId, "x.org", false, true) }));
+            Assert.Equal(0, Policy.SetInternalEmail(1, TestDb.NewAccount(), new List<InternalEmail> { new InternalEmail(domain.EmailDomainId, "x.org", false, true) }));
         }
     }
 }

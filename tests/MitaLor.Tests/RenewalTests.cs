@@ -18,9 +18,9 @@ namespace MitaLor.Tests
     {
         private static int NewMailingProduct(int demographicId, int? relatedDemographicId)
         {
-            int productId = ShopDb.NewProduct(10m, 10m);
-            ShopDb.Scalar("UPDATE product SET demographicid = @Demographic, relateddemographicid = @Related WHERE productid = @Id",
-                "@Demographic", demographicId, "@Related", relatedDemographicId.HasValue ? (object)relatedDemographicId.Value : DBNull.Value, "@Id", productId);
+            int productId = TestDb.NewShopProduct(10m, 10m);
+            TestDb.Sql("UPDATE product SET demographicid = @Demographic, relateddemographicid = @Related WHERE productid = @Id",
+                "@Demographic", demographicId, "@Related", relatedDemographicId, "@Id", productId);
             return productId;
         }
 
@@ -28,11 +28,11 @@ namespace MitaLor.Tests
         public void SelectScheduledRenewalsGivesOneEntryPerAccountWithTheDemographicsOfItsDueLicenses()
         {
             string email = Guid.NewGuid().ToString("N") + "@Example.com";
-            int accountId = ShopDb.NewAccount(email, "Rita");
-            int firstName = ShopDb.NewId(), d1 = ShopDb.NewId(), d2 = ShopDb.NewId(), d3 = ShopDb.NewId(), d4 = ShopDb.NewId(), d9 = ShopDb.NewId();
-            ShopDb.NewLicense(accountId, NewMailingProduct(d1, d2), 0, 1, DateTime.Now.AddDays(10));
-            ShopDb.NewLicense(accountId, NewMailingProduct(d3, null), 0, 1, DateTime.Now.AddDays(20));
-            ShopDb.NewLicense(accountId, NewMailingProduct(d4, null), 0, 1, DateTime.Now.AddDays(60));
+            int accountId = TestDb.NewAccount("Rita", email: email);
+            int firstName = TestDb.NewId(), d1 = TestDb.NewId(), d2 = TestDb.NewId(), d3 = TestDb.NewId(), d4 = TestDb.NewId(), d9 = TestDb.NewId();
+            TestDb.NewLicense(accountId, NewMailingProduct(d1, d2), 0, 1, DateTime.Now.AddDays(10));
+            TestDb.NewLicense(accountId, NewMailingProduct(d3, null), 0, 1, DateTime.Now.AddDays(20));
+            TestDb.NewLicense(accountId, NewMailingProduct(d4, null), 0, 1, DateTime.Now.AddDays(60));
             CodedPropertyCollection additional = new CodedPropertyCollection();
             additional.Add(new CodedProperty(d3, "off"));
             additional.Add(new CodedProperty(d9, "off"));
@@ -49,11 +49,11 @@ namespace MitaLor.Tests
         [Fact]
         public void InsertLicenseAutoRenewalHistoryLogsEachLicenseWithTheProcessorOrTheDecision()
         {
-            int first = ShopDb.NewId(), second = ShopDb.NewId(), third = ShopDb.NewId();
+            int first = TestDb.NewId(), second = TestDb.NewId(), third = TestDb.NewId();
             Renewal.InsertLicenseAutoRenewalHistory("<Licenses><License LicenseId=\"" + first + "\"/><License LicenseId=\"" + second + "\"/></Licenses>", Processor.CyberSource);
             Renewal.InsertLicenseAutoRenewalHistory("<Licenses><License LicenseId=\"" + third + "\"/></Licenses>", 4, "Too expensive", true);
 
-            DataTable rows = ShopDb.Table("SELECT licenseid, processorid, autorenewaldecisionreasonid, autorenewaldecisionfeedback, accountmanagercontact FROM licenseautorenewalhistory WHERE licenseid IN (@A, @B, @C) ORDER BY id",
+            DataTable rows = TestDb.Table("SELECT licenseid, processorid, autorenewaldecisionreasonid, autorenewaldecisionfeedback, accountmanagercontact FROM licenseautorenewalhistory WHERE licenseid IN (@A, @B, @C) ORDER BY id",
                 "@A", first, "@B", second, "@C", third);
             Assert.Equal(3, rows.Rows.Count);
             Assert.Equal(new object[] { second, 3, DBNull.Value, DBNull.Value, DBNull.Value }, rows.Rows[1].ItemArray);
@@ -67,7 +67,7 @@ namespace MitaLor.Tests
             DateTime when = new DateTime(2030, 3, 4, 5, 6, 7);
             Renewal.InsertPaypalSubscriptionTransactionHistory(11, transactionId, "I-SUB", when, 12, 13);
 
-            DataRow row = ShopDb.Row("SELECT originalpaypalorderid, subscriptionid, transactiontimestamp, orderid, neworderid FROM paypalsubscriptiontransactionhistory WHERE transactionid = @Id", "@Id", transactionId);
+            DataRow row = TestDb.Row("SELECT originalpaypalorderid, subscriptionid, transactiontimestamp, orderid, neworderid FROM paypalsubscriptiontransactionhistory WHERE transactionid = @Id", "@Id", transactionId);
             Assert.Equal(new object[] { 11, "I-SUB", when, 12, 13 }, row.ItemArray);
         }
 
@@ -78,7 +78,7 @@ namespace MitaLor.Tests
             Renewal.InsertRenewalEmailResult(emailGuid, 21, "r@example.com", true, null, null);
             Renewal.InsertRenewalEmailResult(emailGuid, true);
 
-            DataTable rows = ShopDb.Table("SELECT accountid, emailaddress, issent, isclicked, senderrormessage, clicktimestamp IS NOT NULL FROM renewalemailresult WHERE emailguid = @Guid", "@Guid", emailGuid);
+            DataTable rows = TestDb.Table("SELECT accountid, emailaddress, issent, isclicked, senderrormessage, clicktimestamp IS NOT NULL FROM renewalemailresult WHERE emailguid = @Guid", "@Guid", emailGuid);
             Assert.Equal(1, rows.Rows.Count);
             Assert.Equal(new object[] { 21, "r@example.com", true, true, DBNull.Value, true }, rows.Rows[0].ItemArray);
         }
@@ -86,11 +86,11 @@ namespace MitaLor.Tests
         [Fact]
         public void InsertAutoRenewalEmailResultLogsTheEmailAndAnEmptyErrorAsNull()
         {
-            int orderId = ShopDb.NewId();
+            int orderId = TestDb.NewId();
             Renewal.InsertAutoRenewalEmailResult("a@example.com", AutoRenewalEmailType.CCExpNotification, 31, orderId, null, 7, string.Empty);
             Renewal.InsertAutoRenewalEmailResult("a@example.com", AutoRenewalEmailType.PurchaseReceiptAutoRenewal, 31, orderId, 99, null, "smtp down");
 
-            DataTable rows = ShopDb.Table("SELECT autorenewalemailtype, accountid, neworderid, daysbefore, errormessage FROM autorenewalemailresult WHERE orderid = @Id ORDER BY id", "@Id", orderId);
+            DataTable rows = TestDb.Table("SELECT autorenewalemailtype, accountid, neworderid, daysbefore, errormessage FROM autorenewalemailresult WHERE orderid = @Id ORDER BY id", "@Id", orderId);
             Assert.Equal(new object[] { 4, 31, DBNull.Value, 7, DBNull.Value }, rows.Rows[0].ItemArray);
             Assert.Equal(new object[] { 6, 31, 99, DBNull.Value, "smtp down" }, rows.Rows[1].ItemArray);
         }

@@ -28,25 +28,25 @@ namespace MitaLor.Tests
         /// </summary>
         private void Capture()
         {
-            _accountId = ReportingSql.NewAccount();
+            _accountId = TestDb.NewAccount();
             _groupId = 7;
-            int pc = ReportingSql.NewComputer(_accountId, "PC", 1, _groupId), phone = ReportingSql.NewComputer(_accountId, "Phone", 2, 0);
-            _alice = ReportingSql.NewLogon(_accountId, "alice", _groupId);
-            _bob = ReportingSql.NewLogon(_accountId, "bob", 0);
+            int pc = TestDb.NewComputer(_accountId, _groupId, "PC", 1), phone = TestDb.NewComputer(_accountId, 0, "Phone", 2);
+            _alice = TestDb.NewLogon(_accountId, _groupId, "alice");
+            _bob = TestDb.NewLogon(_accountId, 0, "bob");
             DateTime day = Start.AddHours(10);
-            ReportingSql.Capture(_accountId, pc, _alice, 6, day, "Word", count: 3);
-            ReportingSql.Capture(_accountId, pc, _alice, 6, day.AddDays(1), "Word", count: 4);
-            ReportingSql.Capture(_accountId, pc, _alice, 6, day, "Excel", count: 5);
-            ReportingSql.Capture(_accountId, pc, _alice, 6, day, "Paint");
-            ReportingSql.Capture(_accountId, pc, _alice, 6, End, "Paint", count: 100);
-            ReportingSql.Capture(_accountId, pc, _alice, 4, day, "facebook.com", "Social Networking", count: 2);
-            ReportingSql.Capture(_accountId, pc, _alice, 4, day, "news.com", "News", count: 6);
-            ReportingSql.Capture(_accountId, pc, _alice, 1, day, null, detail: "boss@example.com", count: 2);
-            ReportingSql.Capture(_accountId, pc, _alice, 1001, day, "cats");
-            ReportingSql.Capture(_accountId, pc, _alice, 1001, day.AddHours(2), "dogs");
-            ReportingSql.Capture(_accountId, phone, _bob, 1, day, null, detail: "mom@example.com");
-            ReportingSql.Capture(_accountId, phone, _bob, 10, day, null, detail: "555-0100");
-            ReportingSql.Capture(_accountId, phone, _bob, 10, day.AddHours(1), null, detail: "555-0100");
+            TestDb.Capture(_accountId, pc, _alice, 6, day, "Word", count: 3);
+            TestDb.Capture(_accountId, pc, _alice, 6, day.AddDays(1), "Word", count: 4);
+            TestDb.Capture(_accountId, pc, _alice, 6, day, "Excel", count: 5);
+            TestDb.Capture(_accountId, pc, _alice, 6, day, "Paint");
+            TestDb.Capture(_accountId, pc, _alice, 6, End, "Paint", count: 100);
+            TestDb.Capture(_accountId, pc, _alice, 4, day, "facebook.com", "Social Networking", count: 2);
+            TestDb.Capture(_accountId, pc, _alice, 4, day, "news.com", "News", count: 6);
+            TestDb.Capture(_accountId, pc, _alice, 1, day, null, detail: "boss@example.com", count: 2);
+            TestDb.Capture(_accountId, pc, _alice, 1001, day, "cats");
+            TestDb.Capture(_accountId, pc, _alice, 1001, day.AddHours(2), "dogs");
+            TestDb.Capture(_accountId, phone, _bob, 1, day, null, detail: "mom@example.com");
+            TestDb.Capture(_accountId, phone, _bob, 10, day, null, detail: "555-0100");
+            TestDb.Capture(_accountId, phone, _bob, 10, day.AddHours(1), null, detail: "555-0100");
         }
 
         private List<ActivitySummary> Summaries(int? groupId = null, List<int> logonIds = null, IEnumerable<Guid> sections = null, bool byLogon = true)
@@ -110,16 +110,16 @@ namespace MitaLor.Tests
         [Fact]
         public void ReportSectionsAndTheSectionsChosenInReportSettings()
         {
-            int accountId = ReportingSql.NewAccount();
+            int accountId = TestDb.NewAccount();
             List<ActivityReportSection> sections = UserActivity.SelectReportSections(accountId, ReportType.Activity);
             ActivityReportSection websites = sections.Single(s => s.Guid == WebsitesSection);
             Assert.Equal(new object[] { "MostVisitedWebsites", 10, ComputerType.Computer }, new object[] { websites.StoredProc, websites.RecordLimit, websites.ComputerType });
             Assert.Contains(sections, s => s.ComputerType == ComputerType.MobileDevice);
             Assert.Empty(UserActivity.SelectReportSections(accountId, ReportType.Summary));
 
-            Guid activity = ReportingSql.NewSetting(accountId, NotificationSettingType.UserActivity, "<report><activityreportsection id=\"" + WebsitesSection + "\"/></report>");
+            Guid activity = TestDb.NewReportSetting(accountId, NotificationSettingType.UserActivity, "<report><activityreportsection id=\"" + WebsitesSection + "\"/></report>");
             Assert.Equal(new[] { "Most Visited Websites" }, UserActivity.SelectNotificationReportSections(activity.ToString()).Select(s => s.Title));
-            Guid summary = ReportingSql.NewSetting(accountId, NotificationSettingType.SummaryUser, "<report><recordeddatasection id=\"Website\" computertype=\"Computer\"/></report>");
+            Guid summary = TestDb.NewReportSetting(accountId, NotificationSettingType.SummaryUser, "<report><recordeddatasection id=\"Website\" computertype=\"Computer\"/></report>");
             Priretia.Entities.Monitors.DataViewEntity view = Summary.SelectNotificationReportSections(summary.ToString()).Single();
             Assert.Equal(new object[] { Priretia.Entities.Monitors.DataView.Website, ComputerType.Computer }, new object[] { view.DataView, view.ComputerType });
         }
@@ -127,13 +127,13 @@ namespace MitaLor.Tests
         [Fact]
         public void IdleMinutesCountOnlyTheWorkingHoursOfTheChosenDays()
         {
-            int accountId = ReportingSql.NewAccount();
-            int pc = ReportingSql.NewComputer(accountId, "PC", 1, 0);
-            int alice = ReportingSql.NewLogon(accountId, "alice", 0), bob = ReportingSql.NewLogon(accountId, "bob", 0);
-            ReportingSql.Capture(accountId, pc, alice, 18, Start.AddHours(8.5), null, durationSeconds: 3600);      // Monday, 30 minutes after 9:00
-            ReportingSql.Capture(accountId, pc, alice, 18, Start.AddDays(5).AddHours(10), null, durationSeconds: 600); // Saturday
-            ReportingSql.Capture(accountId, pc, bob, 18, Start.AddDays(1).AddHours(12), null, durationSeconds: 90);
-            ReportingSql.Capture(accountId, pc, bob, 18, Start.AddHours(18), null, durationSeconds: 600);          // after hours
+            int accountId = TestDb.NewAccount();
+            int pc = TestDb.NewComputer(accountId, 0, "PC", 1);
+            int alice = TestDb.NewLogon(accountId, 0, "alice"), bob = TestDb.NewLogon(accountId, 0, "bob");
+            TestDb.Capture(accountId, pc, alice, 18, Start.AddHours(8.5), null, durationSeconds: 3600);      // Monday, 30 minutes after 9:00
+            TestDb.Capture(accountId, pc, alice, 18, Start.AddDays(5).AddHours(10), null, durationSeconds: 600); // Saturday
+            TestDb.Capture(accountId, pc, bob, 18, Start.AddDays(1).AddHours(12), null, durationSeconds: 90);
+            TestDb.Capture(accountId, pc, bob, 18, Start.AddHours(18), null, durationSeconds: 600);          // after hours
             DateTime nine = new DateTime(1900, 1, 1, 9, 0, 0), five = new DateTime(1900, 1, 1, 17, 0, 0);
             Func<List<IdleTimeReportResult>, string> text = list => string.Join(",", list.Select(r => r.LogonName + ":" + r.IdleMinutes));
 
@@ -146,10 +146,10 @@ namespace MitaLor.Tests
         [Fact]
         public void UserBehaviorOptionsAreReadBackWithTheirSetting()
         {
-            int accountId = ReportingSql.NewAccount();
+            int accountId = TestDb.NewAccount();
             Guid option = Guid.NewGuid();
-            Guid report = ReportingSql.NewSetting(accountId, NotificationSettingType.UserBehaviorReport, "<userbehavior><option id=\"" + option + "\" selectvalue=\"3\"/></userbehavior>");
-            Guid frequency = ReportingSql.NewSetting(accountId, NotificationSettingType.UserBehaviorFrequency, "<userbehaviorfrequency><option id=\"" + option + "\" operator=\"&gt;=\" value=\"5\" selectvalue=\"2\"/></userbehaviorfrequency>");
+            Guid report = TestDb.NewReportSetting(accountId, NotificationSettingType.UserBehaviorReport, "<userbehavior><option id=\"" + option + "\" selectvalue=\"3\"/></userbehavior>");
+            Guid frequency = TestDb.NewReportSetting(accountId, NotificationSettingType.UserBehaviorFrequency, "<userbehaviorfrequency><option id=\"" + option + "\" operator=\"&gt;=\" value=\"5\" selectvalue=\"2\"/></userbehaviorfrequency>");
 
             NotificationUserBehaviorReportOption chosen = ((UserBehaviorReportNotificationSetting)Notifications.SelectNotificationSetting(report)).UserBehaviorReports.Single();
             Assert.Equal(new object[] { option, 3 }, new object[] { chosen.NotificationTypeOptionId, chosen.SelectValue });

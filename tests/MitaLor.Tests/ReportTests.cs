@@ -1,74 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using MitaLor.Reporting;
-using Priretia.Entities.MetaData;
 using Priretia.Entities.Notifications;
 using Priretia.Entities.Reporting;
 using Xunit;
 
 namespace MitaLor.Tests
 {
-    /// <summary>
-    /// Rows the reporting tests capture or set up as SQL text through the stand-in: accounts, users, computers,
-    /// logons, captured activity and bandwidth samples, and report settings stored through Notifications.
-    /// </summary>
-    internal static class ReportingSql
-    {
-        public static object Scalar(string sql, params object[] nameValues)
-        {
-            using (SqlConnection connection = new SqlConnection(SqlConfiguration.DefaultConnectionString))
-            {
-                SqlCommand command = new SqlCommand(sql, connection);
-                for (int i = 0; i < nameValues.Length; i += 2)
-                    command.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1] ?? DBNull.Value);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
-
-        public static int NewAccount()
-        {
-            return (int)Scalar("INSERT INTO dbo.account (email) VALUES ('reports@example.com') RETURNING accountid");
-        }
-
-        public static int NewUser(int accountId)
-        {
-            return (int)Scalar("INSERT INTO dbo.users (accountid, username) VALUES (@AccountId, @UserName) RETURNING userid",
-                "@AccountId", accountId, "@UserName", "user-" + Guid.NewGuid().ToString("N"));
-        }
-
-        public static int NewComputer(int accountId, string name, int computerTypeId, int groupId)
-        {
-            return (int)Scalar("INSERT INTO dbo.computer (accountid, computername, computertypeid, groupid) VALUES (@AccountId, @Name, @Type, @GroupId) RETURNING computerid",
-                "@AccountId", accountId, "@Name", name, "@Type", computerTypeId, "@GroupId", groupId);
-        }
-
-        public static int NewLogon(int accountId, string name, int groupId)
-        {
-            return (int)Scalar("INSERT INTO dbo.logon (accountid, logonname, groupid) VALUES (@AccountId, @Name, @GroupId) RETURNING logonid",
-                "@AccountId", accountId, "@Name", name, "@GroupId", groupId);
-        }
-
-        /// <summary>One captured item (DataType number, or 1001 searches, 18 idle periods).</summary>
-        public static void Capture(int accountId, int computerId, int logonId, int dataTypeId, DateTime at, string name,
-            string category = null, string detail = null, int count = 1, int? durationSeconds = null)
-        {
-            Scalar("INSERT INTO dbo.activityevent (accountid, computerid, logonid, datatypeid, capturetimestamp, name, category, detail, count, durationseconds) " +
-                   "VALUES (@AccountId, @ComputerId, @LogonId, @DataTypeId, @At, @Name, @Category, @Detail, @Count, @Duration)",
-                "@AccountId", accountId, "@ComputerId", computerId, "@LogonId", logonId, "@DataTypeId", dataTypeId, "@At", at,
-                "@Name", name, "@Category", category, "@Detail", detail, "@Count", count, "@Duration", durationSeconds);
-        }
-
-        public static Guid NewSetting(int accountId, NotificationSettingType type, string xml, string json = null)
-        {
-            return Notifications.InsertNotificationSetting("report " + Guid.NewGuid().ToString("N"), NotificationDeliveryMethod.Unknown,
-                NotificationFrequency.Any, type, NotificationPriority.Unknown, NotificationFileType.Unknown, true, null,
-                xml, xml, xml, xml, json, xml, xml, xml, new List<NotificationRecipient>(), 0, accountId, null);
-        }
-    }
-
     /// <summary>
     /// Stored reports (ins_upd_Report, sel_Report, del_Report), a setting's report type and advanced conditions.
     /// </summary>
@@ -82,8 +21,8 @@ namespace MitaLor.Tests
         [Fact]
         public void InsertedReportIsUpdatedWithItsFileAndReadBack()
         {
-            int accountId = ReportingSql.NewAccount();
-            int userId = ReportingSql.NewUser(accountId);
+            int accountId = TestDb.NewAccount();
+            int userId = TestDb.NewUser(accountId);
             Guid guid = Guid.NewGuid(), notificationGuid = Guid.NewGuid();
             Report.InsertReport(accountId, userId, guid, notificationGuid, "Weekly", ReportType.Activity, ReportRenderingFormat.Excel, "<criteria/>", ReportStatus.Pending);
 
@@ -109,8 +48,8 @@ namespace MitaLor.Tests
         [Fact]
         public void SelectReportAppliesEachFilterGiven()
         {
-            int accountId = ReportingSql.NewAccount();
-            int userId = ReportingSql.NewUser(accountId), otherUserId = ReportingSql.NewUser(accountId);
+            int accountId = TestDb.NewAccount();
+            int userId = TestDb.NewUser(accountId), otherUserId = TestDb.NewUser(accountId);
             Guid a = Guid.NewGuid(), b = Guid.NewGuid(), c = Guid.NewGuid();
             Report.InsertReport(accountId, userId, a, Guid.Empty, "a", ReportType.Activity, ReportRenderingFormat.Pdf, null, ReportStatus.Pending);
             Report.InsertReport(accountId, userId, b, Guid.Empty, "b", ReportType.Summary, ReportRenderingFormat.Excel, null, ReportStatus.Completed);
@@ -131,7 +70,7 @@ namespace MitaLor.Tests
         [Fact]
         public void DeleteReportRemovesOnlyTheAccountsOwnReport()
         {
-            int accountId = ReportingSql.NewAccount(), otherAccountId = ReportingSql.NewAccount();
+            int accountId = TestDb.NewAccount(), otherAccountId = TestDb.NewAccount();
             Guid guid = Guid.NewGuid();
             Report.InsertReport(accountId, 0, guid, Guid.Empty, "mine", ReportType.Activity, ReportRenderingFormat.Pdf, null, ReportStatus.Pending);
 
@@ -144,9 +83,9 @@ namespace MitaLor.Tests
         [Fact]
         public void SelectReportTypeReadsTheSettingsReportTypeOrFallsBack()
         {
-            int accountId = ReportingSql.NewAccount();
-            Guid export = ReportingSql.NewSetting(accountId, NotificationSettingType.Export, "<export reporttype=\"5\" from=\"2026-01-01\"/>");
-            Guid plain = ReportingSql.NewSetting(accountId, NotificationSettingType.Export, "<export/>");
+            int accountId = TestDb.NewAccount();
+            Guid export = TestDb.NewReportSetting(accountId, NotificationSettingType.Export, "<export reporttype=\"5\" from=\"2026-01-01\"/>");
+            Guid plain = TestDb.NewReportSetting(accountId, NotificationSettingType.Export, "<export/>");
 
             Assert.Equal(ReportType.User, Report.SelectReportType(export));
             Assert.Equal(ReportType.WebsiteEventActivity, Report.SelectReportType(plain));
@@ -156,9 +95,9 @@ namespace MitaLor.Tests
         [Fact]
         public void AdvancedConditionsAreTheStoredJson()
         {
-            int accountId = ReportingSql.NewAccount();
+            int accountId = TestDb.NewAccount();
             string json = "{\"conditions\":[{\"field\":\"DomainName\",\"value\":\"example.com\"}]}";
-            Guid guid = ReportingSql.NewSetting(accountId, NotificationSettingType.Advanced, null, json);
+            Guid guid = TestDb.NewReportSetting(accountId, NotificationSettingType.Advanced, null, json);
 
             Assert.Equal(json, Advanced.SelectNotificationConditions(guid.ToString()));
             Assert.Equal(string.Empty, Advanced.SelectNotificationConditions(Guid.NewGuid().ToString()));

@@ -13,7 +13,7 @@ namespace MitaLor.Tests
         [Fact]
         public void RecordedDataProfileIsSavedAndReadBackUnderItsOwnName()
         {
-            int userId = SettingsTestData.NewUser(SettingsTestData.NewAccount(), "grid-" + Guid.NewGuid());
+            int userId = TestDb.NewUser(TestDb.NewAccount(), "grid-" + Guid.NewGuid());
             RecordedDataProfile profile = new UserProfile(ProfileType.RecordedData).RecordedData(userId);
             DataTypeProfile emails = profile[RecordedDataView.Emails];
             emails.Sort.Column = "Subject";
@@ -33,11 +33,11 @@ namespace MitaLor.Tests
         [Fact]
         public void UserSettingIsSavedOnlyWhenSetAndReadBack()
         {
-            int userId = SettingsTestData.NewUser(SettingsTestData.NewAccount(), "rows-" + Guid.NewGuid());
+            int userId = TestDb.NewUser(TestDb.NewAccount(), "rows-" + Guid.NewGuid());
             UserSettingProfile setting = new UserProfile(ProfileType.UserSetting).UserSetting(userId);
             Assert.Equal(0, setting.getNumRecords());
             setting.saveUserSetting();
-            Assert.Equal(0L, SettingsTestData.Sql("SELECT count(*) FROM dbo.userprofile WHERE userid = @Id", "@Id", userId));
+            Assert.Equal(0L, TestDb.Sql("SELECT count(*) FROM dbo.userprofile WHERE userid = @Id", "@Id", userId));
 
             setting.setNumRecords(25);
             setting.saveUserSetting();

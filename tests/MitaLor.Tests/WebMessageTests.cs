@@ -15,7 +15,7 @@ namespace MitaLor.Tests
         private static string NewMessage(WebMessageType type, string title, int priority = 1)
         {
             string name = "msg-" + Guid.NewGuid().ToString("N");
-            ReportingSql.Scalar("INSERT INTO dbo.webmessage (webmessagename, title, description, message, priority, webmessagetypeid, webmessagetriggerid, webmessagestyleid, webmessagescheduleid) " +
+            TestDb.Sql("INSERT INTO dbo.webmessage (webmessagename, title, description, message, priority, webmessagetypeid, webmessagetriggerid, webmessagestyleid, webmessagescheduleid) " +
                                 "VALUES (@Name, @Title, 'about it', 'the text', @Priority, @Type, 1, 2, 1)",
                 "@Name", name, "@Title", title, "@Priority", priority, "@Type", (int)type);
             return name;
@@ -23,13 +23,13 @@ namespace MitaLor.Tests
 
         private static int MessageId(string name)
         {
-            return (int)ReportingSql.Scalar("SELECT webmessageid FROM dbo.webmessage WHERE webmessagename = @Name", "@Name", name);
+            return (int)TestDb.Sql("SELECT webmessageid FROM dbo.webmessage WHERE webmessagename = @Name", "@Name", name);
         }
 
         [Fact]
         public void PendingMessageIsShownCountedAcknowledgedAnsweredAndDeleted()
         {
-            int userId = ReportingSql.NewUser(ReportingSql.NewAccount());
+            int userId = TestDb.NewUser(TestDb.NewAccount());
             string name = NewMessage(WebMessageType.User, "Welcome");
             WebMessage.InsertWebMessagePending(name, userId);
             WebMessage.InsertWebMessagePending(name, userId);
@@ -49,7 +49,7 @@ namespace MitaLor.Tests
             Assert.Equal(new object[] { stateId, 2 }, new object[] { shown.State.WebMessageStateId, shown.State.DisplayCount });
             Assert.NotEqual(DateTime.MinValue, shown.State.LastDisplayTimestamp);
             Assert.NotEqual(DateTime.MinValue, shown.State.AgreementTimestamp);
-            Assert.Equal("<answer choice=\"yes\"/>", ReportingSql.Scalar("SELECT answer::text FROM dbo.webmessagestate WHERE webmessagestateid = @Id", "@Id", stateId));
+            Assert.Equal("<answer choice=\"yes\"/>", TestDb.Sql("SELECT answer::text FROM dbo.webmessagestate WHERE webmessagestateid = @Id", "@Id", stateId));
 
             Assert.Equal(0, WebMessage.DeleteWebMessage(MessageId(name), userId));
             Assert.Empty(WebMessage.SelectUserMessageSettings(userId));
@@ -59,7 +59,7 @@ namespace MitaLor.Tests
         [Fact]
         public void UnknownStateOrMessageOfAnotherTypeChangesNothing()
         {
-            int userId = ReportingSql.NewUser(ReportingSql.NewAccount());
+            int userId = TestDb.NewUser(TestDb.NewAccount());
             WebMessage.InsertWebMessagePending(NewMessage(WebMessageType.Account, "Account-wide"), userId);
             WebMessage.InsertWebMessagePending("msg-missing-" + Guid.NewGuid().ToString("N"), userId);
 
@@ -71,11 +71,11 @@ namespace MitaLor.Tests
         [Fact]
         public void AccountMessagesReachEveryUserAndAnyUserMessagesStopOnceOneAcknowledges()
         {
-            int accountId = ReportingSql.NewAccount();
-            int first = ReportingSql.NewUser(accountId), second = ReportingSql.NewUser(accountId);
-            int outsider = ReportingSql.NewUser(ReportingSql.NewAccount());
+            int accountId = TestDb.NewAccount();
+            int first = TestDb.NewUser(accountId), second = TestDb.NewUser(accountId);
+            int outsider = TestDb.NewUser(TestDb.NewAccount());
             string everyone = NewMessage(WebMessageType.Account, "Everyone", 1), anyone = NewMessage(WebMessageType.SingleAccountUser, "Anyone", 5);
-            ReportingSql.Scalar("INSERT INTO dbo.webmessagequeue (webmessageid, typeitemid) VALUES (@A, @Account), (@B, @Account)",
+            TestDb.Sql("INSERT INTO dbo.webmessagequeue (webmessageid, typeitemid) VALUES (@A, @Account), (@B, @Account)",
                 "@A", MessageId(everyone), "@B", MessageId(anyone), "@Account", accountId);
 
             Func<int, List<string>> titles = userId => WebMessage.SelectUserMessageSettings(userId).Select(m => m.Message.Title).ToList();
