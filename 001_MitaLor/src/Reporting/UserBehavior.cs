@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using BelveVo.WebWatcher.Helpers;
+using Microsoft.ApplicationBlocks.Data;
 using Priretia.Entities.MetaData;
 using Priretia.Entities.Reporting;
 
@@ -58,23 +60,10 @@ namespace MitaLor.Reporting
 
         private static DataSet SelectNotificationSettings(string procedure, string notificationGuid)
         {
-            DataSet ds = null;
             using (SqlConnection conn = new SqlConnection(SqlConfiguration.DefaultConnectionString))
             {
-                SqlCommand cmd = new SqlCommand();
-                cmd.Parameters.Add("@NotificationGuid", SqlDbType.UniqueIdentifier);
-                cmd.Parameters["@NotificationGuid"].Value = new Guid(notificationGuid);
-                cmd.Connection = conn;
-                cmd.CommandType = CommandType.StoredProcedure;
-                cmd.CommandText = procedure;
-                cmd.CommandTimeout = SqlConfiguration.DefaultCommandTimeout;
-                using (SqlDataAdapter adapter = new SqlDataAdapter(cmd))
-                {
-                    ds = new DataSet();
-                    adapter.Fill(ds);
-                }
+                return SqlHelper.ExecuteDataset(conn, procedure, SqlConfiguration.DefaultCommandTimeout, SqlClientHelper.AddInParam("@NotificationGuid", SqlDbType.UniqueIdentifier, new Guid(notificationGuid)));
             }
-            return ds;
         }
     }
 }
