@@ -25,7 +25,7 @@ namespace Priretia.Entities.Net.Mail
         {
         }
 
-        public int DemographicId { get { return _demographicId; } set { _demographicId = value; } }
+        public int DemographicId { get { return _demographicId; } }
 
         public string Value { get { return _value; } set { _value = value; } }
     }
