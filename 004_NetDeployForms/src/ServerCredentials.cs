@@ -36,12 +36,5 @@ namespace NetDeploy
             get { return _domain; }
             set { _domain = value; }
         }
-
-        /// <summary>
-        /// Creates empty credentials.
-        /// </summary>
-        public ServerCredentials()
-        {
-        }
     }
 }
