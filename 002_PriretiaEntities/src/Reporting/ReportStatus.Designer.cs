@@ -17,9 +17,6 @@ namespace Priretia.Entities.Reporting {
     [global::System.SerializableAttribute()]
     public enum ReportStatus {
         
-        /// <summary>
-        /// No status recorded yet.
-        /// </summary>
         [global::System.Runtime.Serialization.EnumMemberAttribute()]
         [EnumString("Pending")]
         Pending = 0,
