@@ -10,6 +10,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class AlertWord
     {
         public AlertWord(string keyphraseText, string keyphraseGroupName, string dataType, int occurrences, string computerName, string logonName)

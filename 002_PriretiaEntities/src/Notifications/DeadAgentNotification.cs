@@ -10,6 +10,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class DeadAgentNotification
     {
         private List<DeadAgent> _deadAgents = new List<DeadAgent>();
@@ -31,6 +32,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class DeadAgent
     {
         [DataMember] public int Id { get; set; }

@@ -11,6 +11,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class NotificationUserBehaviourOption
     {
         [DataMember] public List<List<NotificationTypeOption>> OptionsList { get; set; }
@@ -28,6 +29,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class NotificationTypeOption
     {
         [DataMember] public string Id { get; set; }

@@ -10,6 +10,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class ParentDeviceNotification
     {
         [DataMember] public int Id { get; set; }

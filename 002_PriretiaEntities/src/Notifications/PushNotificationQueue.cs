@@ -13,6 +13,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class PushNotificationQueue
     {
         [DataMember] public int PushNotificationQueueId { get; set; }

@@ -12,6 +12,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class SummaryNotification
     {
         private List<XmlDocument> _serializedData = new List<XmlDocument>();
@@ -37,6 +38,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class ScheduledNotification
     {
         [DataMember] public Guid SettingGuid { get; set; }
@@ -50,6 +52,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class DateRange
     {
         [DataMember] public DateTime FromDate { get; set; }

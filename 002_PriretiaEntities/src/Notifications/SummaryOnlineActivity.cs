@@ -10,6 +10,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class SummaryOnlineActivityAccountTimeZone
     {
         [DataMember] public int AccountId { get; set; }
@@ -21,6 +22,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class SummaryOnlineActivity
     {
         [DataMember] public int AccountId { get; set; }

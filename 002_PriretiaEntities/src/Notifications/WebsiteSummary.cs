@@ -10,6 +10,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class WebsiteSummary
     {
         public WebsiteSummary(string websiteDomainName, string websiteCategoryName, int visits, int duration, string computerName, string logonName)
@@ -35,6 +36,7 @@ namespace Priretia.Entities.Notifications
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlRoot(Namespace = "PriretiaApi/xml/v1/schema/PriretiaApiSchema.xsd")]
     public class WebsiteSummaryRecordedData
     {
         public WebsiteSummaryRecordedData(string websiteDomainName, string websiteCategoryName, string computerName, string logonName, int duration, string windowTitle, DateTime captureTimestamp)
