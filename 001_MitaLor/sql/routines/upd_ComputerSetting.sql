@@ -1,5 +1,5 @@
 -- upd_ComputerSetting: stores the computer's value (NULL included) of setting @SettingName (a new name joins the
--- setting catalogue; dbo.setting_id is in upd_GroupSetting.sql).
+-- setting catalogue; dbo.setting_id is in upd_AccountSetting.sql).
 CREATE OR REPLACE PROCEDURE dbo.upd_computersetting(
     p_computerid int,
     p_settingname varchar(50) DEFAULT NULL,

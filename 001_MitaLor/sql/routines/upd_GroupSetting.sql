@@ -19,22 +19,3 @@ BEGIN
     ON CONFLICT (groupid, settingid) DO UPDATE SET value = excluded.value;
   END IF;
 END $$;
-
--- The id of setting name @settingname in the setting catalogue, added when new; NULL for no name. Shared by the
--- group and computer setting routines.
-CREATE OR REPLACE FUNCTION dbo.setting_id(p_settingname varchar(50)) RETURNS int
-LANGUAGE plpgsql AS $$
-DECLARE
-  v_settingid int;
-BEGIN
-  IF coalesce(p_settingname, '') = '' THEN
-    RETURN NULL;
-  END IF;
-  SELECT s.settingid INTO v_settingid FROM dbo.setting s WHERE lower(s.settingname) = lower(p_settingname);
-  IF v_settingid IS NULL THEN
-    INSERT INTO dbo.setting (settingid, settingname)
-    SELECT coalesce(max(s.settingid), 0) + 1, p_settingname FROM dbo.setting s
-    RETURNING settingid INTO v_settingid;
-  END IF;
-  RETURN v_settingid;
-END $$;
