@@ -31,13 +31,7 @@ CREATE OR REPLACE PROCEDURE dbo.util_importlicenseinfo(
     INOUT p_activationcode uuid DEFAULT NULL,
     INOUT return_value int DEFAULT 0)
 LANGUAGE plpgsql AS $$
-DECLARE
-  v_roleid int;
 BEGIN
-  IF EXISTS (SELECT 1 FROM dbo.users u WHERE lower(u.username) = lower(p_username)) THEN
-    RAISE EXCEPTION 'User name % is already registered', p_username USING ERRCODE = 'unique_violation';
-  END IF;
-
   INSERT INTO dbo.account (accounttypeid, customerid, reselleruserid, isinternalaccount, firstname, lastname, company,
                            address1, address2, address3, city, state, postalcode, country, email, phone1, phone2, fax)
   VALUES (p_accounttype, nullif(p_customerid, 0), nullif(p_reselleruserid, 0), coalesce(p_isinternalaccount, false),
@@ -47,12 +41,31 @@ BEGIN
           coalesce(p_phone2, ''), coalesce(p_fax, ''))
   RETURNING accountid, activationcode INTO p_accountid, p_activationcode;
 
-  INSERT INTO dbo.role (accountid, rolename) VALUES (p_accountid, 'Administrator') RETURNING roleid INTO v_roleid;
-
-  INSERT INTO dbo.users (accountid, username, passwordhash, passwordcipher, roleid, hassetpassword)
-  VALUES (p_accountid, p_username, rtrim(p_passwordhash), p_passwordcipher, v_roleid, p_passwordhash IS NOT NULL);
+  CALL dbo.account_addowner(p_accountid, p_username, p_passwordhash, p_passwordcipher);
 
   INSERT INTO dbo.license (accountid, productid, orderid, licensecount, licensestatusid, expirationdate, reselleruserid)
   VALUES (p_accountid, p_productid, p_orderid, coalesce(p_licensecount, 0), 1, p_expirationdate,
           nullif(p_reselleruserid, 0));
+END $$;
+
+-- Adds the first web user @username of new account @accountid, in the account's new Administrator role (a user name
+-- already taken raises an error, which undoes the whole registration). Shared by util_ImportLicenseInfo and
+-- util_RegisterAccount.
+CREATE OR REPLACE PROCEDURE dbo.account_addowner(
+    p_accountid int,
+    p_username varchar(320),
+    p_passwordhash varchar(40),
+    p_passwordcipher varchar(256))
+LANGUAGE plpgsql AS $$
+DECLARE
+  v_roleid int;
+BEGIN
+  IF EXISTS (SELECT 1 FROM dbo.users u WHERE lower(u.username) = lower(p_username)) THEN
+    RAISE EXCEPTION 'User name % is already registered', p_username USING ERRCODE = 'unique_violation';
+  END IF;
+
+  INSERT INTO dbo.role (accountid, rolename) VALUES (p_accountid, 'Administrator') RETURNING roleid INTO v_roleid;
+
+  INSERT INTO dbo.users (accountid, username, passwordhash, passwordcipher, roleid, hassetpassword)
+  VALUES (p_accountid, p_username, rtrim(p_passwordhash), p_passwordcipher, v_roleid, p_passwordhash IS NOT NULL);
 END $$;

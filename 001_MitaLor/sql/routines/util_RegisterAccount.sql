@@ -27,13 +27,7 @@ CREATE OR REPLACE PROCEDURE dbo.util_registeraccount(
     INOUT p_activationcode uuid DEFAULT NULL,
     INOUT return_value int DEFAULT 0)
 LANGUAGE plpgsql AS $$
-DECLARE
-  v_roleid int;
 BEGIN
-  IF EXISTS (SELECT 1 FROM dbo.users u WHERE lower(u.username) = lower(p_username)) THEN
-    RAISE EXCEPTION 'User name % is already registered', p_username USING ERRCODE = 'unique_violation';
-  END IF;
-
   INSERT INTO dbo.account (accounttypeid, reselleruserid, isinternalaccount, firstname, lastname, address1,
                            city, state, postalcode, country, email, phone1)
   VALUES (p_accounttype, nullif(p_reselleruserid, 0), coalesce(p_isinternalaccount, false),
@@ -42,10 +36,7 @@ BEGIN
           coalesce(p_phone1, ''))
   RETURNING accountid, activationcode INTO p_accountid, p_activationcode;
 
-  INSERT INTO dbo.role (accountid, rolename) VALUES (p_accountid, 'Administrator') RETURNING roleid INTO v_roleid;
-
-  INSERT INTO dbo.users (accountid, username, passwordhash, passwordcipher, roleid, hassetpassword)
-  VALUES (p_accountid, p_username, rtrim(p_passwordhash), p_passwordcipher, v_roleid, p_passwordhash IS NOT NULL);
+  CALL dbo.account_addowner(p_accountid, p_username, p_passwordhash, p_passwordcipher);
 
   IF coalesce(p_productid, 0) <> 0 OR coalesce(p_licensecount, 0) <> 0 THEN
     INSERT INTO dbo.license (accountid, productid, orderid, licensecount, licensestatusid, expirationdate, reselleruserid)
