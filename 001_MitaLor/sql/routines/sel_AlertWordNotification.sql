@@ -6,11 +6,8 @@ CREATE OR REPLACE PROCEDURE dbo.sel_alertwordnotification(
     INOUT rs_alertwords refcursor DEFAULT NULL)
 LANGUAGE plpgsql AS $$
 DECLARE
-  v_guids uuid[] := '{}';
+  v_guids uuid[] := dbo.xml_guids(p_alertwordxml);
 BEGIN
-  IF p_alertwordxml IS NOT NULL AND xml_is_well_formed_document(p_alertwordxml::text) THEN
-    SELECT coalesce(array_agg(g::text::uuid), '{}') INTO v_guids FROM unnest(xpath('//@guid', p_alertwordxml)) g;
-  END IF;
   OPEN rs_alertwords FOR
     SELECT e.name AS "KeyphraseText", e.category AS "KeyphraseGroupName", coalesce(dt.name, e.datatypeid::text) AS "DataType",
            sum(e.count)::int AS "Occurrences", coalesce(c.computeralias, c.computername) AS "ComputerName",
@@ -23,3 +20,12 @@ BEGIN
     GROUP BY 1, 2, 3, 5, 6
     ORDER BY 4 DESC, 1;
 END $$;
+
+-- xml_guids: the values of every guid attribute in @xml (e.g. <root><item guid="..."/></root>), the captured items a
+-- summary names; empty for NULL or text that is no XML document. Shared by sel_AlertWordNotification and the two
+-- website summary routines.
+CREATE OR REPLACE FUNCTION dbo.xml_guids(p_xml xml) RETURNS uuid[]
+LANGUAGE sql STABLE AS $$
+  SELECT coalesce(array_agg(g::text::uuid), '{}')
+  FROM unnest(CASE WHEN xml_is_well_formed_document(p_xml::text) THEN xpath('//@guid', p_xml) END) g;
+$$;

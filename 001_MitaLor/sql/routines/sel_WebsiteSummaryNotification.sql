@@ -5,11 +5,8 @@ CREATE OR REPLACE PROCEDURE dbo.sel_websitesummarynotification(
     INOUT rs_websites refcursor DEFAULT NULL)
 LANGUAGE plpgsql AS $$
 DECLARE
-  v_guids uuid[] := '{}';
+  v_guids uuid[] := dbo.xml_guids(p_websitesummaryxml);
 BEGIN
-  IF p_websitesummaryxml IS NOT NULL AND xml_is_well_formed_document(p_websitesummaryxml::text) THEN
-    SELECT coalesce(array_agg(g::text::uuid), '{}') INTO v_guids FROM unnest(xpath('//@guid', p_websitesummaryxml)) g;
-  END IF;
   OPEN rs_websites FOR
     SELECT e.name AS "WebsiteDomainName", e.category AS "WebsiteCategoryName", sum(e.count)::int AS "Visits",
            coalesce(sum(e.durationseconds), 0)::int AS "Duration", coalesce(c.computeralias, c.computername) AS "ComputerName",

@@ -5,11 +5,8 @@ CREATE OR REPLACE PROCEDURE dbo.sel_websitesummaryrecordeddata(
     INOUT rs_websites refcursor DEFAULT NULL)
 LANGUAGE plpgsql AS $$
 DECLARE
-  v_guids uuid[] := '{}';
+  v_guids uuid[] := dbo.xml_guids(p_websitesummaryrecordeddataxml);
 BEGIN
-  IF p_websitesummaryrecordeddataxml IS NOT NULL AND xml_is_well_formed_document(p_websitesummaryrecordeddataxml::text) THEN
-    SELECT coalesce(array_agg(g::text::uuid), '{}') INTO v_guids FROM unnest(xpath('//@guid', p_websitesummaryrecordeddataxml)) g;
-  END IF;
   OPEN rs_websites FOR
     SELECT e.name AS "WebsiteDomainName", e.category AS "WebsiteCategoryName", coalesce(c.computeralias, c.computername) AS "ComputerName",
            coalesce(l.logonalias, l.logonname) AS "LogonName", coalesce(e.durationseconds, 0) AS "Duration",
