@@ -65,6 +65,13 @@ LANGUAGE sql STABLE AS $$
   ORDER BY who, rank;
 $$;
 
+-- id_list: the ids of the comma list @list (e.g. "3, 5,9") as an array; NULL for NULL or an empty list. Shared by
+-- the report routines that take @GroupIds and @LogonIds.
+CREATE OR REPLACE FUNCTION dbo.id_list(p_list varchar) RETURNS int[]
+LANGUAGE sql IMMUTABLE AS $$
+  SELECT nullif(string_to_array(replace(coalesce(p_list, ''), ' ', ''), ',')::int[], '{}');
+$$;
+
 -- sel_ActivityReportSectionData: one section of an activity report for an account and period: its description and
 -- icon, then its rows (activity_section with the section's StoredProc and RecordLimit) per logon, for one logon
 -- (@LogonId) or for the logons and computers of @GroupId (0 = all) and the comma lists @GroupIds and @LogonIds.
@@ -82,8 +89,8 @@ CREATE OR REPLACE PROCEDURE dbo.sel_activityreportsectiondata(
 LANGUAGE plpgsql AS $$
 DECLARE
   v_section dbo.activityreportsection;
-  v_groups int[] := nullif(string_to_array(replace(coalesce(p_groupids, ''), ' ', ''), ',')::int[], '{}');
-  v_logons int[] := nullif(string_to_array(replace(coalesce(p_logonids, ''), ' ', ''), ',')::int[], '{}');
+  v_groups int[] := dbo.id_list(p_groupids);
+  v_logons int[] := dbo.id_list(p_logonids);
 BEGIN
   SELECT * INTO v_section FROM dbo.activityreportsection a WHERE a.activityreportsectionguid = p_activityreportsectionguid;
   IF p_groupid > 0 THEN

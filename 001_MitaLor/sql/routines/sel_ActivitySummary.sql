@@ -33,8 +33,8 @@ CREATE OR REPLACE PROCEDURE dbo.sel_activitysummary(
     INOUT rs_callparticipants refcursor DEFAULT NULL)
 LANGUAGE plpgsql AS $$
 DECLARE
-  v_groups int[] := nullif(string_to_array(replace(coalesce(p_groupids, ''), ' ', ''), ',')::int[], '{}');
-  v_logons int[] := nullif(string_to_array(replace(coalesce(p_logonids, ''), ' ', ''), ',')::int[], '{}');
+  v_groups int[] := dbo.id_list(p_groupids);
+  v_logons int[] := dbo.id_list(p_logonids);
   v_sections uuid[] := string_to_array(replace(p_activityreportsectionguids, ' ', ''), ',')::uuid[];
   v_bylogon boolean := coalesce(p_groupbylogon, true);
 BEGIN

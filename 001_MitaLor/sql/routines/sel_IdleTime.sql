@@ -21,8 +21,8 @@ CREATE OR REPLACE PROCEDURE dbo.sel_idletime(
     INOUT rs_idle refcursor DEFAULT NULL)
 LANGUAGE plpgsql AS $$
 DECLARE
-  v_groups int[] := nullif(string_to_array(replace(coalesce(p_groupids, ''), ' ', ''), ',')::int[], '{}');
-  v_logons int[] := nullif(string_to_array(replace(coalesce(p_logonids, ''), ' ', ''), ',')::int[], '{}');
+  v_groups int[] := dbo.id_list(p_groupids);
+  v_logons int[] := dbo.id_list(p_logonids);
   v_days boolean[] := ARRAY[p_mon, p_tue, p_wed, p_thu, p_fri, p_sat, p_sun];
   v_from interval := coalesce(p_starthour::time, '00:00')::interval;
   v_to interval := coalesce(p_endhour::time, '00:00')::interval;
