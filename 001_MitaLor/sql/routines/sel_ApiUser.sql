@@ -1,7 +1,7 @@
 -- sel_ApiUser (Api.Login): checks an API user's credentials.
 -- @UserName, @PasswordHash; OUTPUT @Success bit, @ApiUserId int: true and the id of the active API user whose name
 -- (case-insensitive, as under SQL Server's default collation) and password hash match; else false and NULL.
-CREATE PROCEDURE dbo.sel_apiuser(
+CREATE OR REPLACE PROCEDURE dbo.sel_apiuser(
     p_username varchar DEFAULT NULL,
     p_passwordhash varchar DEFAULT NULL,
     INOUT p_success boolean DEFAULT NULL,
