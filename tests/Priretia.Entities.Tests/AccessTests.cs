@@ -106,6 +106,15 @@ namespace Priretia.Entities.Tests
         }
 
         [Fact]
+        public void AnAccessQueryCanBeGrantedItself()
+        {
+            AccessManager manager = FromCatalogue();
+            manager.GrantPrivilege(Privileges.TestDriveAccountPrivilege.Guid);
+            Assert.True(manager.IsGranted(Privileges.TestDriveAccountPrivilege));
+            Assert.False(manager.IsGranted(Privileges.TestDriveSonarAccountPrivilege));
+        }
+
+        [Fact]
         public void SerializationRoundTripKeepsGrantsAndExclusions()
         {
             AccessManager manager = FromCatalogue();

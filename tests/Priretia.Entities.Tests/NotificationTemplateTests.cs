@@ -1,3 +1,5 @@
+using System.IO;
+using System.Runtime.Serialization;
 using Priretia.Entities.Notifications;
 using Xunit;
 
@@ -21,6 +23,28 @@ namespace Priretia.Entities.Tests
             Assert.Equal("Hi Ann, Email alert (High) from Acme: casino <notificationurl>", template.GetBody());
             Assert.Equal("Acme summary for Ann !", template.GetSummaryBody());
             Assert.Equal(string.Empty, template.NotificationUrl);
+        }
+
+        [Fact]
+        public void DataContractRoundTripKeepsBodyAndTokens()
+        {
+            NotificationTemplate template = new NotificationTemplate();
+            template.BodyTemplate = "Hi <recipientname>, <datatype> <custom>";
+            template.RecipientName = "Ann";
+            template.DataType = "Email";
+            template.SetTokenValue("<custom>", "!");
+
+            DataContractSerializer serializer = new DataContractSerializer(typeof(NotificationTemplate));
+            NotificationTemplate copy;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, template);
+                stream.Position = 0;
+                copy = (NotificationTemplate)serializer.ReadObject(stream);
+            }
+
+            Assert.Equal("Hi Ann, Email !", copy.GetBody());
+            Assert.Equal("Ann", copy.RecipientName);
         }
 
         [Fact]

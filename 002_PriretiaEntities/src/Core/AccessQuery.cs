@@ -130,12 +130,12 @@ namespace Priretia.Entities.Core
 				// Flattens every child's extenders into one array in child order. For example,
 				// children with 2 and 1 extenders give 3.
 				int extendersCount = 0;
-				IPrivilegeExtender[] extenders = null;
+				IPrivilegeExtender[] extenders = new IPrivilegeExtender[0];
 
 				for (int i = 0; i < _Privileges.Count; i++)
 					extendersCount += _Privileges[i].Extenders.Length;
 
-				// With no extenders at all, this returns null instead of an empty array.
+				// With no extenders at all, this returns an empty array.
 				if (extendersCount > 0)
 				{
 					extenders = new IPrivilegeExtender[extendersCount];

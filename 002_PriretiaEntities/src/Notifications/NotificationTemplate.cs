@@ -211,6 +211,16 @@ namespace Priretia.Entities.Notifications
         public NotificationTemplate() { }
 
         /// <summary>
+        /// The data contract serializer runs no field initializers, and the token properties are
+        /// read back through SetTokenValue, so the dictionary is made before any member is read.
+        /// </summary>
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            _tokens = new Dictionary<string, string>();
+        }
+
+        /// <summary>
         /// Initializes a new instance of the NotificationTemplate class.
         /// </summary>
         /// <param name="template">Template to copy from.</param>
