@@ -191,6 +191,21 @@ namespace MitaLor.Tests
         }
 
         [Fact]
+        public void GetLicenseInventoryList_CountsTheGroupsComputersOnTheLicense()
+        {
+            int accountId = TestDb.NewRegisteredAccount(), productId = TestDb.NewLicenseProduct();
+            Guid key = KeyOf(Account.InsertLicense(Cs, accountId, 5, (int)LicenseStatus.Activated, DateTime.MinValue, 0, productId, false));
+            int sales = TestDb.NewGroup(accountId, "Sales"), support = TestDb.NewGroup(accountId, "Support");
+            foreach (int computerId in new[] { TestDb.NewComputer(accountId, sales, "s1"), TestDb.NewComputer(accountId, sales, "s2"), TestDb.NewComputer(accountId, support, "t1") })
+                Account.UpdateComputerLicense(key, computerId);
+
+            LicenseInventoryRow row = Assert.Single(Account.GetLicenseInventoryList(accountId, sales, null));
+            Assert.Equal(new[] { "2", "3" }, new[] { row.Used, row.Remaining });
+            Assert.Equal("1", Assert.Single(Account.GetLicenseInventoryList(accountId, support, null)).Used);
+            Assert.Equal(3, Assert.Single(Account.GetProductsInfo(accountId)).Used);
+        }
+
+        [Fact]
         public void AccountRights_PrivilegeAndBillingFlag()
         {
             int accountId = TestDb.NewRegisteredAccount();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using MitaLor.Customers;
 using Priretia.Entities.Customers.Payment;
 using Xunit;
@@ -77,6 +78,19 @@ namespace MitaLor.Tests
             Assert.NotEqual(DBNull.Value, abandoned["authorizationtimestamp"]);
 
             Assert.Equal(0, TestDb.Sql("SELECT max(orderstatus) FROM orders WHERE idcustomer = @Id", "@Id", customerId));
+        }
+
+        [Fact]
+        public void OneOrderHoldsSeveralAuthorizationsEachSettledOrVoidedOnItsOwn()
+        {
+            int orderId = TestDb.NewOrder(TestDb.NewCustomer());
+            Payment.InsertOrderAuthorization(orderId, Processor.CyberSource, "TX-1", DateTime.MinValue, "AUTHORIZED");
+            Payment.UpdateOrderAuthorizationAbandoned(orderId, "TX-1", true, "VOIDED");
+            Payment.InsertOrderAuthorization(orderId, Processor.CyberSource, "TX-2", DateTime.MinValue, "AUTHORIZED");
+            Payment.UpdateOrderAuthorizationSettled(orderId, "TX-2", DateTime.MinValue, "SETTLED", 0);
+
+            DataTable rows = TestDb.Table("SELECT transactionid, voided, settlementresultdetails FROM orders_authorizationsettlement WHERE idorder = @Id ORDER BY transactionid", "@Id", orderId);
+            Assert.Equal(new[] { "TX-1 True ", "TX-2  SETTLED" }, rows.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2]));
         }
 
         [Fact]

@@ -111,10 +111,14 @@ namespace MitaLor.Tests
         public void ReportSectionsAndTheSectionsChosenInReportSettings()
         {
             int accountId = TestDb.NewAccount();
+            Assert.Empty(UserActivity.SelectReportSections(accountId, ReportType.Activity));
+            TestDb.NewComputer(accountId, 0, "pc", (int)ComputerType.Computer);
             List<ActivityReportSection> sections = UserActivity.SelectReportSections(accountId, ReportType.Activity);
             ActivityReportSection websites = sections.Single(s => s.Guid == WebsitesSection);
             Assert.Equal(new object[] { "MostVisitedWebsites", 10, ComputerType.Computer }, new object[] { websites.StoredProc, websites.RecordLimit, websites.ComputerType });
-            Assert.Contains(sections, s => s.ComputerType == ComputerType.MobileDevice);
+            // The sections for all devices come with the computer's own; the mobile devices' do not.
+            Assert.Contains(sections, s => s.ComputerType == ComputerType.All);
+            Assert.DoesNotContain(sections, s => s.ComputerType == ComputerType.MobileDevice);
             Assert.Empty(UserActivity.SelectReportSections(accountId, ReportType.Summary));
 
             Guid activity = TestDb.NewReportSetting(accountId, NotificationSettingType.UserActivity, "<report><activityreportsection id=\"" + WebsitesSection + "\"/></report>");

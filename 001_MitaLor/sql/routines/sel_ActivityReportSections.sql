@@ -1,4 +1,6 @@
--- sel_ActivityReportSections: the activity-report sections of a report type.
+-- sel_ActivityReportSections: the activity-report sections of a report type that the account's computers have: those
+-- of a computer type among its computers' types, and those for all devices (0) once it has a computer. An account
+-- without computers has none.
 CREATE OR REPLACE PROCEDURE dbo.sel_activityreportsections(
     p_accountid int DEFAULT NULL,
     p_reporttypeid int DEFAULT NULL,
@@ -11,5 +13,7 @@ BEGIN
            a.computertypeid AS "ComputerTypeId"
     FROM dbo.activityreportsection a
     WHERE a.reporttypeid = p_reporttypeid
+      AND EXISTS (SELECT 1 FROM dbo.computer c
+                  WHERE c.accountid = p_accountid AND (a.computertypeid = 0 OR c.computertypeid = a.computertypeid))
     ORDER BY a.computertypeid, a.title;
 END $$;

@@ -2,7 +2,8 @@
 --   Account.GetProductsInfo (@GroupId 0, @Upsell, optional @DeviceLicenseOnly) reads set 1,
 --   Account.GetComputerLicenses (@AccountId, @GroupId) reads set 2,
 --   Account.GetLicenseInventoryList (@GroupId, optional @IsEval) reads set 1 as a DataTable.
--- Set 1: one row per license (Purchased = count - cancelled, Used = computers on it, Remaining);
+-- Set 1: one row per license (Purchased = count - cancelled, Used = computers on it, only those of @GroupId
+--   unless it is 0, Remaining);
 --   with @Upsell, also one row per product the account has no license for (counts 0, no key).
 --   @DeviceLicenseOnly = 1 leaves out the add-on products (upgrade plan, e-notify).
 -- Set 2: one row per computer holding a license, limited to @GroupId unless it is 0.
@@ -33,7 +34,8 @@ BEGIN
              l.iseval AS "IsEval"
       FROM dbo.license l
       JOIN dbo.product p ON p.productid = l.productid
-      CROSS JOIN LATERAL (SELECT count(*)::int AS used FROM dbo.computer c WHERE c.licenseid = l.licenseid) u
+      CROSS JOIN LATERAL (SELECT count(*)::int AS used FROM dbo.computer c WHERE c.licenseid = l.licenseid
+                                                 AND (coalesce(p_groupid, 0) = 0 OR c.groupid = p_groupid)) u
       WHERE l.accountid = p_accountid
         AND (p_iseval IS NULL OR l.iseval = p_iseval)
         AND (p_devicelicenseonly IS NOT TRUE OR NOT (p.isuup OR p.isenotify))
