@@ -164,11 +164,12 @@ namespace Priretia.DirectoryServices
 
         /// <summary>
         /// The domain is always resolved as the current user, even when a caller passes other
-        /// credentials.
+        /// credentials. A null or empty domain name means the current domain.
         /// </summary>
         public static string GetDomainLdapPath(string domainName)
         {
-            return Domain.GetDomain(new DirectoryContext(DirectoryContextType.Domain, domainName)).GetDirectoryEntry().Path;
+            Domain domain = string.IsNullOrEmpty(domainName) ? Domain.GetCurrentDomain() : Domain.GetDomain(new DirectoryContext(DirectoryContextType.Domain, domainName));
+            return domain.GetDirectoryEntry().Path;
         }
 
         public static DirectoryEntry OpenDirectoryEntry(string path, bool impersonateCurrentUser, string username, string password, string domainName)

@@ -2,8 +2,9 @@
 // (framework assembly System.DirectoryServices), with only the members that Priretia.DirectoryServices calls; Mono
 // throws NotImplementedException for all of them. Where Windows locates a domain controller, this asks the one
 // named by the DirectoryServices.Server setting (see LdapClient.cs): the domains are the domain crossRef entries of
-// its configuration partition, the forest is named after its root domain. A null name means the current domain or
-// forest, and a context without credentials binds as the configured account.
+// its configuration partition, the forest is named after its root domain. As the framework's, the public constructors
+// of DirectoryContext refuse a null or empty name; GetCurrentDomain and GetCurrentForest use a context without one,
+// which means the current domain or forest. A context without credentials binds as the configured account.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -21,9 +22,25 @@ namespace System.DirectoryServices.ActiveDirectory
             : this(contextType, name, null, null) { }
 
         public DirectoryContext(DirectoryContextType contextType, string name, string username, string password)
+            : this(contextType, username, password)
+        {
+            if (name == null)
+            {
+                throw new ArgumentNullException("name");
+            }
+            if (name.Length == 0)
+            {
+                throw new ArgumentException("The name can't be empty.", "name");
+            }
+            Name = name;
+        }
+
+        /// <summary>
+        /// The current domain or forest.
+        /// </summary>
+        internal DirectoryContext(DirectoryContextType contextType, string username, string password)
         {
             ContextType = contextType;
-            Name = name;
             Username = username;
             Password = password;
         }
@@ -104,7 +121,7 @@ namespace System.DirectoryServices.ActiveDirectory
 
         public static Domain GetCurrentDomain()
         {
-            return GetDomain(new DirectoryContext(DirectoryContextType.Domain, null));
+            return GetDomain(new DirectoryContext(DirectoryContextType.Domain, null, null));
         }
 
         /// <summary>
@@ -159,7 +176,7 @@ namespace System.DirectoryServices.ActiveDirectory
 
         public static Forest GetCurrentForest()
         {
-            return GetForest(new DirectoryContext(DirectoryContextType.Forest, null));
+            return GetForest(new DirectoryContext(DirectoryContextType.Forest, null, null));
         }
     }
 }

@@ -126,6 +126,8 @@ namespace Priretia.DirectoryServices.Tests
         {
             Assert.Equal(new[] { "WS01", "SalesTeam", "Europe", "alice" }, Names(ActiveDirectory.Search(Sales, "(objectClass=*)", new SortOption("name", SortDirection.Descending))));
             Assert.Equal(new[] { "alice", "Europe", "SalesTeam", "WS01" }, Names(ActiveDirectory.Search(Sales, "(objectClass=*)", new SortOption("name", SortDirection.Ascending), "cn")));
+            // Without a path or a domain name, the search starts at the current domain's root.
+            Assert.Equal(new[] { "Sales" }, Names(ActiveDirectory.Search(null, "(name=Sales)", new SortOption("name", SortDirection.Ascending))));
         }
 
         [Fact]
