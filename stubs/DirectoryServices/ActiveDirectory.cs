@@ -22,7 +22,7 @@ namespace System.DirectoryServices.ActiveDirectory
             : this(contextType, name, null, null) { }
 
         public DirectoryContext(DirectoryContextType contextType, string name, string username, string password)
-            : this(contextType, username, password)
+            : this(contextType)
         {
             if (name == null)
             {
@@ -33,16 +33,16 @@ namespace System.DirectoryServices.ActiveDirectory
                 throw new ArgumentException("The name can't be empty.", "name");
             }
             Name = name;
+            Username = username;
+            Password = password;
         }
 
         /// <summary>
-        /// The current domain or forest.
+        /// The current domain or forest, as the configured account.
         /// </summary>
-        internal DirectoryContext(DirectoryContextType contextType, string username, string password)
+        internal DirectoryContext(DirectoryContextType contextType)
         {
             ContextType = contextType;
-            Username = username;
-            Password = password;
         }
 
         internal DirectoryContextType ContextType { get; private set; }
@@ -121,7 +121,7 @@ namespace System.DirectoryServices.ActiveDirectory
 
         public static Domain GetCurrentDomain()
         {
-            return GetDomain(new DirectoryContext(DirectoryContextType.Domain, null, null));
+            return GetDomain(new DirectoryContext(DirectoryContextType.Domain));
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace System.DirectoryServices.ActiveDirectory
 
         public static Forest GetCurrentForest()
         {
-            return GetForest(new DirectoryContext(DirectoryContextType.Forest, null, null));
+            return GetForest(new DirectoryContext(DirectoryContextType.Forest));
         }
     }
 }
