@@ -486,9 +486,8 @@ namespace MitaLor.Customers
         {
             Priretia.Entities.Customers.Payment.AuthorizeDotNetAccount authorizeDotNetAccount = new Priretia.Entities.Customers.Payment.AuthorizeDotNetAccount() { }; ;
             DataSet ds = new DataSet();
-            // Any failure, including int.Parse on a NULL or non-numeric column, is swallowed; the
-            // caller then gets the account with whatever fields were set before the failure and
-            // defaults for the rest.
+            // Any failure, including int.Parse on a NULL or non-numeric column, is passed on to the
+            // caller rather than returning an account with only some fields set.
             try
             {
 
@@ -532,6 +531,7 @@ namespace MitaLor.Customers
             }
             catch (Exception)
             {
+                throw;
             }
             return authorizeDotNetAccount;
         }
