@@ -170,9 +170,6 @@ namespace MitaLor
 			ConstructVisibleColumns(view);
         }
 
-		/// <summary>
-		/// A view with no case here leaves _visibleColumns null.
-		/// </summary>
 		private void ConstructVisibleColumns(RecordedDataView view)
 		{
 			switch(view)
@@ -246,6 +243,9 @@ namespace MitaLor
 				case RecordedDataView.SocialCommReportMailUpload:
 				case RecordedDataView.SocialCommReportMailTrackerGrid:
 					_visibleColumns = new DataTypeColumns(this, "CaptureTimestamp", "Sender", "Recipient", "Sent", "AlertItems", "BookmarkId");
+					break;
+				case RecordedDataView.SocialCommReportExchange:
+					_visibleColumns = new DataTypeColumns(this);
 					break;
 				case RecordedDataView.Phone:
 					_visibleColumns = new DataTypeColumns(this, "CaptureTimestamp", "ComputerName", "Participants", "Duration", "CallTypeName", "BookmarkId");

@@ -90,14 +90,11 @@ namespace MitaLor
                     writer.WriteAttributeString("value", dataType.GroupingInformation.CurrentValue ?? string.Empty);
                     writer.WriteEndElement();
                     writer.WriteStartElement("cols");
-                    if (dataType.VisibleColumns != null)
+                    foreach (string column in dataType.VisibleColumns)
                     {
-                        foreach (string column in dataType.VisibleColumns)
-                        {
-                            writer.WriteStartElement("col");
-                            writer.WriteAttributeString("name", column);
-                            writer.WriteEndElement();
-                        }
+                        writer.WriteStartElement("col");
+                        writer.WriteAttributeString("name", column);
+                        writer.WriteEndElement();
                     }
                     writer.WriteEndElement();
                     writer.WriteEndElement();

@@ -39,6 +39,8 @@ namespace MitaLor.Tests
             Assert.Same(emails, profile[RecordedDataView.Emails]);
             // Views starting from the alternate groupings have no CaptureDate.
             Assert.DoesNotContain(Grouping.CaptureDate, profile[RecordedDataView.FileActivity].GroupingInformation.AvailableGroupings);
+            // A view without default columns starts with an empty list.
+            Assert.Empty(profile[RecordedDataView.SocialCommReportExchange].VisibleColumns);
         }
 
         [Fact]
