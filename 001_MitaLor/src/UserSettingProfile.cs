@@ -29,10 +29,10 @@ namespace MitaLor {
             XmlDocument userSettingDoc = new XmlDocument();
             userSettingDoc.LoadXml(userSettingXML);
 
-            // Expects a document element named UserSetting whose first child holds an integer. A
-            // missing node throws NullReferenceException, and text that is not a number throws
-            // FormatException.
-            int numRecords = Convert.ToInt32(userSettingDoc.SelectSingleNode("UserSetting").FirstChild.Value);
+            // Expects a UserSetting element, at the top or inside a wrapper such as saveUserSetting's
+            // root, whose first child holds an integer. A missing node throws NullReferenceException,
+            // and text that is not a number throws FormatException.
+            int numRecords = Convert.ToInt32(userSettingDoc.SelectSingleNode("//UserSetting").FirstChild.Value);
 
             // Going through the setter marks a loaded profile as changed, so saving writes it back
             // even without edits.
