@@ -549,17 +549,15 @@ namespace Priretia.Entities.Account {
             set { _valueForOrdering = value; }
         }
         /// <summary>
-        /// Copies every instance field declared on the runtime type of the source, including
+        /// Copies every instance field declared on ComputerEntity, including
         /// private and protected ones, so the new object starts with the same state as the source
         /// without listing each member by hand.
         /// </summary>
         public OrderingComputerEntity(ComputerEntity computerEntity) {
             // GetFields with NonPublic only returns private fields declared on the queried type
-            // itself, not inherited private ones. Because the type is taken from the source, this
-            // works when the source is exactly a ComputerEntity. If a subclass instance is passed
-            // in, its private fields from ComputerEntity are not returned, and fields that exist
-            // only on the subclass are set on an object that lacks them.
-            foreach (FieldInfo field in computerEntity.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)) {
+            // itself, not inherited private ones. Because the type queried is always ComputerEntity,
+            // this works for a ComputerEntity source and for any subclass instance passed in.
+            foreach (FieldInfo field in typeof(ComputerEntity).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)) {
                 // This is a shallow copy. Reference fields such as the license and license type
                 // lists are shared with the source, so changing one of those lists through either
                 // object changes both.
