@@ -16,12 +16,14 @@ namespace Priretia.Entities
         private string _filePath = string.Empty;
         private string _indexPath = string.Empty;
 
+        [DataMember]
         public string FilePath
         {
             get { return _filePath; }
             set { _filePath = value; }
         }
 
+        [DataMember]
         public string IndexPath
         {
             get { return _indexPath; }
