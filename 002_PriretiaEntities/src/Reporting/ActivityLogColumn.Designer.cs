@@ -22,6 +22,7 @@ namespace Priretia.Entities.Reporting {
         [EnumString("Date/Time")]
         CaptureTimestamp = 1,
         
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
         [EnumString("Device")]
         Device = 2,
         
