@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using MitaLor.Reporting;
 using Priretia.Entities.Account;
 using Priretia.Entities.Notifications;
@@ -69,6 +71,16 @@ namespace MitaLor.Tests
             Assert.Equal(new[] { "boss@example.com:2" }, alice.MostFrequentEmailSenders.Select(p => p.Key + ":" + p.Value));
             Assert.Equal(new[] { "dogs", "cats" }, alice.MostRecentlySearchedTerms.Select(p => p.Key));
             Assert.Equal(new[] { 2, 0, 0 }, new[] { alice.TotalEmails, alice.TotalMobileEmails, alice.TotalCalls });
+            ActivitySummary sent;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                DataContractSerializer serializer = new DataContractSerializer(typeof(ActivitySummary));
+                serializer.WriteObject(stream, alice);
+                stream.Position = 0;
+                sent = (ActivitySummary)serializer.ReadObject(stream);
+            }
+            Assert.Equal(new object[] { "alice", ComputerType.Computer, 2 }, new object[] { sent.LogonName, sent.ComputerType, sent.TotalEmails });
+            Assert.Equal(alice.MostUsedApplications, sent.MostUsedApplications);
 
             Assert.Equal(ComputerType.MobileDevice, bob.ComputerType);
             Assert.Equal(new[] { 0, 1, 2 }, new[] { bob.TotalEmails, bob.TotalMobileEmails, bob.TotalCalls });

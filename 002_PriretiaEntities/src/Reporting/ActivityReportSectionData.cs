@@ -64,126 +64,147 @@ namespace Priretia.Entities.Reporting
         /// Breaks the instant message total down by type. Nothing here checks that its counts add
         /// up to TotalInstantMessages.
         /// </summary>
+        [DataMember]
         public List<KeyValuePair<string, int?>> TotalInstantMessagesByType
         {
             get { return _totalInstantMessagesByType; }
             set { _totalInstantMessagesByType = value; }
         }
         
+        [DataMember]
         public int TotalInstantMessages
         {
             get { return _totalInstantMessages; }
             set { _totalInstantMessages = value; }
         }
         
+        [DataMember]
         public List<KeyValuePair<string, DateTime?>> MostRecentlyPrintedDocuments
         {
             get { return _mostRecentlyPrintedDocuments; }
             set { _mostRecentlyPrintedDocuments = value; }
         }
         
+        [DataMember]
         public int TotalPhotos
         {
             get { return _totalPhotos; }
             set { _totalPhotos = value; }
         }
         
+        [DataMember]
         public int TotalMobileMessages
         {
             get { return _totalMobileMessages; }
             set { _totalMobileMessages = value; }
         }
         
+        [DataMember]
         public int TotalCalls
         {
             get { return _totalCalls; }
             set { _totalCalls = value; }
         }
         
+        [DataMember]
         public List<KeyValuePair<string, int?>> MostVisitedWebsites
         {
             get { return _mostVisitedWebsites; }
             set { _mostVisitedWebsites = value; }
         }
         
+        [DataMember]
         public List<KeyValuePair<string, int?>> MostVisitedMobileWebsites
         {
             get { return _mostVisitedMobileWebsites; }
             set { _mostVisitedMobileWebsites = value; }
         }
         
+        [DataMember]
         public List<KeyValuePair<string, DateTime?>> MostRecentlySearchedTerms
         {
             get { return _mostRecentlySearchedTerms; }
             set { _mostRecentlySearchedTerms = value; }
         }
         
+        [DataMember]
         public List<KeyValuePair<string, int?>> MostSearchedTerms
         {
             get { return _mostSearchedTerms; }
             set { _mostSearchedTerms = value; }
         }
         
+        [DataMember]
         public List<KeyValuePair<string, int?>> MostFrequentEmailSenders
         {
             get { return _mostFrequentEmailSenders; }
             set { _mostFrequentEmailSenders = value; }
         }
         
+        [DataMember]
         public List<KeyValuePair<string, int?>> MostFrequentMobileEmailSenders
         {
             get { return _mostFrequentMobileEmailSenders; }
             set { _mostFrequentMobileEmailSenders = value; }
         }
         
+        [DataMember]
         public List<KeyValuePair<string, int?>> MostFrequentMobileMessageSenders
         {
             get { return _mostFrequentMobileMessageSenders; }
             set { _mostFrequentMobileMessageSenders = value; }
         }
 
+        [DataMember]
         public List<KeyValuePair<string, int?>> MostFrequentCallParticipants
         {
             get { return _mostFrequentCallParticipants; }
             set { _mostFrequentCallParticipants = value; }
         }
 
+        [DataMember]
         public int TotalEmails
         {
             get { return _totalEmails; }
             set { _totalEmails = value; }
         }
 
+        [DataMember]
         public int TotalMobileEmails
         {
             get { return _totalMobileEmails; }
             set { _totalMobileEmails = value; }
         }
 
+        [DataMember]
         public List<KeyValuePair<string, int?>> SocialNetworkingVisits
         {
             get { return _socialNetworkingVisits; }
             set { _socialNetworkingVisits = value; }
         }
 
+        [DataMember]
         public List<KeyValuePair<string, int?>> MostTriggeredKeyphraseScreenshots
         {
             get { return _mostTriggeredKeyphraseScreenshots; }
             set { _mostTriggeredKeyphraseScreenshots = value; }
         }
 
+        [DataMember]
         public List<KeyValuePair<string, int?>> MostUsedApplications
         {
             get { return _mostUsedApplications; }
             set { _mostUsedApplications = value; }
         }
 
+        [DataMember]
         public string LogonName
         {
             get { return _logonName; }
             set { _logonName = value; }
         }
 
+        [DataMember]
         public Entities.Account.ComputerType ComputerType
         {
             get { return _computerType; }
