@@ -21,6 +21,7 @@ namespace Priretia.Entities.Reporting {
         [EnumString("Requested")]
         Requested = 1,
         
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
         [EnumString("Received")]
         Received = 2,
         
