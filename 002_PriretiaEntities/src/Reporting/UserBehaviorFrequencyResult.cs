@@ -19,11 +19,7 @@ namespace Priretia.Entities.Reporting
         /// </summary>
         private string _logonName;
         private string _details;
-        /// <summary>
-        /// The backing field is named after an end timestamp but is exposed as CaptureTimestamp.
-        /// Both names refer to the same value.
-        /// </summary>
-        private DateTime _endTimestamp;
+        private DateTime _captureTimestamp;
         /// <summary>
         /// Zero is both the default and the unset marker, since this is a plain int.
         /// </summary>
@@ -81,8 +77,8 @@ namespace Priretia.Entities.Reporting
         /// </summary>
         public DateTime CaptureTimestamp
         {
-            get { return _endTimestamp; }
-            set { _endTimestamp = value; }
+            get { return _captureTimestamp; }
+            set { _captureTimestamp = value; }
         }
 
         /// <summary>
