@@ -1420,7 +1420,7 @@ namespace MitaLor
         /// <returns></returns>
         public static bool SelectAccountHasPrivilege(string connectionString, int accountId, Guid privilegeGuid)
         {
-            bool password = false;
+            bool hasPrivilege = false;
 
             using (SqlConnection conn = new SqlConnection(connectionString))
             {
@@ -1443,12 +1443,12 @@ namespace MitaLor
 
                 cmd.ExecuteNonQuery();
 
-                password = (bool)cmd.Parameters["@Contains"].Value;
+                hasPrivilege = (bool)cmd.Parameters["@Contains"].Value;
 
                 conn.Close();
             }
 
-            return password;
+            return hasPrivilege;
         }
 
         /// <summary>
