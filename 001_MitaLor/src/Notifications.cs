@@ -1560,7 +1560,7 @@ namespace MitaLor
                     notificationData.StartLocalTimestamp = Utilities.IsDbNull(reader["StartLocalTimestamp"], notificationData.StartUtcTimestamp);
                     notificationData.EndLocalTimestamp = Utilities.IsDbNull(reader["EndLocalTimestamp"], notificationData.EndUtcTimestamp);
                     notificationData.Frequency = (NotificationFrequency)Utilities.IsDbNull(reader["NotificationFrequencyId"], 0);
-                    notificationData.DeliveryMethod = (NotificationDeliveryMethod)Utilities.IsDbNull(reader["NotificationMethodId"], 1);
+                    notificationData.DeliveryMethod = (NotificationDeliveryMethod)Utilities.IsDbNull(reader["NotificationMethodId"], (int)NotificationDeliveryMethod.Smtp);
 
                     notifications[tempNotificationGuid] = notificationData;
                 }
@@ -1573,7 +1573,7 @@ namespace MitaLor
 
                         DataItem dataItem = new DataItem()
                         {
-                            Type = (DataType)Utilities.IsDbNull(reader["DataTypeId"], 6),
+                            Type = (DataType)Utilities.IsDbNull(reader["DataTypeId"], (int)DataType.Application),
                             Guid = Utilities.IsDbNull(reader["DataGuid"], Guid.Empty)
                         };
 
@@ -2126,11 +2126,11 @@ namespace MitaLor
                         notification.Enabled = Utilities.IsDbNull(reader["Active"], false);
                         notification.FrequencyId = Utilities.IsDbNull(reader["NotificationFrequencyId"], 0);
                         notification.FrequencyName = Utilities.IsDbNull(reader["NotificationFrequencyName"], string.Empty);
-                        notification.DeliveryMethodId = Utilities.IsDbNull(reader["NotificationMethodId"], 1);
+                        notification.DeliveryMethodId = Utilities.IsDbNull(reader["NotificationMethodId"], (int)NotificationDeliveryMethod.Smtp);
                         // LastSentTimestamp stays null when never sent instead of using
                         // DateTime.MinValue.
                         notification.LastSentTimestamp = Utilities.NullableIsDbNull<DateTime>(reader["LastSentTimestamp"], null);
-                        notification.FileTypeId = Utilities.IsDbNull(reader["NotificationFileTypeId"], 1);
+                        notification.FileTypeId = Utilities.IsDbNull(reader["NotificationFileTypeId"], (int)NotificationFileType.JPEG);
 
                         notification.Recipients = GetRecipients(notification.SettingGuid);
 

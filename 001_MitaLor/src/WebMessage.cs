@@ -219,9 +219,9 @@ namespace MitaLor {
 					{ "@WebMessageTypeId", SqlDbType.Int }
 				}
 			}) {
-				// The message type id is fixed at 2 for every pending message inserted through
+				// The message type is fixed at User for every pending message inserted through
 				// this method.
-				cmd.Parameters["@WebMessageTypeId"].Value = 2;
+				cmd.Parameters["@WebMessageTypeId"].Value = (int)WebMessageType.User;
 				// The name parameter is VarChar(128), so longer names will not fit and non-ANSI
 				// characters may not survive.
 				cmd.Parameters.Add("@WebMessageName", SqlDbType.VarChar, 128);
