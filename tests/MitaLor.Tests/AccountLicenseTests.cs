@@ -98,7 +98,7 @@ namespace MitaLor.Tests
             Assert.Equal(0, Account.UpdateComputerLicense(KeyOf(expired), computerId));
             Assert.Equal(0, Account.UpdateComputerLicense(Guid.NewGuid(), computerId));
             Assert.Empty(Account.GetComputerLicenses(accountId, 0));
-            Assert.Equal(0, Account.InsertLicense(Cs, -1, 1, 1, DateTime.MinValue, 0, productId, false));
+            Assert.Equal(0, Account.InsertLicense(Cs, -1, 1, (int)LicenseStatus.Activated, DateTime.MinValue, 0, productId, false));
         }
 
         [Fact]

@@ -68,12 +68,12 @@ namespace MitaLor.Tests
             Payment.UpdateOrderAuthorizationAbandoned(settledOrder, "TX-OTHER", true, "ignored");
 
             DataRow settled = TestDb.Row("SELECT * FROM orders_authorizationsettlement WHERE idorder = @Id", "@Id", settledOrder);
-            Assert.Equal(new object[] { 3, "TX-S", authorized, "AUTHORIZED", "SETTLED", 555, DBNull.Value },
+            Assert.Equal(new object[] { (int)Processor.CyberSource, "TX-S", authorized, "AUTHORIZED", "SETTLED", 555, DBNull.Value },
                 new[] { settled["processorid"], settled["transactionid"], settled["authorizationtimestamp"], settled["authorizationresultdetails"], settled["settlementresultdetails"], settled["idneworder"], settled["voided"] });
             Assert.NotEqual(DBNull.Value, settled["settlementtimestamp"]);
 
             DataRow abandoned = TestDb.Row("SELECT * FROM orders_authorizationsettlement WHERE idorder = @Id", "@Id", abandonedOrder);
-            Assert.Equal(new object[] { 1, true, "VOIDED", DBNull.Value },
+            Assert.Equal(new object[] { (int)Processor.AuthorizeDotNet, true, "VOIDED", DBNull.Value },
                 new[] { abandoned["processorid"], abandoned["voided"], abandoned["abandonedresultdetails"], abandoned["settlementtimestamp"] });
             Assert.NotEqual(DBNull.Value, abandoned["authorizationtimestamp"]);
 

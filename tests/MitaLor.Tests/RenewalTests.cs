@@ -56,7 +56,7 @@ namespace MitaLor.Tests
             DataTable rows = TestDb.Table("SELECT licenseid, processorid, autorenewaldecisionreasonid, autorenewaldecisionfeedback, accountmanagercontact FROM licenseautorenewalhistory WHERE licenseid IN (@A, @B, @C) ORDER BY id",
                 "@A", first, "@B", second, "@C", third);
             Assert.Equal(3, rows.Rows.Count);
-            Assert.Equal(new object[] { second, 3, DBNull.Value, DBNull.Value, DBNull.Value }, rows.Rows[1].ItemArray);
+            Assert.Equal(new object[] { second, (int)Processor.CyberSource, DBNull.Value, DBNull.Value, DBNull.Value }, rows.Rows[1].ItemArray);
             Assert.Equal(new object[] { third, DBNull.Value, 4, "Too expensive", true }, rows.Rows[2].ItemArray);
         }
 
