@@ -50,9 +50,8 @@ namespace Microsoft.ApplicationBlocks.Data
         {
             bool mustCloseConnection;
             SqlCommand cmd = PrepareCommand(connection, commandType, commandText, commandTimeout, commandParameters, out mustCloseConnection);
-            SqlDataReader reader = mustCloseConnection ? cmd.ExecuteReader(CommandBehavior.CloseConnection) : cmd.ExecuteReader();
             // Output parameters stay on the command until the reader is closed, so they are not cleared here.
-            return reader;
+            return mustCloseConnection ? cmd.ExecuteReader(CommandBehavior.CloseConnection) : cmd.ExecuteReader();
         }
 
         private static SqlCommand PrepareCommand(SqlConnection connection, CommandType commandType, string commandText, int commandTimeout, SqlParameter[] commandParameters, out bool mustCloseConnection)

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft SQL Server (see Program.cs): hands each stored-procedure call and each text command on to
-// PostgreSQL, by the convention of DESIGN.md ("SQL Server stand-in"):
+// PostgreSQL, by this convention:
 //   [schema].[Name] -> routine schema.name (dbo when no schema), @Param -> argument p_param (or param, _param);
 //   OUTPUT parameters -> INOUT arguments; INOUT rs_* refcursor -> result sets, in declaration order;
 //   INOUT return_value int -> RETURN value; INOUT rows_affected int -> the count ExecuteNonQuery returns.
