@@ -38,7 +38,7 @@ BEGIN
     ELSE v_label := 'Name'; v_expr := 'coalesce(e.name, '''')';
   END CASE;
   OPEN rs_data FOR EXECUTE format(
-    'SELECT %s AS %I, sum(e.count)::bigint AS "Count", count(DISTINCT e.computerid)::int AS "Computers"
+    'SELECT %s AS %I, sum(e.count) AS "Count", count(DISTINCT e.computerid)::int AS "Computers"
        FROM dbo.activityevent e
        JOIN dbo.computer c ON c.computerid = e.computerid
        LEFT JOIN dbo.logon l ON l.logonid = e.logonid

@@ -17,9 +17,9 @@ DECLARE
 BEGIN
   OPEN rs_bandwidth FOR
     SELECT b.computerid AS "ComputerId",
-           (CASE WHEN sum(b.interval) > 0 THEN sum(b.rate * b.interval) / sum(b.interval) ELSE avg(b.rate) END
-            * power(10::float8, v_factor))::float8 AS "Rate",
-           (CASE WHEN p_interval > 0 THEN p_interval ELSE max(b.interval) END)::int AS "Interval",
+           CASE WHEN sum(b.interval) > 0 THEN sum(b.rate * b.interval) / sum(b.interval) ELSE avg(b.rate) END
+            * power(10::float8, v_factor) AS "Rate",
+           CASE WHEN p_interval > 0 THEN p_interval ELSE max(b.interval) END AS "Interval",
            t.bucket AS "Timestamp", v_factor::text AS "Factor",
            coalesce(c.computeralias, c.computername) AS "ComputerName"
     FROM dbo.bandwidthsample b

@@ -86,8 +86,8 @@ BEGIN
 
   OPEN rs_websiteblockcategories FOR
     SELECT nw.notificationguid AS "NotificationGuid", c.id AS "WebsiteBlockCategoryId", c.name AS "CategoryName",
-           coalesce(c.extra, 0)::bigint AS "DomainCount", coalesce(c.parentid, 0) AS "ParentWebsiteBlockCategoryId",
-           pc.name AS "ParentCategoryName", coalesce(pc.extra, 0)::bigint AS "ParentDomainCount"
+           coalesce(c.extra, 0) AS "DomainCount", coalesce(c.parentid, 0) AS "ParentWebsiteBlockCategoryId",
+           pc.name AS "ParentCategoryName", coalesce(pc.extra, 0) AS "ParentDomainCount"
     FROM dbo.notificationsetting g JOIN dbo.notificationwebsiteblockcategory nw ON nw.notificationguid = g.notificationguid
     JOIN dbo.lookupvalue c ON c.listname = 'WebsiteBlockCategory' AND c.id = nw.websiteblockcategoryid
     LEFT JOIN dbo.lookupvalue pc ON pc.listname = 'WebsiteBlockCategory' AND pc.id = c.parentid
