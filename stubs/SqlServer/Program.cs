@@ -1,6 +1,6 @@
 // Stand-in for Microsoft SQL Server, which can't be had here. The framework's System.Data.SqlClient (under Mono)
 // talks TDS to it as to SQL Server; it answers PRELOGIN (no encryption) and LOGIN7, and hands every stored-procedure
-// call (RPC), sp_executesql and SQL batch on to PostgreSQL, where the procedures of 001_MitaLor/sql/ are written.
+// call (RPC), sp_executesql and SQL batch on to PostgreSQL, where the procedures of MitaLor/sql/ are written.
 // Usage: SqlServerStandIn [port] [PostgreSQL connection string]
 //   defaults: $SQLSERVER_PORT or 14330; $SQLSERVER_PG, or Host=127.0.0.1;Port=$PGPORT (55432);Username=postgres;Database=mitalor
 using System.Net;

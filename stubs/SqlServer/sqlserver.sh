@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts or stops the stand-in for Microsoft SQL Server: a throw-away PostgreSQL cluster holding the MitaLor database
-# (001_MitaLor/sql/), and the stand-in (this folder) that SqlClient talks to on 127.0.0.1,$SQLSERVER_PORT.
+# (MitaLor/sql/), and the stand-in (this folder) that SqlClient talks to on 127.0.0.1,$SQLSERVER_PORT.
 #   stubs/SqlServer/sqlserver.sh start|stop
 # Environment: PGPORT (default 55432), SQLSERVER_PORT (default 14330),
 #   SQLSERVER_SCRATCH (default /tmp/sqlserver-standin-$SQLSERVER_PORT-$PGPORT: cluster, logs, pid file, build).
@@ -8,7 +8,7 @@
 # user who may run PostgreSQL.
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
-sql="$(cd "$here/../.." && pwd)/001_MitaLor/sql"
+sql="$(cd "$here/../.." && pwd)/MitaLor/sql"
 PGPORT="${PGPORT:-55432}"
 SQLSERVER_PORT="${SQLSERVER_PORT:-14330}"
 scratch="${SQLSERVER_SCRATCH:-/tmp/sqlserver-standin-$SQLSERVER_PORT-$PGPORT}"

@@ -9,7 +9,7 @@ namespace MitaLor.Tests
 {
     /// <summary>
     /// The dashboard (sel_DashAvailableModules, sel_DashboardWidgets, ins_upd_UserProfile with sel_UserProfileDashBoardSettings,
-    /// sel_DashProcedureExecution) against the SQL Server stand-in and the widgets of 001_MitaLor/sql/data/dashboard.sql.
+    /// sel_DashProcedureExecution) against the SQL Server stand-in and the widgets of MitaLor/sql/data/dashboard.sql.
     /// </summary>
     public class DashboardTests
     {
