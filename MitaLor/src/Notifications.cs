@@ -1946,6 +1946,12 @@ namespace MitaLor
                         command.Parameters.Add("@JsonSettings", SqlDbType.NVarChar, -1);
                         command.Parameters["@JsonSettings"].Value = dataViewConditionsJSON;
                     }
+
+                    if (!String.IsNullOrEmpty(reportSettingXml))
+                    {
+                        command.Parameters.Add("@XmlSettings", SqlDbType.Xml);
+                        command.Parameters["@XmlSettings"].Value = Utilities.IsNull(reportSettingXml, string.Empty, null);
+                    }
                 }
 
                 command.Parameters.Add("@NotificationFileTypeId", System.Data.SqlDbType.Int);

@@ -79,6 +79,12 @@ namespace MitaLor.Tests
             // another account's update does not touch it
             Notifications.UpdateNotificationSetting(guid, "Hijacked", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, 8, TestDb.NewAccount("Pat", "UTC"), null);
             Assert.Equal("Renamed", Notifications.SelectNotificationSetting(guid).Name);
+
+            // an advanced report's new report XML is stored, as on insert
+            Guid advanced = Insert(accountId, NotificationSettingType.Advanced, null, "<report from=\"2024-01-01\" />");
+            Notifications.UpdateNotificationSetting(advanced, null, null, null, NotificationSettingType.Advanced, null, null, null, null, null, null, null, "<report from=\"2024-05-01\" />",
+                null, null, null, null, null, 8, accountId, null);
+            Assert.Equal(new DateTime(2024, 5, 1), ((AdvancedReportNotificationSetting)Notifications.SelectNotificationSetting(advanced)).FromDate);
         }
 
         [Fact]

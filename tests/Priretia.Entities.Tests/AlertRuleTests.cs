@@ -77,8 +77,8 @@ namespace Priretia.Entities.Tests
             EmailMetaData email = new EmailMetaData();
             email.Subject = "Quarterly report";
             Assert.Equal(expected, email.Eval("email_subject", op, value));
-            // A field without a value takes no part: every operator passes.
-            Assert.True(email.Eval("email_cc", op, value));
+            // A field without a value is compared as empty: only the negative operators pass.
+            Assert.Equal(op == "notEqualTo" || op == "doesNotInclude", email.Eval("email_cc", op, value));
         }
 
         [Theory]

@@ -225,28 +225,26 @@ namespace Priretia.Entities.MetaData
                         // tested.
                         case "email_body": strSource = TextBody; break;
                     }
-                    // A null or empty source skips every operator, so a rule on a missing Cc or
-                    // subject counts as met.
-                    if (!String.IsNullOrEmpty(strSource))
+                    // A null source is compared as an empty string, so equalTo and includes do not
+                    // match a missing Cc or subject, while notEqualTo and doesNotInclude do.
+                    strSource = strSource ?? String.Empty;
+                    if (strOperator == "equalTo")
                     {
-                        if (strOperator == "equalTo")
-                        {
-                            // equalTo and notEqualTo ignore case. includes and doesNotInclude use
-                            // a case-sensitive IndexOf.
-                            result = (String.Compare(strSource, strValue, true) == 0);
-                        }
-                        else if (strOperator == "notEqualTo")
-                        {
-                            result = (String.Compare(strSource, strValue, true) != 0);
-                        }
-                        else if (strOperator == "includes")
-                        {
-                            result = (strSource.IndexOf(strValue) == -1) ? false : true;
-                        }
-                        else if (strOperator == "doesNotInclude")
-                        {
-                            result = (strSource.IndexOf(strValue) == -1);
-                        }
+                        // equalTo and notEqualTo ignore case. includes and doesNotInclude use
+                        // a case-sensitive IndexOf.
+                        result = (String.Compare(strSource, strValue, true) == 0);
+                    }
+                    else if (strOperator == "notEqualTo")
+                    {
+                        result = (String.Compare(strSource, strValue, true) != 0);
+                    }
+                    else if (strOperator == "includes")
+                    {
+                        result = (strSource.IndexOf(strValue) == -1) ? false : true;
+                    }
+                    else if (strOperator == "doesNotInclude")
+                    {
+                        result = (strSource.IndexOf(strValue) == -1);
                     }
                     break;
                 case "email_sentdate":

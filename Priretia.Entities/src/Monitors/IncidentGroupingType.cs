@@ -68,6 +68,6 @@ namespace Priretia.Entities.Monitors
 		/// LogonId
 		/// </summary>
 		[EnumMember]
-		LogonId = 20,
+		LogonId = 14,
 	}
 }
